@@ -1,0 +1,765 @@
+namespace ELLATRO.STConfigurator.AppMain
+{
+    using global::ELLATRO.Communication;
+    using global::ELLATRO.Globalization;
+    using global::ELLATRO.QProgramPlatform;
+    using global::ELLATRO.STConfigurator.AppMain.Properties;
+    using global::ELLATRO.STConfigurator.BLL;
+    using global::ELLATRO.STConfigurator.Common;
+    using global::ELLATRO.STConfigurator.Model;
+    using global::ELLATRO.Utility;
+    using global::ELLATRO.WinControl;
+    using log4net;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.IO.Ports;
+    using System.Runtime.CompilerServices;
+    using System.Text;
+    using System.Threading;
+    using System.Windows.Forms;
+    using C1.Win.C1FlexGrid;
+
+    public partial class MainForm : System.Windows.Forms.Form
+    {
+        #region EventHandlers
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UploadConfig_Click(object sender, EventArgs e)
+        {
+            if (AppSettings.IsRunningScript)
+            {
+                MessageBox.Show(Language.GetMessage(AppEnum.DefinedMessage.NeedToStopScript.ToString()),
+                    Language.GetMessage(AppEnum.DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                this.MeB8H3EMc(false);
+                lWqIe2EY1D.Enabled = false;
+                t5XeVSWdTp.Enabled = false;
+                RBGI7YW2aQ.Stop();
+
+                fb8exPnfEG = true;
+                string message = string.Empty;
+                string caption = string.Empty;
+                string revision = string.Empty;
+
+                // This short pause lets the status timer's last exchange finish before the port is
+                // used.
+                Thread.Sleep(50);
+                aRwInhTYE4.Value = 0;
+                aRwInhTYE4.Minimum = 0;
+                aRwInhTYE4.Maximum = 100;
+
+                // Stale bytes in the input buffer would be read as part of the identify reply.
+                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
+                string str = string.Empty;
+                int num = 0;
+                int num2 = 0;
+                // The drive is identified only when it is not yet known to respond. A second call
+                // to PIfIuxyjE gives a slow or busy drive one more chance.
+                if (!FeOeMoleqW)
+                {
+                    // Identification runs in SCL mode, so a drive left in ACL mode is switched
+                    // back first.
+                    if (AppSettings.IsACLMode)
+                    {
+                        CommandHelper.ForceToSCLMode();
+                    }
+                    FeOeMoleqW = this.PIfIuxyjE(ref str, ref num, ref num2);
+                    if (!FeOeMoleqW)
+                    {
+                        FeOeMoleqW = this.PIfIuxyjE(ref str, ref num, ref num2); //if 1st time failed, Do it again.
+                    }
+                    L0ReutPCVk = num;
+                    puOeUOuS7i = num2;
+                    BAIISJ3vnA.Revision = str;
+                    if (!FeOeMoleqW)
+                    {
+                        caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
+                        message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                        MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        aRwInhTYE4.Value = 0;
+                        lWqIe2EY1D.Enabled = true;
+                        t5XeVSWdTp.Enabled = true;
+                        RBGI7YW2aQ.Start();
+                        return;
+                    }
+                }
+                this.SetProgress(20, 500);
+                DriveModels driveModels = new DriveModels();
+                message = string.Empty;
+                DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref message);
+                // When the model lookup fails, the controls are re-enabled but RBGI7YW2aQ is not
+                // restarted on this path.
+                if (info == null)
+                {
+                    FeOeMoleqW = false;
+                    TePe3udMS8 = false;
+                    lWqIe2EY1D.Enabled = true;
+                    t5XeVSWdTp.Enabled = true;
+                    return;
+                }
+                // Models with sub-models are looked up again with the same IDs. The model ID is
+                // pushed to the selector only if the stored global model list has rows and the IDs
+                // differ from the ones already shown.
+                if (info.HasSubModelNo_YN)
+                {
+                    DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref message);
+                    if (info2 == null)
+                    {
+                        FeOeMoleqW = false;
+                        TePe3udMS8 = false;
+                        lWqIe2EY1D.Enabled = true;
+                        t5XeVSWdTp.Enabled = true;
+                        return;
+                    }
+                    AppSettings.CurrentSelectedDriveModelInfo = info2;
+                    message = string.Empty;
+                    string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, xPue9KtUye);
+                    DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref message);
+                    if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((xPue9KtUye != info2.ModelNo_ID) || (yw6eDMPtrg != info2.SubModelNo_ID)))
+                    {
+                        BAIISJ3vnA.SetModelID(L0ReutPCVk, puOeUOuS7i);
+                    }
+
+                }
+                else
+                {
+                    AppSettings.CurrentSelectedDriveModelInfo = info;
+                    if ((xPue9KtUye != L0ReutPCVk) || (yw6eDMPtrg != puOeUOuS7i))
+                    {
+                        BAIISJ3vnA.SetModelID(L0ReutPCVk);
+                    }
+                }
+                BAIISJ3vnA.Refresh();
+                // The stored IDs are updated only after the selector is refreshed, so the
+                // comparisons above still see the previous drive.
+                xPue9KtUye = num;
+                yw6eDMPtrg = num2;
+                this.SetProgress(40, 500);
+                this.UploadFromDrive(false);
+                this.SetProgress(100, 200);
+                jxYeXipuOj = false;
+                // The drive is left in SCL mode after the upload, since ReadConfigData leaves it
+                // in ACL mode.
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+
+                aRwInhTYE4.Value = 0;
+                lWqIe2EY1D.Enabled = true;
+                t5XeVSWdTp.Enabled = true;
+                this.OvxLANkkt();
+                RBGI7YW2aQ.Start();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Download_Click(object sender, EventArgs e)
+        {
+            string caption;
+            string message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+            if (AppSettings.IsRunningScript)
+            {
+                caption = Language.GetMessage(AppEnum.DefinedMessage.NeedToStopScript.ToString());
+                MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                this.MeB8H3EMc(false);
+                lWqIe2EY1D.Enabled = false;
+                t5XeVSWdTp.Enabled = false;
+                aRwInhTYE4.Value = 0;
+                aRwInhTYE4.Minimum = 0;
+                aRwInhTYE4.Maximum = 100;
+                RBGI7YW2aQ.Stop();
+                fb8exPnfEG = true;
+
+                Thread.Sleep(50);
+
+                string revision = string.Empty;
+                int modelID = 0;
+                int subModelID = 0;
+
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+                FeOeMoleqW = PIfIuxyjE(ref revision, ref modelID, ref subModelID);
+                if (!FeOeMoleqW)
+                {
+                    FeOeMoleqW = PIfIuxyjE(ref revision, ref modelID, ref subModelID); //if 1st time failed, Do it again.
+                }
+                if (!FeOeMoleqW)
+                {
+                    caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
+                    message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                    MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    aRwInhTYE4.Value = 0;
+                    this.OvxLANkkt();
+                    lWqIe2EY1D.Enabled = true;
+                    t5XeVSWdTp.Enabled = true;
+                    RBGI7YW2aQ.Start();
+                }
+                else
+                {
+                    this.SetProgress(10, 200);
+                    // Writing settings is refused when the connected drive's model or sub-model
+                    // differs from the one the loaded settings belong to.
+                    if ((modelID != xPue9KtUye) || (subModelID != yw6eDMPtrg))
+                    {
+                        caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDoesNotMatch.ToString());
+                        message = Language.GetMessage(AppEnum.DefinedMessage.Info.ToString());
+                        MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        aRwInhTYE4.Value = 0;
+                        this.OvxLANkkt();
+                        lWqIe2EY1D.Enabled = true;
+                        t5XeVSWdTp.Enabled = true;
+                        RBGI7YW2aQ.Start();
+                    }
+                    else
+                    {
+                        // An empty motor field blocks the write; nothing is sent to the drive.
+                        if (V1lIh0SEDX.Text.Trim().Length == 0)
+                        {
+                            caption = Language.GetMessage(AppEnum.DefinedMessage.EmptyMotor.ToString());
+                            message = Language.GetMessage(AppEnum.DefinedMessage.Info.ToString());
+                            MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            aRwInhTYE4.Value = 0;
+                            this.OvxLANkkt();
+                            lWqIe2EY1D.Enabled = true;
+                            t5XeVSWdTp.Enabled = true;
+
+                            RBGI7YW2aQ.Start();
+                        }
+                        else
+                        {
+                            L0ReutPCVk = modelID;
+                            puOeUOuS7i = subModelID;
+                            BAIISJ3vnA.Revision = revision;
+                            bool downloaded = this.MQW29mrjE(false);
+                            // Even after a failed write, the code below still runs, so the timer
+                            // is started a second time and the progress and mode steps repeat.
+                            if (!downloaded)
+                            {
+                                aRwInhTYE4.Value = 0;
+                                lWqIe2EY1D.Enabled = true;
+                                t5XeVSWdTp.Enabled = true;
+                                RBGI7YW2aQ.Start();
+                            }
+                            this.SetProgress(100, 200);
+                            // This wait gives the drive time to finish applying the written
+                            // settings before it is queried again.
+                            TimeHelper.Delay(1500, true);
+                            jxYeXipuOj = false;
+                            if (AppSettings.IsACLMode)
+                            {
+                                CommandHelper.ForceToSCLMode();
+                            }
+                            this.OvxLANkkt();
+                            aRwInhTYE4.Value = 0;
+                            lWqIe2EY1D.Enabled = true;
+                            t5XeVSWdTp.Enabled = true;
+                            RBGI7YW2aQ.Start();
+                        }
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreFactoryDefault_Click(object sender, EventArgs e)
+        {
+            string caption = Language.GetMessage(AppEnum.DefinedMessage.RestoreFactoryDefaultConfirm.ToString());
+            string title = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
+            if (MessageBox.Show(caption, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            {
+                aRwInhTYE4.Maximum = 100;
+                aRwInhTYE4.Value = 0;
+                this.MeB8H3EMc(false);
+
+                this.SetProgress(20, 200);
+
+                RBGI7YW2aQ.Stop();
+
+                fb8exPnfEG = true;
+
+                // The factory-default load is an ACL command, so ACL mode is forced before it is
+                // sent.
+                if (!AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToACLMode();
+                }
+
+                this.SetProgress(30, 200);
+
+                CommandHelper.SendACLCommand(ConstStrings.CmdEffectiveLoad);
+                // The drive needs time to reload its defaults before the settings are read back.
+                TimeHelper.Delay(500, 0, true);
+                this.UploadFromDrive(false);
+
+                // The values just read back are written to the drive again before control returns.
+                this.MQW29mrjE(false);
+                this.SetProgress(60, 200);
+
+                this.OvxLANkkt();
+
+                this.SetProgress(100, 200);
+                aRwInhTYE4.Value = 0;
+
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+                RBGI7YW2aQ.Start();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AlarmHistory_Click(object sender, EventArgs e)
+        {
+            RBGI7YW2aQ.Stop();
+
+            fb8exPnfEG = true;
+
+            if (!AppSettings.IsACLMode)
+            {
+                CommandHelper.ForceToACLMode();
+            }
+
+            // Only one alarm history window is allowed. When one is already open it gets focus,
+            // and the method returns without restarting RBGI7YW2aQ.
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is AlarmHistoryForm)
+                {
+                    form.Focus();
+                    return;
+                }
+            }
+            AlarmHistoryForm form2 = new AlarmHistoryForm();
+            UnitModeHelper.SetVelocityAccelDecelUnitMode(form2, AppSettings.RPSUnitMode);
+            Language.SetLanguage(form2);
+            // ShowDialog blocks, so the status timer starts again only after the window closes.
+            form2.ShowDialog();
+            RBGI7YW2aQ.Start();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void NoAction_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void About_Click(object sender, EventArgs e)
+        {
+            AboutForm form = new AboutForm();
+            form.ShowDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Enable_Click(object sender, EventArgs e)
+        {
+            if (AppSettings.IsACLMode)
+            {
+                CommandHelper.ExecuteACLCommand(ConstStrings.CmdEnable, 0);
+            }
+            else
+            {
+                CommandHelper.ExecuteSCLCommand(ConstStrings.CmdEnable);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Disable_Click(object sender, EventArgs e)
+        {
+            if (AppSettings.IsACLMode)
+            {
+                CommandHelper.ExecuteACLCommand(ConstStrings.CmdDisable, 0);
+            }
+            else
+            {
+                CommandHelper.ExecuteSCLCommand(ConstStrings.CmdDisable);
+            }
+            // Only Disable resets these button images; Enable and ClearAlarms leave them
+            // unchanged.
+            mc2Irv0Jdf.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Enable;
+            KWeIIL7HC8.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Disable;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ClearAlarms_Click(object sender, EventArgs e)
+        {
+            if (AppSettings.IsACLMode)
+            {
+                CommandHelper.ExecuteACLCommand(ConstStrings.CmdClearAlarms, 0);
+            }
+            else
+            {
+                CommandHelper.ExecuteSCLCommand(ConstStrings.CmdClearAlarms);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UploadAll_Click(object sender, EventArgs e)
+        {
+            string caption;
+            string message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+            if (AppSettings.IsRunningScript)
+            {
+                caption = Language.GetMessage(AppEnum.DefinedMessage.NeedToStopScript.ToString());
+                MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                this.MeB8H3EMc(false);
+                lWqIe2EY1D.Enabled = false;
+                t5XeVSWdTp.Enabled = false;
+
+
+                RBGI7YW2aQ.Stop();
+                fb8exPnfEG = true;
+
+                string revision = string.Empty;
+                Thread.Sleep(50);
+                aRwInhTYE4.Value = 0;
+                aRwInhTYE4.Minimum = 0;
+                aRwInhTYE4.Maximum = 100;
+
+                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
+                string str = string.Empty;
+                int num = 0;
+                int num2 = 0;
+
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+
+                FeOeMoleqW = PIfIuxyjE(ref str, ref num, ref num2);
+                if (!FeOeMoleqW)
+                {
+                    FeOeMoleqW = PIfIuxyjE(ref str, ref num, ref num2); //if 1st time failed, Do it again.
+                }
+                L0ReutPCVk = num;
+                puOeUOuS7i = num2;
+                BAIISJ3vnA.Revision = str;
+                if (!FeOeMoleqW)
+                {
+                    caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
+                    message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                    MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    aRwInhTYE4.Value = 0;
+                    lWqIe2EY1D.Enabled = true;
+                    t5XeVSWdTp.Enabled = true;
+                    RBGI7YW2aQ.Start();
+                }
+                else
+                {
+                    this.SetProgress(20, 200);
+                    DriveModels driveModels = new DriveModels();
+                    revision = string.Empty;
+                    DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref revision);
+                    if (info == null)
+                    {
+                        FeOeMoleqW = false;
+                        TePe3udMS8 = false;
+                        lWqIe2EY1D.Enabled = true;
+                        t5XeVSWdTp.Enabled = true;
+
+                    }
+                    else
+                    {
+                        if (info.HasSubModelNo_YN)
+                        {
+                            DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref revision);
+                            if (info2 == null)
+                            {
+                                FeOeMoleqW = false;
+                                TePe3udMS8 = false;
+                                lWqIe2EY1D.Enabled = true;
+                                t5XeVSWdTp.Enabled = true;
+                                return;
+                            }
+                            else
+                            {
+                                AppSettings.CurrentSelectedDriveModelInfo = info2;
+                                revision = string.Empty;
+                                string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, xPue9KtUye);
+                                DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref revision);
+                                if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((xPue9KtUye != info2.ModelNo_ID) || (yw6eDMPtrg != info2.SubModelNo_ID)))
+                                {
+                                    BAIISJ3vnA.SetModelID(L0ReutPCVk, puOeUOuS7i);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            AppSettings.CurrentSelectedDriveModelInfo = info;
+                            // Unlike UploadConfig_Click, the model ID is set here even when it
+                            // matches the stored one.
+                            BAIISJ3vnA.SetModelID(L0ReutPCVk);
+                        }
+                        BAIISJ3vnA.Refresh();
+                        xPue9KtUye = num;
+                        yw6eDMPtrg = num2;
+                        this.SetProgress(40, 200);
+                        // Passing true also reads the stored Q programs after the settings.
+                        this.UploadFromDrive(true);
+                        this.SetProgress(100, 200);
+                        jxYeXipuOj = false;
+                        if (AppSettings.IsACLMode)
+                        {
+                            CommandHelper.ForceToSCLMode();
+                        }
+                        aRwInhTYE4.Value = 0;
+                        lWqIe2EY1D.Enabled = true;
+                        t5XeVSWdTp.Enabled = true;
+                        this.OvxLANkkt();
+                        RBGI7YW2aQ.Start();
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UploadFromDrive(bool includeQPrograms)
+        {
+            ConfigDataInfo info = this.ReadConfigData();
+            if (info != null)
+            {
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+                I0OeJIdEuO = ConstStrings.CmdStoGetIOState;
+                yYOeEssfYo = ConstStrings.CmdStoIOState_In1;
+                // The state query is tried at most twice. A reply of "1" selects decimal format
+                // and "-1" selects hex, and any other reply leaves AppSettings.m_IsHexFormat
+                // unchanged.
+                for (int i = 0; i < 2; i++)
+                {
+                    string str = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                    Thread.Sleep(1);
+                    Yfve4P6vm1 = str;
+                    if (str.Length >= 1)
+                    {
+                        if (str.Equals("1") || str.Equals("-1"))
+                        {
+                            if (str.Equals("1"))
+                            {
+                                AppSettings.m_IsHexFormat = false;
+                            }
+                            else
+                            {
+                                AppSettings.m_IsHexFormat = true;
+                            }
+                            break;
+                        }
+                    }
+                }
+
+                this.S3ap2INnF(info, false);
+                this.SetProgress(70, 200);
+            }
+
+            // Q programs are read even when ReadConfigData failed and returned null, because this
+            // block does not depend on info.
+            if (includeQPrograms)
+            {
+                if (AppSettings.IsACLMode)
+                {
+                    CommandHelper.ForceToSCLMode();
+                }
+
+                // CurrentSelectedDriveModelInfo must already be set by the caller, or this line
+                // throws.
+                if (AppSettings.CurrentSelectedDriveModelInfo.IsQDrive_YN)
+                {
+                    // Program slots 1 to 12 are read one by one. A password-protected drive stops
+                    // the whole upload at once, and the slots already read stay in the editor.
+                    for (int i = 1; i <= 12; i++)
+                    {
+                        List<string> temporarylines = new List<string>();
+                        QueryUploadResponse response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(i, ref temporarylines, 1500);
+                        if (response == QueryUploadResponse.PasswordProtected)
+                        {
+                            string caption = Language.GetMessage(AppEnum.DefinedMessage.PasswordProtected.ToString());
+                            string title = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                            MessageBox.Show(caption, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
+                        }
+                        else
+                        {
+                            // Any response other than the default value is retried once after the
+                            // command delay. The lines from the second try are kept whatever its
+                            // result.
+                            if (response != default(QueryUploadResponse))
+                            {
+                                Thread.Sleep(AppSettings.CommandDelay);
+                                response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(i, ref temporarylines, 1500);
+                            }
+                            this.uc_QProgramEditor.SetCommandList(i, temporarylines);
+                        }
+                    }
+                    this.SetProgress(80, 200);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private ConfigDataInfo ReadConfigData()
+        {
+            // The upload request is an ACL command, so the drive is forced into ACL mode first
+            // whatever mode it was in.
+            CommandHelper.ForceToACLMode();
+            CommandHelper.SendACLCommand(ConstStrings.CmdGetDownload);
+            Thread.Sleep(100);
+            List<byte> collection = new List<byte>();
+            AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
+            // Serial and network links use different request forms, but both paths must leave
+            // collection holding the 170-byte data block for the checks below.
+            if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.Serial)
+            {
+                collection = CommandHelper.ExecuteACLCommand(ConstStrings.CmdUploadData, 170, 0x1f4);
+            }
+            else
+            {
+                byte[] cmd = new byte[] { 0, 6 };
+                collection = AppSettings.CurrentCommunicationWrapper.ExecuteCommand(cmd, 170, 500);
+                // Over a network link the reply may echo the two command bytes 0x00 0x06 first.
+                // They are stripped so the data starts at index 0, the same as on the serial path.
+                if (((collection.Count > 2) && (collection[0] == 0)) && (collection[1] == 6))
+                {
+                    collection.RemoveRange(0, 2);
+                }
+            }
+            Thread.Sleep(10);
+            AppSettings.Log.Info(string.Format("Upload Data:{0}", BitConverter.ToString(collection.ToArray())));
+
+            string message = string.Empty;
+            string caption = string.Empty;
+
+            // Fewer than 170 bytes cannot hold the data plus the two checksum bytes, and indexing
+            // below would throw, so the method stops here and returns null.
+            if (collection.Count < 170)
+            {
+                message = string.Format(Language.GetMessage(AppEnum.DefinedMessage.UploadDataNotEnough.ToString()), collection.Count, 170);
+                caption = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+
+            int num = 0;
+            // Only bytes 0 to 167 are summed; with a 170-byte reply the last two bytes are the
+            // checksum itself. A reply longer than 170 bytes still takes its checksum from the
+            // final two bytes, not from positions 168 and 169.
+            for (int i = 0; i < 0xa8; i++)
+            {
+                num += collection[i];
+            }
+
+            // The checksum is the plain sum of the first 168 bytes, sent high byte then low byte
+            // in the last two bytes of the reply. For example, a sum of 0x1234 must end the reply
+            // with 0x12 then 0x34. A sum of zero is also rejected, so an all-zero reply never
+            // passes as valid data.
+            if ((num == 0) || ((collection[collection.Count - 2] != (num / 0x100)) || (collection[collection.Count - 1] != (num % 0x100))))
+            {
+                message = Language.GetMessage(AppEnum.DefinedMessage.UploadDataCheckSumFailed.ToString());
+                caption = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+
+            object uploadedDataInfo = auRA3LFVy(collection);
+            StringBuilder builder = new StringBuilder();
+            for (int j = 0; j < collection.Count; j++)
+            {
+                builder.AppendLine(Convert.ToString(collection[j], 0x10).ToUpper().PadLeft(2, '0'));
+            }
+
+            UpDownloadDataInfo info = null;
+            // The parsed object is cast to the data type that matches the selected model. A
+            // mismatch between the model info and what the parser returned throws an
+            // InvalidCastException here.
+            if (AppSettings.CurrentSelectedDriveModelInfo.Integrated_YN)
+            {
+                if (AppSettings.CurrentSelectedDriveModelInfo.IsFlexIO_YN)
+                {
+                    info = (STMFlexIODataInfo)uploadedDataInfo;
+                }
+                else
+                {
+                    info = (STMDataInfo)uploadedDataInfo;
+                }
+            }
+            else
+            {
+                // Non-integrated drives whose part number contains "AC5" use their own data layout
+                // and are tested before the Q, Si and CANopen checks.
+                if (AppSettings.CurrentSelectedDriveModelInfo.FullPartNumber_TX.Contains("AC5"))
+                {
+                    info = (STAC5DataInfo)uploadedDataInfo;
+                }
+                else
+                {
+                    if (AppSettings.CurrentSelectedDriveModelInfo.IsQDrive_YN || AppSettings.CurrentSelectedDriveModelInfo.IsSiDrive_YN || AppSettings.CurrentSelectedDriveModelInfo.IsCANopen_YN)
+                    {
+                        info = (STDataInfo)uploadedDataInfo;
+                    }
+                    else
+                    {
+                        info = (STSDataInfo)uploadedDataInfo;
+                    }
+                }
+            }
+
+            info.ModelNo_ID = L0ReutPCVk;
+            info.SubModelID_NR = puOeUOuS7i;
+            ConfigDataInfo info2 = ConfigurationFileHelper.ConvertUpDownloadDataInfoToConfigDataInfo(info, AppSettings.CurrentSelectedDriveModelInfo.NewEncoderFilterAlgorithm_YN, AppSettings.CurrentSelectedDriveModelInfo.EncoderFilterConstant_NR);
+            // The model IDs from the model selector replace the ones set on info just above, so
+            // the config shows what the selector holds after SetModelID and Refresh.
+            info2.ModelNo_ID = BAIISJ3vnA.ModelID;
+            info2.SubModelID_NR = BAIISJ3vnA.SubModelID;
+
+            info2.SerialPort = uc_CommunicationSettingsMSeries.PortName;
+
+            return info2;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetProgress(int value, int delay)
+        {
+            aRwInhTYE4.Value = value;
+            Thread.Sleep(delay);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int GetCharacterClass(string text, ref int charCode)
+        {
+            int result = -1;
+            try
+            {
+                charCode = Convert.ToInt32(text.ToCharArray()[0]);
+                if ((charCode >= 0x30) && (charCode <= 0x3f))
+                {
+                    result = 0;
+                }
+                else
+                {
+                    result = 1;
+                }
+            }
+            catch
+            {
+            }
+            return result;
+        }
+        #endregion
+
+    }
+
+}
