@@ -1,8 +1,7 @@
 using log4net;
 using ELLATRO.STConfigurator.Common;
-using ELLATRO.STConfigurator.Common.AppEnum;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 using ELLATRO.STConfigurator.Model;
-using ELLATRO.STConfigurator.Model.DataInfo;
 using ELLATRO.Utility;
 using System;
 using System.IO.Ports;

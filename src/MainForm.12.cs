@@ -16,9 +16,7 @@ using ELLATRO.ControlHelper;
 using ELLATRO.Globalization;
 using ELLATRO.Communication;
 using ELLATRO.CRC;
-using ELLATRO.STConfigurator.AppMain.AppUC;
 using ELLATRO.STConfigurator.AppMain.Properties;
-using ELLATRO.STConfigurator.AppMain.AppMessageBox;
 using C1.Win.C1FlexGrid;
 
 namespace ELLATRO.STConfigurator.AppMain

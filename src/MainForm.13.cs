@@ -11,7 +11,7 @@ using ELLATRO.Communication;
 using ELLATRO.Globalization;
 
 using ELLATRO.STConfigurator.Common;
-using ELLATRO.STConfigurator.Common.AppEnum;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 using C1.Win.C1FlexGrid;
 
 

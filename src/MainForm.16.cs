@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using C1.Win.C1FlexGrid;
 
-using ELLATRO.STConfigurator.Model.MechProfile;
-using ELLATRO.STConfigurator.Model.Base;
 using ELLATRO.Utility;
 using ELLATRO.WinControl;
 using ELLATRO.ControlHelper;

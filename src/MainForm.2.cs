@@ -6,7 +6,6 @@ using ELLATRO.QProgramD.BLL;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
 using ELLATRO.STConfigurator.Model;
-using ELLATRO.STConfigurator.Settings.Forms;
 using ELLATRO.Utility;
 using ELLATRO.WinControl;
 using System;

@@ -15,7 +15,6 @@ using ELLATRO.FirmwareDownloader;
 using ELLATRO.STConfigurator.Model;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
-using ELLATRO.STConfigurator.Terminal;
 using ELLATRO.STConfigurator.AppMain.UserControls;
 using ELLATRO.ControlHelper;
 

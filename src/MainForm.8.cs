@@ -11,7 +11,6 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
-using C1.Win.C1FlexGrid.Util;
 
 using ELLATRO.CRC;
 using ELLATRO.ControlHelper;
@@ -20,11 +19,10 @@ using ELLATRO.Utility;
 using ELLATRO.Globalization;
 
 using ELLATRO.STConfigurator.Common;
-using ELLATRO.STConfigurator.Common.AppEnum;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 
 using ELLATRO.STConfigurator.Model;
 using ELLATRO.STConfigurator.BLL;
-using ELLATRO.STConfigurator.AppMain.Permission;
 using ELLATRO.STConfigurator.AppMain.UserControls;
 
 #endregion

@@ -10,7 +10,7 @@ using ELLATRO.Communication;
 using ELLATRO.Globalization;
 using ELLATRO.STConfigurator.AppMain.Properties;
 using ELLATRO.STConfigurator.BLL;
-using ELLATRO.STConfigurator.Common.AppEnum;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 using ELLATRO.STConfigurator.Model;
 using ELLATRO.WinControl;
 

@@ -18,7 +18,6 @@ using ELLATRO.WinControl;
 
 using ELLATRO.STConfigurator.AppMain.ButtonList;
 using ELLATRO.STConfigurator.AppMain.UserControls;
-using ELLATRO.STConfigurator.AppMain.UITypeEditors;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
 using ELLATRO.STConfigurator.Model;
@@ -28,7 +27,6 @@ namespace ELLATRO.STConfigurator.AppMain
 {
     public partial class MainForm : Form
     {
-        public ELLATRO.QProgramPlatform.QProgramEditor uc_QProgramEditor;
         #region Properties
 
         private Type m_CommunicationType = null;

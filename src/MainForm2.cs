@@ -1,6 +1,6 @@
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
-using ELLATRO.STConfigurator.Common.AppEnum;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 using ELLATRO.STConfigurator.Model;
 using ELLATRO.WinControl;
 using ELLATRO.WinControlForMServo;
