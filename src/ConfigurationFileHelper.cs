@@ -364,7 +364,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			{
 				//3. If ("By Ratio" is checked in inertia box)
 				//		-Ratio = Total Inertia / Custom Inertia
-				if (upDownloadDataInfo.Inertia_NR > 0)
+				if (motorInertiaInKGM2 > 0)
 				{
 					// The ratio is load over motor inertia, total / motor − 1. For example, a
 					// total of 3e-4 and a motor inertia of 1e-4 give 2. A negative result, when
@@ -490,7 +490,7 @@ namespace ELLATRO.STConfigurator.AppMain
 		{
 			UpDownloadDataInfo upDownloadDataInfo = null;
 			// The concrete parameter type depends on the selected drive model: integrated with
-			// FlexIO, integrated without it, or a separate drive.
+			// FlexIO, integrated without it, or a separate drive of each kind, as SetParameters picks.
 			if (AppSettings.CurrentSelectedDriveModelInfo.Integrated_YN)
 			{
 				if(AppSettings.CurrentSelectedDriveModelInfo.IsFlexIO_YN)
@@ -502,9 +502,17 @@ namespace ELLATRO.STConfigurator.AppMain
 					upDownloadDataInfo = new STMDataInfo();
 				}
 			}
-			else
+			else if (AppSettings.CurrentSelectedDriveModelInfo.FullPartNumber_TX.Contains("AC5"))
+			{
+				upDownloadDataInfo = new STAC5DataInfo();
+			}
+			else if (AppSettings.CurrentSelectedDriveModelInfo.IsQDrive_YN || AppSettings.CurrentSelectedDriveModelInfo.IsSiDrive_YN || AppSettings.CurrentSelectedDriveModelInfo.IsCANopen_YN)
 			{
 				upDownloadDataInfo = new STDataInfo();
+			}
+			else
+			{
+				upDownloadDataInfo = new STSDataInfo();
 			}
 			//下列參數需要進行一些轉換計算
 			//ErrorLimit_NR

@@ -132,7 +132,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     // The chained assignment stores the editor value in the project and shows it
                     // in the form control in one step. NumericUpDown throws if the value is
                     // outside its Minimum and Maximum.
-                    numAmpPeakCurrent.Value = AppSettings.CurrentConfigDataInfo.RunningCurrent_NR = motorEditor.DriveRunningCurrent;
+                    uc_MotorRevision.Value = AppSettings.CurrentConfigDataInfo.RunningCurrent_NR = motorEditor.DriveRunningCurrent;
                     AppSettings.CurrentConfigDataInfo.IdleCurrentPercent_NR = motorEditor.DriveIdleCurrent;
                     AppSettings.CurrentConfigDataInfo.IdleDelay_NR = motorEditor.DriveIdleCurrentDelay;
                     AppSettings.CurrentConfigDataInfo.AccelCurrent_NR = motorEditor.DriveAccelDecelCurrent;
@@ -143,7 +143,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     motorinfo = motorEditor.MotorInfo;
                     if (AppSettings.CurrentSelectedDriveModelInfo.Integrated_YN == false)
                     {
-                        txt_CustomPartNumber.Text = motorinfo.PartNumber_TX;
+                        txb_M170Feedback.Text = motorinfo.PartNumber_TX;
                     }
                     if (AppSettings.CurrentSelectedDriveModelInfo.Integrated_YN == false)
                     {
@@ -261,10 +261,10 @@ namespace ELLATRO.STConfigurator.AppMain
             // Only even values are kept: an odd value is rounded to a nearby even number. The
             // _DoingRefresh guard stops the resulting ValueChanged from entering this handler
             // again.
-            if (Convert.ToInt32(numericUpDown1.Value) % 2 == 1)
+            if (Convert.ToInt32(willcard_Department2.Value) % 2 == 1)
             {
                 _DoingRefresh = true;
-                numericUpDown1.Value = Convert.ToInt32(numericUpDown1.Value / 2) * 2;
+                willcard_Department2.Value = Convert.ToInt32(willcard_Department2.Value / 2) * 2;
                 _DoingRefresh = false;
             }
         }
@@ -286,7 +286,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             // Invoke marshals the text to the UI thread, so this can be called from communication
             // threads. The caller blocks until the history has been appended.
-            this.Invoke(new UpdateOutputMessageHandler(this.UpdateOutputMessage), new object[] { str });
+            this.Invoke(new SetTextDelegate(this.UpdateOutputMessage), new object[] { str });
         }
 
         private void bt_ClmConfig_Click(int deviceIndex, object sender, EventArgs e)
@@ -328,6 +328,22 @@ namespace ELLATRO.STConfigurator.AppMain
             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
         }
 
+        /// <summary>
+        /// Sets output index + 1 high (open).
+        /// </summary>
+        private void btn_MultipleOutputSets_ButtonClick(int index, object sender, EventArgs e)
+        {
+            ExecuteSCLCommand(string.Format("SO{0}H", index + 1));
+        }
+
+        /// <summary>
+        /// Sets output index + 1 low (closed).
+        /// </summary>
+        private void btn_MultipleOutputsToggle_ButtonClick(int index, object sender, EventArgs e)
+        {
+            ExecuteSCLCommand(string.Format("SO{0}L", index + 1));
+        }
+
         private void cmb_ComPort_Click(object sender, EventArgs e)
         {
             if (_DoingRefresh == true)
@@ -345,7 +361,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // Address entry and the discover timer are paused while the address changes and the
             // drive model is searched for, so neither can act on a half-changed connection.
             uc_CommunicationSettingsMSeries.RS485AddressEnable = false;
-            tmrDiscover.Stop();
+            t_Send.Stop();
 
             _CommunicationChanged = false;
             _DiscoveringDrivePort = false;
@@ -359,12 +375,12 @@ namespace ELLATRO.STConfigurator.AppMain
             {
             }
             // Clearing the revision makes the drive selection show no revision until
-            // SearchDriveModel finds the drive again.
-            dsc_UCDriveSelection.Revision = string.Empty;
+            // DetectRunningDrive finds the drive again.
+            uc_DriveSelection.Revision = string.Empty;
             uc_SCLTerminal.SetFocusToCommand();
-            tmrDiscover.Start();
+            t_Send.Start();
 
-            SearchDriveModel();
+            DetectRunningDrive();
 
             uc_CommunicationSettingsMSeries.RS485AddressEnable = true;
         }
@@ -391,7 +407,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // Discovery restarts even when OpenPort throws, so the tool keeps looking for a
                 // drive.
-                tmrDiscover.Start();
+                t_Send.Start();
                 uc_SCLTerminal.SetFocusToCommand();
             }
         }
@@ -403,69 +419,69 @@ namespace ELLATRO.STConfigurator.AppMain
             ComboBoxItem itemSelected = (ComboBoxItem)cmb_ControlMode.SelectedItem;
             if (itemSelected != null)
             {
-                // When nothing is selected, eWorkModeForAll keeps its previous mode and the
+                // When nothing is selected, m_WorkMode keeps its previous mode and the
                 // branches below act on it.
-                eWorkModeForAll = (AppEnum.WorkModeForAll)Convert.ToInt32(itemSelected.Value);
+                m_WorkMode = (AppEnum.WorkModeForAll)Convert.ToInt32(itemSelected.Value);
             }
-            if (eWorkModeForAll == AppEnum.WorkModeForAll.SCL)
+            if (m_WorkMode == AppEnum.WorkModeForAll.SCL)
             {
                 // In SCL and Modbus mode, input 3 uses the full option list when a Q program
                 // auto-executes, and the SCL-mode list otherwise. The option type and its default
                 // are changed only when the list type changes, so a user's choice is kept.
-                if (uc_Q_QProgramming.AutoExecuteQProgram)
+                if (ucSCLControlMode.AutoExecuteQProgram)
                 {
-                    if (uc_4x3y.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
                     {
-                        uc_4x3y.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
-                        uc_4x3y.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
+                        uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
+                        uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
                     }
                 }
                 else
                 {
-                    if (uc_4x3y.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
                     {
-                        uc_4x3y.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
-                        uc_4x3y.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                        uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
+                        uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
                     }
                 }
-                uc_Q_QProgramming.ModbusWordOrderVisible = false;
+                ucSCLControlMode.ModbusWordOrderVisible = false;
             }
-            else if (eWorkModeForAll == AppEnum.WorkModeForAll.Modbus)
+            else if (m_WorkMode == AppEnum.WorkModeForAll.Modbus)
             {
-                if (uc_Q_QProgramming.AutoExecuteQProgram)
+                if (ucSCLControlMode.AutoExecuteQProgram)
                 {
-                    if (uc_4x3y.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
                     {
-                        uc_4x3y.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
-                        uc_4x3y.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
+                        uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
+                        uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
                     }
                 }
                 else
                 {
-                    if (uc_4x3y.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
                     {
-                        uc_4x3y.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
-                        uc_4x3y.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                        uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
+                        uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
                     }
                 }
-                if (eWorkModeForAll == AppEnum.WorkModeForAll.Modbus)
+                if (m_WorkMode == AppEnum.WorkModeForAll.Modbus)
                 {
-                    uc_Q_QProgramming.ModbusWordOrderVisible = true;
+                    ucSCLControlMode.ModbusWordOrderVisible = true;
                 }
                 else
                 {
-                    uc_Q_QProgramming.ModbusWordOrderVisible = false;
+                    ucSCLControlMode.ModbusWordOrderVisible = false;
                 }
             }
-            else if (eWorkModeForAll == AppEnum.WorkModeForAll.CANopen)
+            else if (m_WorkMode == AppEnum.WorkModeForAll.CANopen)
             {
                 // In CANopen mode input 3 is always reset to NotUsed, even when the option type
                 // was already correct.
-                if (uc_4x3y.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
+                if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3))
                 {
-                    uc_4x3y.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
+                    uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
                 }
-                uc_4x3y.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
+                uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
             }
         }
 
@@ -518,17 +534,17 @@ namespace ELLATRO.STConfigurator.AppMain
             if (_DoingRefresh == true)
                 return;
 
-            if (uc_4x3y.InputOption1 != null && uc_4x3y.InputOption2 != null)
+            if (uc_IOSettings.InputOption1 != null && uc_IOSettings.InputOption2 != null)
             {
-                AppEnum.InputOption4X3Y_1 Input1 = (AppEnum.InputOption4X3Y_1)uc_4x3y.InputOption1;
-                AppEnum.InputOption4X3Y_2 Input2 = (AppEnum.InputOption4X3Y_2)uc_4x3y.InputOption2;
+                AppEnum.InputOption4X3Y_1 Input1 = (AppEnum.InputOption4X3Y_1)uc_IOSettings.InputOption1;
+                AppEnum.InputOption4X3Y_2 Input2 = (AppEnum.InputOption4X3Y_2)uc_IOSettings.InputOption2;
 
                 // Input 2 mirrors input 1. The cast relies on the two option enums having the same
                 // underlying values. Setting InputOption2 raises this event again, and the values
                 // then match, so the mirroring stops there.
                 if ((int)Input1 != (int)Input2)
                 {
-                    uc_4x3y.InputOption2 = (AppEnum.InputOption4X3Y_2)Input1;
+                    uc_IOSettings.InputOption2 = (AppEnum.InputOption4X3Y_2)Input1;
                 }
                 if (Input1 == AppEnum.InputOption4X3Y_1.NotUsed)
                 {

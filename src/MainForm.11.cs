@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.Globalization;
 using ELLATRO.WinControl;
+using ELLATRO.ControlHelper;
 using ELLATRO.CRC;
 
 namespace ELLATRO.STConfigurator.AppMain
@@ -21,43 +22,43 @@ namespace ELLATRO.STConfigurator.AppMain
 
         void uc_InputOption1_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
                 return;
             }
 
-            if (uc_IOSetting.InputOption1 != null && uc_IOSetting.InputOption2 != null)
+            if (uc_IOSettings.InputOption1 != null && uc_IOSettings.InputOption2 != null)
             {
-                InputOption4X3Y_1 v1 = (InputOption4X3Y_1)uc_IOSetting.InputOption1;
-                InputOption4X3Y_2 v2 = (InputOption4X3Y_2)uc_IOSetting.InputOption2;
+                InputOption4X3Y_1 v1 = (InputOption4X3Y_1)uc_IOSettings.InputOption1;
+                InputOption4X3Y_2 v2 = (InputOption4X3Y_2)uc_IOSettings.InputOption2;
 
                 // Keeps input option 1 equal to option 2 by copying option 2's numeric value into
                 // it.
                 if ((int)v1 != (int)v2)
                 {
-                    uc_IOSetting.InputOption1 = (InputOption4X3Y_1)v2;
+                    uc_IOSettings.InputOption1 = (InputOption4X3Y_1)v2;
                 }
 
                 // Inputs A and B share one indicator state: 0 when option 2 is NotUsed, otherwise
                 // 1.
                 if (v2 == InputOption4X3Y_2.NotUsed)
                 {
-                    uc_InputStatus.SetItemText(0, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.InputA)));
-                    uc_InputStatus.SetItemText(1, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.InputB)));
+                    uc_InputStatus.SetItemText(0, string.Format("{0}:   0", EnumDescription.GetFieldText(InputStatusList4X.X1)));
+                    uc_InputStatus.SetItemText(1, string.Format("{0}:   0", EnumDescription.GetFieldText(InputStatusList4X.X2)));
                 }
                 else
                 {
-                    uc_InputStatus.SetItemText(0, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.InputA)));
-                    uc_InputStatus.SetItemText(1, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.InputB)));
+                    uc_InputStatus.SetItemText(0, string.Format("{0}:   1", EnumDescription.GetFieldText(InputStatusList4X.X1)));
+                    uc_InputStatus.SetItemText(1, string.Format("{0}:   1", EnumDescription.GetFieldText(InputStatusList4X.X2)));
                 }
             }
         }
 
         void uc_InputOption3_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
@@ -65,7 +66,7 @@ namespace ELLATRO.STConfigurator.AppMain
             }
 
             // This handler checks option 4 for null, not option 3, before casting option 3.
-            if (uc_IOSetting.InputOption4 == null)
+            if (uc_IOSettings.InputOption4 == null)
             {
                 return;
             }
@@ -76,106 +77,106 @@ namespace ELLATRO.STConfigurator.AppMain
             if (this.WorkMode == WorkModeForAll.SCL ||
                 this.WorkMode == WorkModeForAll.Modbus)
             {
-                if (!uc_SCLMode.AutoExecuteQProgram)
+                if (!ucSCLControlMode.AutoExecuteQProgram)
                 {
-                    if ((InputOption4X3Y_3_ForSCLMode)uc_IOSetting.InputOption3 == InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled ||
-                        (int)(InputOption4X3Y_3_ForSCLMode)uc_IOSetting.InputOption3 == 0x00)
+                    if ((InputOption4X3Y_3_ForSCLMode)uc_IOSettings.InputOption3 == InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled ||
+                        (int)(InputOption4X3Y_3_ForSCLMode)uc_IOSettings.InputOption3 == 0x00)
                     {
-                        uc_InputStatus.SetItemText(2, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.InputC)));
+                        uc_InputStatus.SetItemText(2, string.Format("{0}:   1", EnumDescription.GetFieldText(InputStatusList4X.X3)));
                         return;
                     }
                     else
                     {
-                        uc_InputStatus.SetItemText(2, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.InputC)));
+                        uc_InputStatus.SetItemText(2, string.Format("{0}:   0", EnumDescription.GetFieldText(InputStatusList4X.X3)));
                         return;
                     }
                 }
             }
 
             //set status list item text
-            if ((InputOption4X3Y_3)uc_IOSetting.InputOption3 == InputOption4X3Y_3.NotUsed)
+            if ((InputOption4X3Y_3)uc_IOSettings.InputOption3 == InputOption4X3Y_3.NotUsed)
             {
-                uc_InputStatus.SetItemText(2, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.InputC)));
+                uc_InputStatus.SetItemText(2, string.Format("{0}:   1", EnumDescription.GetFieldText(InputStatusList4X.X3)));
             }
             else
             {
-                uc_InputStatus.SetItemText(2, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.InputC)));
+                uc_InputStatus.SetItemText(2, string.Format("{0}:   0", EnumDescription.GetFieldText(InputStatusList4X.X3)));
             }
         }
 
         void uc_InputOption4_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
                 return;
             }
 
-            if (uc_IOSetting.InputOption4 == null)
+            if (uc_IOSettings.InputOption4 == null)
             {
                 return;
             }
 
             //set status list item text
-            InputOption4X3Y_4 v1 = (InputOption4X3Y_4)uc_IOSetting.InputOption4;
+            InputOption4X3Y_4 v1 = (InputOption4X3Y_4)uc_IOSettings.InputOption4;
             // Input D follows the same inverted rule as input C.
             if (v1 == InputOption4X3Y_4.NotUsed)
             {
-                uc_InputStatus.SetItemText(3, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.InputD)));
+                uc_InputStatus.SetItemText(3, string.Format("{0}:   1", EnumDescription.GetFieldText(InputStatusList4X.X4)));
             }
             else
             {
-                uc_InputStatus.SetItemText(3, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.InputD)));
+                uc_InputStatus.SetItemText(3, string.Format("{0}:   0", EnumDescription.GetFieldText(InputStatusList4X.X4)));
             }
         }
 
         void uc_OutputOption1_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
                 return;
             }
 
-            if (uc_IOSetting.OutputOption1 == null)
+            if (uc_IOSettings.OutputOption1 == null)
             {
                 return;
             }
 
             //set status list item text
-            OutputOption4X3Y_1 v1 = (OutputOption4X3Y_1)uc_IOSetting.OutputOption1;
+            OutputOption4X3Y_1 v1 = (OutputOption4X3Y_1)uc_IOSettings.OutputOption1;
             if (v1 == OutputOption4X3Y_1.NotUsed)
             {
-                uc_OutputStatus.SetItemText(0, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.OutputA)));
+                uc_OutputStatus.SetItemText(0, string.Format("{0}:   0", EnumDescription.GetFieldText(OutputList3Y.Y1)));
             }
             else
             {
-                uc_OutputStatus.SetItemText(0, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.OutputA)));
+                uc_OutputStatus.SetItemText(0, string.Format("{0}:   0", EnumDescription.GetFieldText(OutputList3Y.Y1)));
             }
         }
 
         void uc_OutputOption2_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
                 return;
             }
 
-            if (uc_IOSetting.OutputOption2 != null)
+            if (uc_IOSettings.OutputOption2 != null)
             {
                 //set status list item text
-                OutputOption4X3Y_2 v1 = (OutputOption4X3Y_2)uc_IOSetting.OutputOption2;
+                OutputOption4X3Y_2 v1 = (OutputOption4X3Y_2)uc_IOSettings.OutputOption2;
                 if (v1 == OutputOption4X3Y_2.NotUsed)
                 {
-                    uc_OutputStatus.SetItemText(1, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.OutputB)));
+                    uc_OutputStatus.SetItemText(1, string.Format("{0}:   0", EnumDescription.GetFieldText(OutputList3Y.Y2)));
                 }
                 else
                 {
-                    uc_OutputStatus.SetItemText(1, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.OutputB)));
+                    uc_OutputStatus.SetItemText(1, string.Format("{0}:   0", EnumDescription.GetFieldText(OutputList3Y.Y2)));
                 }
 
                 // The brake panel is shown only when output 2 is set to one of the two
@@ -186,36 +187,36 @@ namespace ELLATRO.STConfigurator.AppMain
 
         void uc_OutputOption3_ValueChangedEvent(object o1, EventArgs o2)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
 
             if (modeUserChanged)
             {
                 return;
             }
 
-            if (uc_IOSetting.OutputOption3 != null)
+            if (uc_IOSettings.OutputOption3 != null)
             {
                 //set status list item text
-                OutputOption4X3Y_3 v1 = (OutputOption4X3Y_3)uc_IOSetting.OutputOption3;
+                OutputOption4X3Y_3 v1 = (OutputOption4X3Y_3)uc_IOSettings.OutputOption3;
                 if (v1 == OutputOption4X3Y_3.NotUsed)
                 {
-                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   0", EnumHelper.GetEnumName(UseIOStatusEnum.OutputC)));
+                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   0", EnumDescription.GetFieldText(OutputList3Y.Y3)));
                 }
                 else if (v1 == OutputOption4X3Y_3.ClosedWhenMoving || v1 == OutputOption4X3Y_3.OpenWhenMoving)
                 {
-                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.OutputC)));
+                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumDescription.GetFieldText(OutputList3Y.Y3)));
                 }
                 else if (v1 == OutputOption4X3Y_3.TachOut)
                 {
-                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.OutputC)));
+                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumDescription.GetFieldText(OutputList3Y.Y3)));
                 }
                 else if (v1 == OutputOption4X3Y_3.TimingOut)
                 {
-                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumHelper.GetEnumName(UseIOStatusEnum.OutputC)));
+                    uc_OutputStatus.SetItemText(2, string.Format("{0}:   1", EnumDescription.GetFieldText(OutputList3Y.Y3)));
                 }
 
                 // The tach-out settings are visible only while output 3 is TachOut.
-                uc_IOSetting.TachOut3Visible = v1 == OutputOption4X3Y_3.TachOut;
+                uc_IOSettings.TachOut3Visible = v1 == OutputOption4X3Y_3.TachOut;
             }
         }
 
@@ -229,6 +230,16 @@ namespace ELLATRO.STConfigurator.AppMain
             DisplayCommandFilterNotice();
         }
 
+        /// <summary>
+        /// Marks the change and shows the command filter's time constant as the tool tip of its
+        /// box.
+        /// </summary>
+        private void DisplayCommandFilterNotice()
+        {
+            _IsProjectDataDirty = true;
+            GlobalToolTip.SetToolTip(nud_MaximumRPM, string.Format("{0:0.###} ms", 1000d / (2d * Math.PI * nud_MaximumRPM.Value)));
+        }
+
         void ntb_PulseEncoderFilter_TextChanged(object sender, EventArgs e)
         {
             if (modeUserChanged)
@@ -240,17 +251,17 @@ namespace ELLATRO.STConfigurator.AppMain
             // and snaps the box to it. For example, 1000 gives (40 - 2) / 10 = 3.8, which rounds
             // to 4, so the box becomes 40000 / 42, about 952.4. A value of 0 divides to infinity
             // and Convert.ToInt32 throws.
-            int filterIndex = Convert.ToInt32((40000d / ntb_PulseEncoderFilter.Value - 2d) / 10d);
+            int filterIndex = Convert.ToInt32((40000d / nud_PushinSetting.Value - 2d) / 10d);
             // The write-back raises TextChanged again; the flag makes that nested call return at
             // its first check instead of recursing.
             modeUserChanged = true;
-            ntb_PulseEncoderFilter.Value = 40000d / (10 * filterIndex + 2);
+            nud_PushinSetting.Value = 40000d / (10 * filterIndex + 2);
             modeUserChanged = false;
         }
 
         void ntb_TransmitDelay_TextChanged(object sender, EventArgs e)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
         }
 
         private void btn_ScriptForm_Click(object sender, EventArgs e)
@@ -293,7 +304,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         protected void DisplayBrakeSettings()
         {
-            lbl_BrakeSettings.Text = string.Format(MultiLanguage.GetText(LetterIDConst.IDS_BrakeSettings), AppSettings.BrakeDelay, AppSettings.BrakeEngage);
+            lbl_BrakeSettings.Text = string.Format(Language.GetMessage("IDS_BrakeSettings"), AppSettings.BrakeDelay, AppSettings.BrakeEngage);
         }
 
         /// <summary>
@@ -349,39 +360,39 @@ namespace ELLATRO.STConfigurator.AppMain
             // auto-execute, SCL and Modbus switch to the SCL-specific list and CANopen back to the
             // general one. The list type is set before the value so the value belongs to the list
             // that is active.
-            if (uc_SCLMode.AutoExecuteQProgram)
+            if (ucSCLControlMode.AutoExecuteQProgram)
             {
                 //set input 4 is not used.
-                if (uc_IOSetting.EnumInputOption3 != typeof(InputOption4X3Y_3))
+                if (uc_IOSettings.EnumInputOption3 != typeof(InputOption4X3Y_3))
                 {
-                    uc_IOSetting.EnumInputOption3 = typeof(InputOption4X3Y_3);
+                    uc_IOSettings.EnumInputOption3 = typeof(InputOption4X3Y_3);
                 }
-                uc_IOSetting.InputOption3 = InputOption4X3Y_3.NotUsed;
+                uc_IOSettings.InputOption3 = InputOption4X3Y_3.NotUsed;
             }
             else
             {
                 if (v == WorkModeForAll.Modbus || v == WorkModeForAll.SCL)
                 {
-                    if (uc_IOSetting.EnumInputOption3 != typeof(InputOption4X3Y_3_ForSCLMode))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(InputOption4X3Y_3_ForSCLMode))
                     {
-                        uc_IOSetting.EnumInputOption3 = typeof(InputOption4X3Y_3_ForSCLMode);
+                        uc_IOSettings.EnumInputOption3 = typeof(InputOption4X3Y_3_ForSCLMode);
                     }
-                    uc_IOSetting.InputOption3 = InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                    uc_IOSettings.InputOption3 = InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
                 }
                 else if (v == WorkModeForAll.CANopen)
                 {
-                    if (uc_IOSetting.EnumInputOption3 != typeof(InputOption4X3Y_3))
+                    if (uc_IOSettings.EnumInputOption3 != typeof(InputOption4X3Y_3))
                     {
-                        uc_IOSetting.EnumInputOption3 = typeof(InputOption4X3Y_3);
+                        uc_IOSettings.EnumInputOption3 = typeof(InputOption4X3Y_3);
                     }
-                    uc_IOSetting.InputOption3 = InputOption4X3Y_3.NotUsed;
+                    uc_IOSettings.InputOption3 = InputOption4X3Y_3.NotUsed;
                 }
             }
 
             // Keeps the radio button in step with the SCL panel when the two differ.
-            if (uc_SCLMode.AutoExecuteQProgram != this.rdAutoExecuteQProgram.Checked)
+            if (ucSCLControlMode.AutoExecuteQProgram != this.cb_AutoExecuteQProgram.Checked)
             {
-                this.rdAutoExecuteQProgram.Checked = uc_SCLMode.AutoExecuteQProgram;
+                this.cb_AutoExecuteQProgram.Checked = ucSCLControlMode.AutoExecuteQProgram;
             }
 
             modeUserChanged = false;
@@ -392,22 +403,22 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void SetModifiedStatus(object sender, EventArgs e)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
         }
 
         private void ntb_Protocol_TextChanged(object sender, EventArgs e)
         {
-            valueUserChanged = true;
+            _IsProjectDataDirty = true;
             // When bit 0x100 of the protocol value is set, transmit delay is forced to 0 and
             // locked; otherwise it is unlocked but keeps its current value.
-            if ((uc_SCLMode.Protocol & 0x100) == 0x100)
+            if ((ucSCLControlMode.Protocol & 0x100) == 0x100)
             {
-                uc_SCLMode.TransmitDelay = 0;
-                uc_SCLMode.TransmitDealyEnable = false;
+                ucSCLControlMode.TransmitDelay = 0;
+                ucSCLControlMode.TransmitDealyEnable = false;
             }
             else
             {
-                uc_SCLMode.TransmitDealyEnable = true;
+                ucSCLControlMode.TransmitDealyEnable = true;
             }
         }
 
@@ -462,17 +473,17 @@ namespace ELLATRO.STConfigurator.AppMain
                     if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameClearScreen)
                     {
                         uc_SCLTerminal.AppendHistory(@"> " + command + AppConst.SaguaroCommandForward);
-                        uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_CheckSumOption) + AppSettings.CurrentCommunicationWrapper.UseCheckSum + AppConst.ResponseOK);
+                        uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_CheckSumOption") + AppSettings.CurrentCommunicationWrapper.UseCheckSum + AppConst.ResponseOK);
                     }
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayModbusSetting)
                     {
                         uc_SCLTerminal.AppendHistory(@"> " + command + AppConst.SaguaroCommandForward);
-                        uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_BaudRate) + AppSettings.CurrentCommunicationWrapper.BaudRate + AppConst.ResponseOK);
+                        uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_BaudRate") + AppSettings.CurrentCommunicationWrapper.BaudRate + AppConst.ResponseOK);
                     }
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayMSetting)
                     {
                         uc_SCLTerminal.AppendHistory(@"> " + command + AppConst.SaguaroCommandForward);
-                        uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_ProtocolNR) + AppSettings.CurrentConfigDataInfo.Protocol_NR + AppConst.ResponseOK);
+                        uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_ProtocolNR") + AppSettings.CurrentConfigDataInfo.Protocol_NR + AppConst.ResponseOK);
                     }
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayModbusStatus)
                     {
@@ -481,12 +492,12 @@ namespace ELLATRO.STConfigurator.AppMain
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayModbusAddress)
                     {
                         uc_SCLTerminal.AppendHistory(@"> " + command + AppConst.SaguaroCommandForward);
-                        uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_AddressDevice) + AppSettings.CurrentCommunicationWrapper.RS485Address + AppConst.ResponseOK);
+                        uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_AddressDevice") + AppSettings.CurrentCommunicationWrapper.RS485Address + AppConst.ResponseOK);
                     }
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayModbusErrorMessage)
                     {
                         uc_SCLTerminal.AppendHistory(@"> " + command + AppConst.SaguaroCommandForward);
-                        uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_LastErrorMessage) +
+                        uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_LastErrorMessage") +
                                                      AppSettings.CurrentCommunicationWrapper.ErrorMessage + AppConst.ResponseOK);
                     }
                     else if (command == ELLATRO.STConfigurator.Common.AppConst.CommandNameDisplayModbusErrorCode)
@@ -515,7 +526,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 if (responseRes.Length == 0)
                 {
                     //timeout occured.
-                    uc_SCLTerminal.AppendHistory(MultiLanguage.GetText(LetterIDConst.IDS_NoResponseFromServo));
+                    uc_SCLTerminal.AppendHistory(Language.GetMessage("IDS_NoResponseFromServo"));
                     return false;
                 }
                 else

@@ -44,55 +44,55 @@ namespace ELLATRO.STConfigurator.AppMain
                 //清空缓存命令信息
                 uc_SCLTerminal.AppendHistory("");
                 uc_SCLTerminal.AppendHistory("");
-                // Each step stops the sequence as soon as MsgSend reports failure. The button
+                // Each step stops the sequence as soon as ExecuteSCLCommand reports failure. The button
                 // states and the flag further down are then never touched, so the panel stays
                 // usable.
-                if (!MsgSend("")) return;
+                if (!ExecuteSCLCommand("")) return;
 
                 //清空可能存在的接受缓存信息。
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
                 //设置位置  PA 
-                string msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", mpPvgoCJLA.CommandDistance);
+                string msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", motion_test.CommandDistance);
                 // Culture 1033 (en-US) always formats with a '.' decimal point and no grouping.
                 // For example, 12.5 is sent as "PA12.5" even on a machine whose locale would write
                 // "12,5".
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置速度  VA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", mpPvgoCJLA.Velocity);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", motion_test.Velocity);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置加速度 ADA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", mpPvgoCJLA.Accel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", motion_test.Accel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置减速度 DEA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", mpPvgoCJLA.Decel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", motion_test.Decel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //运动指令 FP
                 msg = "FP";
                 // The motion command goes last so the drive moves with the position, speed,
                 // acceleration and deceleration just sent. Moving it earlier would start the move
                 // with the previous settings.
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
                 C8vemN1Vkh = true;
 
                 // Only the stop button stays enabled while the move runs. The inputs that shape a
                 // move are locked as well.
-                mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
-                mpPvgoCJLA.AbsoluteStopButtonEnable = true;
-                mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-                mpPvgoCJLA.MovetoSensorButtonEnable = false;
-                mpPvgoCJLA.SensorEnable = false;
-                mpPvgoCJLA.StopWhenEnable = false;
-                mpPvgoCJLA.DirectionEnable = false;
-                mpPvgoCJLA.StartHomeButtonEnable = false;
-                mpPvgoCJLA.StopHomeButtonEnable = false;
-                mpPvgoCJLA.CWJogButtonEnable = false;
-                mpPvgoCJLA.CCWJogButtonEnable = false;
+                motion_test.AbsoluteMoveButtonEnable = false;
+                motion_test.AbsoluteStopButtonEnable = true;
+                motion_test.RelativeCWMoveButtonEnable = false;
+                motion_test.MovetoSensorButtonEnable = false;
+                motion_test.SensorEnable = false;
+                motion_test.StopWhenEnable = false;
+                motion_test.DirectionEnable = false;
+                motion_test.StartHomeButtonEnable = false;
+                motion_test.StopHomeButtonEnable = false;
+                motion_test.CWJogButtonEnable = false;
+                motion_test.CCWJogButtonEnable = false;
             }
             catch (Exception ex)
             {
@@ -114,20 +114,20 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_SCLTerminal.AppendHistory("");
             uc_SCLTerminal.AppendHistory("");
             // The send result is ignored, so the buttons are re-enabled even if this send fails.
-            MsgSend("");
+            ExecuteSCLCommand("");
 
             // This restores the controls locked by the move handlers. AbsoluteStopButtonEnable and
             // StopHomeButtonEnable are not changed here.
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = true;
-            mpPvgoCJLA.CCWJogButtonEnable = true;
-            mpPvgoCJLA.CWJogButtonEnable = true;
-            mpPvgoCJLA.MovetoSensorButtonEnable = true;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = true;
-            mpPvgoCJLA.StartHomeButtonEnable = true;
+            motion_test.AbsoluteMoveButtonEnable = true;
+            motion_test.CCWJogButtonEnable = true;
+            motion_test.CWJogButtonEnable = true;
+            motion_test.MovetoSensorButtonEnable = true;
+            motion_test.RelativeCWMoveButtonEnable = true;
+            motion_test.StartHomeButtonEnable = true;
 
-            mpPvgoCJLA.SensorEnable = true;
-            mpPvgoCJLA.StopWhenEnable = true;
-            mpPvgoCJLA.DirectionEnable = true;
+            motion_test.SensorEnable = true;
+            motion_test.StopWhenEnable = true;
+            motion_test.DirectionEnable = true;
         }
 
         /// <summary>
@@ -139,44 +139,44 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             // The buttons are locked before anything is sent, on mouse down. If a send fails and
             // returns early, they stay locked until the matching MouseUp re-enables them.
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
-            mpPvgoCJLA.CWJogButtonEnable = false;
-            mpPvgoCJLA.MovetoSensorButtonEnable = false;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-            mpPvgoCJLA.StartHomeButtonEnable = false;
-            mpPvgoCJLA.AbsoluteStopButtonEnable = false;
-            mpPvgoCJLA.StopHomeButtonEnable = false;
+            motion_test.AbsoluteMoveButtonEnable = false;
+            motion_test.CWJogButtonEnable = false;
+            motion_test.MovetoSensorButtonEnable = false;
+            motion_test.RelativeCWMoveButtonEnable = false;
+            motion_test.StartHomeButtonEnable = false;
+            motion_test.AbsoluteStopButtonEnable = false;
+            motion_test.StopHomeButtonEnable = false;
 
-            mpPvgoCJLA.SensorEnable = false;
-            mpPvgoCJLA.StopWhenEnable = false;
-            mpPvgoCJLA.DirectionEnable = false;
+            motion_test.SensorEnable = false;
+            motion_test.StopWhenEnable = false;
+            motion_test.DirectionEnable = false;
             try
             {
                 //清空缓存命令信息
                 uc_SCLTerminal.AppendHistory("");
                 uc_SCLTerminal.AppendHistory("");
-                if (!MsgSend("")) return;
+                if (!ExecuteSCLCommand("")) return;
 
                 string msg;
                 //设置位置  PA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(mpPvgoCJLA.CommandDistance));
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(motion_test.CommandDistance));
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置速度  VA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", mpPvgoCJLA.JogSpeed);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", motion_test.JogSpeed);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置加速度 ADA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", mpPvgoCJLA.JogAccelDecel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", motion_test.JogAccelDecel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置减速度 DEA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", mpPvgoCJLA.JogAccelDecel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", motion_test.JogAccelDecel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //运动指令 FL
                 msg = "FL";
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
             }
             catch (Exception ex)
             {
@@ -196,18 +196,18 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_SCLTerminal.AppendHistory("");
             // Mouse up always runs the send and re-enables the buttons, whether or not the
             // mouse-down sequence finished.
-            MsgSend("");
+            ExecuteSCLCommand("");
 
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = true;
-            mpPvgoCJLA.AbsoluteStopButtonEnable = true;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = true;
-            mpPvgoCJLA.MovetoSensorButtonEnable = true;
-            mpPvgoCJLA.SensorEnable = true;
-            mpPvgoCJLA.StopWhenEnable = true;
-            mpPvgoCJLA.DirectionEnable = true;
-            mpPvgoCJLA.StartHomeButtonEnable = true;
-            mpPvgoCJLA.StopHomeButtonEnable = true;
-            mpPvgoCJLA.CWJogButtonEnable = true;
+            motion_test.AbsoluteMoveButtonEnable = true;
+            motion_test.AbsoluteStopButtonEnable = true;
+            motion_test.RelativeCWMoveButtonEnable = true;
+            motion_test.MovetoSensorButtonEnable = true;
+            motion_test.SensorEnable = true;
+            motion_test.StopWhenEnable = true;
+            motion_test.DirectionEnable = true;
+            motion_test.StartHomeButtonEnable = true;
+            motion_test.StopHomeButtonEnable = true;
+            motion_test.CWJogButtonEnable = true;
         }
 
         /// <summary>
@@ -217,44 +217,44 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <param name="o"></param>
         private void CcwJogButton_MouseDown(object e, MouseEventArgs o)
         {
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
-            mpPvgoCJLA.AbsoluteStopButtonEnable = false;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-            mpPvgoCJLA.MovetoSensorButtonEnable = false;
-            mpPvgoCJLA.SensorEnable = false;
-            mpPvgoCJLA.StopWhenEnable = false;
-            mpPvgoCJLA.DirectionEnable = false;
-            mpPvgoCJLA.StartHomeButtonEnable = false;
-            mpPvgoCJLA.StopHomeButtonEnable = false;
-            mpPvgoCJLA.CCWJogButtonEnable = false;
+            motion_test.AbsoluteMoveButtonEnable = false;
+            motion_test.AbsoluteStopButtonEnable = false;
+            motion_test.RelativeCWMoveButtonEnable = false;
+            motion_test.MovetoSensorButtonEnable = false;
+            motion_test.SensorEnable = false;
+            motion_test.StopWhenEnable = false;
+            motion_test.DirectionEnable = false;
+            motion_test.StartHomeButtonEnable = false;
+            motion_test.StopHomeButtonEnable = false;
+            motion_test.CCWJogButtonEnable = false;
 
             try
             {
                 //清空缓存命令信息
                 uc_SCLTerminal.AppendHistory("");
                 uc_SCLTerminal.AppendHistory("");
-                if (!MsgSend("")) return;
+                if (!ExecuteSCLCommand("")) return;
 
                 string msg;
                 //设置位置  PA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(mpPvgoCJLA.CommandDistance));
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(motion_test.CommandDistance));
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置速度  VA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", mpPvgoCJLA.JogSpeed);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", motion_test.JogSpeed);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置加速度 ADA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", mpPvgoCJLA.JogAccelDecel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", motion_test.JogAccelDecel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置减速度 DEA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", mpPvgoCJLA.JogAccelDecel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", motion_test.JogAccelDecel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //运动指令 FP
                 msg = "FP";
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
             }
             catch (Exception ex)
             {
@@ -273,19 +273,19 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_SCLTerminal.AppendHistory("");
             uc_SCLTerminal.AppendHistory("");
             // This mirrors the clockwise MouseUp, including ignoring the send result.
-            MsgSend("");
+            ExecuteSCLCommand("");
 
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = true;
-            mpPvgoCJLA.CCWJogButtonEnable = true;
-            mpPvgoCJLA.MovetoSensorButtonEnable = true;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = true;
-            mpPvgoCJLA.StartHomeButtonEnable = true;
-            mpPvgoCJLA.StopHomeButtonEnable = true;
-            mpPvgoCJLA.AbsoluteStopButtonEnable = true;
+            motion_test.AbsoluteMoveButtonEnable = true;
+            motion_test.CCWJogButtonEnable = true;
+            motion_test.MovetoSensorButtonEnable = true;
+            motion_test.RelativeCWMoveButtonEnable = true;
+            motion_test.StartHomeButtonEnable = true;
+            motion_test.StopHomeButtonEnable = true;
+            motion_test.AbsoluteStopButtonEnable = true;
 
-            mpPvgoCJLA.SensorEnable = true;
-            mpPvgoCJLA.StopWhenEnable = true;
-            mpPvgoCJLA.DirectionEnable = true;
+            motion_test.SensorEnable = true;
+            motion_test.StopWhenEnable = true;
+            motion_test.DirectionEnable = true;
         }
 
         /// <summary>
@@ -300,58 +300,58 @@ namespace ELLATRO.STConfigurator.AppMain
                 //清空缓存命令信息
                 uc_SCLTerminal.AppendHistory("");
                 uc_SCLTerminal.AppendHistory("");
-                if (!MsgSend("")) return;
+                if (!ExecuteSCLCommand("")) return;
 
                 // The direction chooses the command letter, PA or PR, and the value is always the
                 // magnitude.
                 string msg = String.Empty;
                 //设置方向
-                if ((AppEnum.MoveDirection)mpPvgoCJLA.MovetoSensorDirection == AppEnum.MoveDirection.Negative)
+                if ((AppEnum.MoveDirection)motion_test.MovetoSensorDirection == AppEnum.MoveDirection.Negative)
                 {
                     // Convert.ToInt32 rounds halves to even, so 2.5 becomes 2 and 3.5 becomes 4. A
                     // value outside the Int32 range throws OverflowException, which the catch
                     // below handles.
-                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(Convert.ToInt32(mpPvgoCJLA.CommandDistance)));
-                    if (!MsgSend(msg)) return;
+                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
+                    if (!ExecuteSCLCommand(msg)) return;
                 }
                 else
                 {
-                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", Math.Abs(Convert.ToInt32(mpPvgoCJLA.CommandDistance)));
-                    if (!MsgSend(msg)) return;
+                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
+                    if (!ExecuteSCLCommand(msg)) return;
                 }
 
                 //设置速度  VA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", mpPvgoCJLA.Velocity);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", motion_test.Velocity);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置加速度 ADA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", mpPvgoCJLA.Accel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", motion_test.Accel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置减速度 DEA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", mpPvgoCJLA.Decel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", motion_test.Decel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置探测器
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "E{0}{1}", mpPvgoCJLA.Sensor.ToString().Substring(1, 1), mpPvgoCJLA.StopWhen.ToString().Substring(0, 1));
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "E{0}{1}", motion_test.Sensor.ToString().Substring(1, 1), motion_test.StopWhen.ToString().Substring(0, 1));
                 // No FP or FL follows here; the E command is the last one sent for this move.
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
                 C8vemN1Vkh = true;
 
-                mpPvgoCJLA.StopHomeButtonEnable = false;
-                mpPvgoCJLA.StartHomeButtonEnable = false;
-                mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-                mpPvgoCJLA.MovetoSensorButtonEnable = false;
-                mpPvgoCJLA.CWJogButtonEnable = false;
-                mpPvgoCJLA.CCWJogButtonEnable = false;
-                mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
+                motion_test.StopHomeButtonEnable = false;
+                motion_test.StartHomeButtonEnable = false;
+                motion_test.RelativeCWMoveButtonEnable = false;
+                motion_test.MovetoSensorButtonEnable = false;
+                motion_test.CWJogButtonEnable = false;
+                motion_test.CCWJogButtonEnable = false;
+                motion_test.AbsoluteMoveButtonEnable = false;
                 // As with the absolute move, only the stop button remains enabled while the move
                 // runs.
-                mpPvgoCJLA.AbsoluteStopButtonEnable = true;
-                mpPvgoCJLA.SensorEnable = false;
-                mpPvgoCJLA.StopWhenEnable = false;
-                mpPvgoCJLA.DirectionEnable = false;
+                motion_test.AbsoluteStopButtonEnable = true;
+                motion_test.SensorEnable = false;
+                motion_test.StopWhenEnable = false;
+                motion_test.DirectionEnable = false;
             }
             catch (Exception ex)
             {
@@ -371,46 +371,46 @@ namespace ELLATRO.STConfigurator.AppMain
             // changes.
             uc_SCLTerminal.AppendHistory("");
             uc_SCLTerminal.AppendHistory("");
-            if (!MsgSend("")) return;
+            if (!ExecuteSCLCommand("")) return;
 
             try
             {
                 //设置位置  PR
-                string msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", Convert.ToInt32(mpPvgoCJLA.CommandDistance));
-                if (!MsgSend(msg)) return;
+                string msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", Convert.ToInt32(motion_test.CommandDistance));
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置速度  VA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", mpPvgoCJLA.Velocity);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "VA{0}", motion_test.Velocity);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置加速度 ADA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", mpPvgoCJLA.Accel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "ADA{0}", motion_test.Accel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //设置减速度 DEA
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", mpPvgoCJLA.Decel);
-                if (!MsgSend(msg)) return;
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "DEA{0}", motion_test.Decel);
+                if (!ExecuteSCLCommand(msg)) return;
 
                 //运动指令 FP
                 msg = "FP";
                 // The parameters are sent before the motion command, so the move uses them.
-                if (!MsgSend(msg)) return;
+                if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
                 C8vemN1Vkh = true;
 
                 // The enable pattern is the same as for the absolute move, so the same stop
                 // handler can undo it.
-                mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
-                mpPvgoCJLA.AbsoluteStopButtonEnable = true;
-                mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-                mpPvgoCJLA.MovetoSensorButtonEnable = false;
-                mpPvgoCJLA.SensorEnable = false;
-                mpPvgoCJLA.StopWhenEnable = false;
-                mpPvgoCJLA.DirectionEnable = false;
-                mpPvgoCJLA.StartHomeButtonEnable = false;
-                mpPvgoCJLA.StopHomeButtonEnable = false;
-                mpPvgoCJLA.CWJogButtonEnable = false;
-                mpPvgoCJLA.CCWJogButtonEnable = false;
+                motion_test.AbsoluteMoveButtonEnable = false;
+                motion_test.AbsoluteStopButtonEnable = true;
+                motion_test.RelativeCWMoveButtonEnable = false;
+                motion_test.MovetoSensorButtonEnable = false;
+                motion_test.SensorEnable = false;
+                motion_test.StopWhenEnable = false;
+                motion_test.DirectionEnable = false;
+                motion_test.StartHomeButtonEnable = false;
+                motion_test.StopHomeButtonEnable = false;
+                motion_test.CWJogButtonEnable = false;
+                motion_test.CCWJogButtonEnable = false;
             }
             catch (Exception ex)
             {

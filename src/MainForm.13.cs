@@ -9,6 +9,7 @@ using log4net;
 
 using ELLATRO.Communication;
 using ELLATRO.Globalization;
+using ELLATRO.FirmwareDownloader;
 
 using ELLATRO.STConfigurator.Common;
 using static ELLATRO.STConfigurator.Common.AppEnum;
@@ -28,24 +29,24 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             uc_SCLTerminal.AppendHistory(Language.GetMessage(DefinedMessage.MessageNOT_STOP.ToString()));
             uc_SCLTerminal.AppendHistory(Language.GetMessage(DefinedMessage.MessageNOT_STOP.ToString()));
-            if (mpPvgoCJLA.LowActive)
+            if (motion_test.LowActive)
             {
-                if (!CommandSence(Language.GetMessage(DefinedMessage.OptimalSensorWarningLow.ToString())))
+                if (!ExecuteSCLCommand(Language.GetMessage(DefinedMessage.OptimalSensorWarningLow.ToString())))
                 {
                     return;
                 }
             }
 
-            if (mpPvgoCJLA.HighActive)
+            if (motion_test.HighActive)
             {
-                if (!CommandSence(Language.GetMessage(DefinedMessage.OptimalSensorWarningHigh.ToString())))
+                if (!ExecuteSCLCommand(Language.GetMessage(DefinedMessage.OptimalSensorWarningHigh.ToString())))
                 {
                     return;
                 }
             }
 
             string HomeCommand = string.Empty;
-            MoveDirection dir = (MoveDirection)mpPvgoCJLA.HomingDirection;
+            MoveDirection dir = (MoveDirection)motion_test.HomingDirection;
             // The sign of D comes from the homing direction. CW sends a negative distance and any
             // other direction sends a positive one. Math.Abs is applied first, so the sign of the
             // entered CommandDistance has no effect. For example, 2000 or -2000 with CW both give
@@ -54,16 +55,16 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // Convert.ToInt32 throws if CommandDistance cannot be converted. Nothing in this
                 // handler catches that exception.
-                HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConstants.CULTURE_NAME), "D{0}", 0 - Math.Abs(Convert.ToInt32(mpPvgoCJLA.CommandDistance)));
-                if (!CommandSence(HomeCommand))
+                HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConst.CULTURE_NAME), "D{0}", 0 - Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
+                if (!ExecuteSCLCommand(HomeCommand))
                 {
                     return;
                 }
             }
             else
             {
-                HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConstants.CULTURE_NAME), "D{0}", Math.Abs(Convert.ToInt32(mpPvgoCJLA.CommandDistance)));
-                if (!CommandSence(HomeCommand))
+                HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConst.CULTURE_NAME), "D{0}", Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
+                if (!ExecuteSCLCommand(HomeCommand))
                 {
                     return;
                 }
@@ -71,34 +72,34 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // The same HomingAccelDecel value goes into both A and DA, so acceleration and
             // deceleration are always equal during homing.
-            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConstants.CULTURE_NAME), "A{0}", mpPvgoCJLA.HomingAccelDecel);
-            if (!CommandSence(HomeCommand))
+            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConst.CULTURE_NAME), "A{0}", motion_test.HomingAccelDecel);
+            if (!ExecuteSCLCommand(HomeCommand))
             {
                 return;
             }
 
-            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConstants.CULTURE_NAME), "DA{0}", mpPvgoCJLA.HomingAccelDecel);
-            if (!CommandSence(HomeCommand))
+            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConst.CULTURE_NAME), "DA{0}", motion_test.HomingAccelDecel);
+            if (!ExecuteSCLCommand(HomeCommand))
             {
                 return;
             }
 
-            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConstants.CULTURE_NAME), "V{0}", mpPvgoCJLA.HomingSpeed);
-            if (!CommandSence(HomeCommand))
+            HomeCommand = string.Format(CultureInfo.GetCultureInfo(AppConst.CULTURE_NAME), "V{0}", motion_test.HomingSpeed);
+            if (!ExecuteSCLCommand(HomeCommand))
             {
                 return;
             }
 
             int senseResult = 4;
-            if (mpPvgoCJLA.HomingHintName == "Internal_Mark_I0")
+            if (motion_test.HomingHintName == "Internal_Mark_I0")
             {
                 senseResult = 1;
             }
-            else if (mpPvgoCJLA.HomingHintName == "Internal_Mark_I4")
+            else if (motion_test.HomingHintName == "Internal_Mark_I4")
             {
                 senseResult = 1;
             }
-            if (mpPvgoCJLA.LowActive)
+            if (motion_test.LowActive)
             {
                 // The input is 4 by default. Either internal mark name switches it to 1. For
                 // example, a low-active setup with an internal mark sends "LL1|LE1|H", and any
@@ -108,11 +109,11 @@ namespace ELLATRO.STConfigurator.AppMain
             // When both LowActive and HighActive are set, the high form overwrites the low one, so
             // only "LH..." is sent. When neither is set, HomeCommand still holds the "V..." text
             // from the speed step, and that text is sent again.
-            if (mpPvgoCJLA.HighActive)
+            if (motion_test.HighActive)
             {
                 HomeCommand = string.Format("LH{0}|LE1|H", senseResult);
             }
-            if (!CommandSence(HomeCommand))
+            if (!ExecuteSCLCommand(HomeCommand))
             {
                 return;
             }
@@ -121,18 +122,18 @@ namespace ELLATRO.STConfigurator.AppMain
             // command was accepted.
             C8vemN1Vkh = true;
 
-            mpPvgoCJLA.StopHomeButtonEnable = true;
-            mpPvgoCJLA.StartHomeButtonEnable = false;
+            motion_test.StopHomeButtonEnable = true;
+            motion_test.StartHomeButtonEnable = false;
 
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = false;
-            mpPvgoCJLA.MovetoSensorButtonEnable = false;
-            mpPvgoCJLA.CWJogButtonEnable = false;
-            mpPvgoCJLA.CCWJogButtonEnable = false;
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = false;
-            mpPvgoCJLA.AbsoluteStopButtonEnable = false;
-            mpPvgoCJLA.SensorEnable = false;
-            mpPvgoCJLA.StopWhenEnable = false;
-            mpPvgoCJLA.DirectionEnable = false;
+            motion_test.RelativeCWMoveButtonEnable = false;
+            motion_test.MovetoSensorButtonEnable = false;
+            motion_test.CWJogButtonEnable = false;
+            motion_test.CCWJogButtonEnable = false;
+            motion_test.AbsoluteMoveButtonEnable = false;
+            motion_test.AbsoluteStopButtonEnable = false;
+            motion_test.SensorEnable = false;
+            motion_test.StopWhenEnable = false;
+            motion_test.DirectionEnable = false;
         }
 
         /// <summary>
@@ -144,17 +145,17 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_SCLTerminal.AppendHistory(Language.GetMessage(DefinedMessage.MessageNOT_STOP.ToString()));
             uc_SCLTerminal.AppendHistory(Language.GetMessage(DefinedMessage.MessageNOT_STOP.ToString()));
 
-            this.CommandSence("STOP");
+            this.ExecuteSCLCommand("STOP");
 
-            mpPvgoCJLA.AbsoluteMoveButtonEnable = true;
-            mpPvgoCJLA.CCWJogButtonEnable = true;
-            mpPvgoCJLA.CWJogButtonEnable = true;
-            mpPvgoCJLA.MovetoSensorButtonEnable = true;
-            mpPvgoCJLA.RelativeCWMoveButtonEnable = true;
-            mpPvgoCJLA.StartHomeButtonEnable = true;
+            motion_test.AbsoluteMoveButtonEnable = true;
+            motion_test.CCWJogButtonEnable = true;
+            motion_test.CWJogButtonEnable = true;
+            motion_test.MovetoSensorButtonEnable = true;
+            motion_test.RelativeCWMoveButtonEnable = true;
+            motion_test.StartHomeButtonEnable = true;
 
-            mpPvgoCJLA.SensorEnable = true;
-            mpPvgoCJLA.StopWhenEnable = true;
+            motion_test.SensorEnable = true;
+            motion_test.StopWhenEnable = true;
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 if (form is MoveProfileForm)
                 {
                     (form as MoveProfileForm).RS485Address = uc_CommunicationSettingsMSeries.RS485Address;
-                    (form as MoveProfileForm).StepsPerRev = Convert.ToInt32(vXuv3hjVxq.Value);
+                    (form as MoveProfileForm).StepsPerRev = Convert.ToInt32(willcard_Department2.Value);
                     form.Focus();
                     return;
                 }
@@ -178,7 +179,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             MoveProfileForm seForm = new MoveProfileForm();
             seForm.RS485Address = uc_CommunicationSettingsMSeries.RS485Address;
-            seForm.StepsPerRev = Convert.ToInt32(vXuv3hjVxq.Value);
+            seForm.StepsPerRev = Convert.ToInt32(willcard_Department2.Value);
 
             // The unit mode is applied only when the form is first created. A form that is already
             // open keeps the mode it had.
@@ -194,18 +195,18 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void FirmwareDownload_ClickHandler(object sender, EventArgs e)
         {
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
             fb8exPnfEG = true;
             FirmwareDownloaderForm formFirmwareDownloader = new FirmwareDownloaderForm();
             formFirmwareDownloader.ShowDialog();
             fb8exPnfEG = false;
-            RBGI7YW2aQ.Start();
+            t_Send.Start();
         }
 
         private void FileOpen_ClickHandler(object sender, EventArgs e)
         {
             // Unsaved changes are only lost after the user confirms.
-            if (jxYeXipuOj)
+            if (_IsProjectDataDirty)
             {
                 string msgOpenConfirm = Language.GetMessage(DefinedMessage.OpenFileConfirmWithConfigChanged.ToString());
                 string msgOpenTitle = Language.GetMessage(DefinedMessage.Confirm.ToString());
@@ -240,12 +241,12 @@ namespace ELLATRO.STConfigurator.AppMain
                     xDoc.Load(dlg.FileName);
                     ELLATRO.STConfigurator.Model.ConfigDataInfo configData = this.LoadConfigDataInfoFromXmlDocument(xDoc, true);
 
-                    this.ShowConfigDataOnUserInterface(configData);
+                    this.UpdateCurrentConfigDataInfo(configData, true);
                     // The loaded settings are shown and then written to the drive. The dirty flag
                     // is cleared only after both steps succeed. Any exception is reported in a
                     // message box.
-                    this.SendConfigDataToServomotor(configData, true);
-                    this.jxYeXipuOj = false;
+                    this.InternalDownload(true);
+                    this._IsProjectDataDirty = false;
                 }
             }
             catch (Exception ex)
@@ -257,7 +258,6 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// The re-entry guard skips nested Click calls while AutoExecuteQProgram is being updated.
-        /// The XML view is refreshed afterwards in every case.
         /// </summary>
         private void chkAutoExecuteQProgram_Click(object sender, EventArgs e)
         {
@@ -268,14 +268,12 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             this.V7teT3lFrC = true;
 
-            if (Nsnvir8vQv.AutoExecuteQProgram != Bk8vtc4cfN.Checked)
+            if (ucSCLControlMode.AutoExecuteQProgram != cb_AutoExecuteQProgram.Checked)
             {
-                Nsnvir8vQv.AutoExecuteQProgram = Bk8vtc4cfN.Checked;
+                ucSCLControlMode.AutoExecuteQProgram = cb_AutoExecuteQProgram.Checked;
             }
 
             this.V7teT3lFrC = false;
-
-            this.cmd_QProgram_ShowXml_Click(null, null);
         }
 
      
@@ -286,7 +284,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             STConfigurator.BLL.AppSettings.IsExecutingQProgram = true;
 
-            this.SetPauseState();
+            this.UpdateControlStates();
 
             btn_QProgram_Stop.Enabled = true;
 
@@ -297,7 +295,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             CommandHelper.ExecuteSCLCommand("QSTOP");
             STConfigurator.BLL.AppSettings.IsExecutingQProgram = false;
-            this.SetPauseState();
+            this.UpdateControlStates();
             uc_QProgramEditor.SetCurrentQueueNumber(1, 0);
         }
 
@@ -308,7 +306,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void Download_ClickHandler(object sender, EventArgs e)
         {
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
             btn_QProgram_Upload.Enabled = false;
             btn_QProgram_Download.Enabled = false;
             btn_QProgram_Execute.Enabled = false;
@@ -319,30 +317,30 @@ namespace ELLATRO.STConfigurator.AppMain
                 uc_QProgramEditor.SetExecuteButtonEnable(i, false);
             }
 
-            aRwInhTYE4.Value = 0;
-            aRwInhTYE4.Maximum = 100;
-            aRwInhTYE4.Refresh();
+            prb_DriveFirmwareInstallProcess.Value = 0;
+            prb_DriveFirmwareInstallProcess.Maximum = 100;
+            prb_DriveFirmwareInstallProcess.Refresh();
 
             try
             {
-                ProgressGo(20, 200);
+                SetProgress(20, 200);
 
-                QuickProgramDownload();
+                CheckQProgram();
 
-                ProgressGo(60, 200);
+                SetProgress(60, 200);
                 // When auto-execute is checked, the run command is sent after the download, using
                 // the form that matches the work mode. If the mode is neither SCL nor Modbus, an
                 // empty command is sent. A reply that does not end in "OK" gets one retry, and the
                 // result of that retry is not checked.
-                if (Bk8vtc4cfN.Checked)
+                if (cb_AutoExecuteQProgram.Checked)
                 {
                     string sRet = string.Empty;
                     string str = string.Empty;
-                    if (OsiewNvgOW == WorkModeForAll.SCL)
+                    if (m_WorkMode == WorkModeForAll.SCL)
                     {
                         str = "QRUN";
                     }
-                    else if (OsiewNvgOW == WorkModeForAll.Modbus)
+                    else if (m_WorkMode == WorkModeForAll.Modbus)
                     {
                         str = "240603e803";
                     }
@@ -357,11 +355,11 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // The bar is set to full and then back to 0. This gives a short visual sign that
                 // the operation has finished, even on failure.
-                aRwInhTYE4.Value = aRwInhTYE4.Maximum;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Maximum;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
                 btn_QProgram_Upload.Enabled = true;
                 btn_QProgram_Download.Enabled = true;
@@ -376,7 +374,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // This QSTOP follows a QRUN sent with auto-execute, so the queue does not keep
                 // running after the download.
                 CommandHelper.ExecuteSCLCommand("QSTOP");
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
             }
         }
 
@@ -389,15 +387,15 @@ namespace ELLATRO.STConfigurator.AppMain
             string strMsg = string.Empty;
             string strErr = Language.GetMessage(DefinedMessage.Error.ToString());
 
-            this.SetPauseState();
-            RBGI7YW2aQ.Stop();
+            this.UpdateControlStates();
+            t_Send.Stop();
             STConfigurator.BLL.AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
             CommandHelper.ExecuteSCLCommand("QSTOP");
             System.Threading.Thread.Sleep(100);
 
-            aRwInhTYE4.Value = 0;
-            aRwInhTYE4.Maximum = 12;
-            aRwInhTYE4.Refresh();
+            prb_DriveFirmwareInstallProcess.Value = 0;
+            prb_DriveFirmwareInstallProcess.Maximum = 12;
+            prb_DriveFirmwareInstallProcess.Refresh();
 
             try
             {
@@ -432,8 +430,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     this.uc_QProgramEditor.SetCommandList(queueNumber, cmdlist);
 
                     // The bar maximum is 12, so each segment adds 1/12.
-                    aRwInhTYE4.Value = aRwInhTYE4.Value + 1;
-                    aRwInhTYE4.Refresh();
+                    prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Value + 1;
+                    prb_DriveFirmwareInstallProcess.Refresh();
                 }
             }
             catch
@@ -441,15 +439,15 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             finally
             {
-                aRwInhTYE4.Value = aRwInhTYE4.Maximum;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Maximum;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
                 // Don't forget to continue polling servomotor
-                this.SetPauseState();
-                RBGI7YW2aQ.Start();
+                this.UpdateControlStates();
+                t_Send.Start();
             }
         }
 
@@ -549,15 +547,15 @@ namespace ELLATRO.STConfigurator.AppMain
                 return;
             }
 
-            this.SetPauseState();
-            RBGI7YW2aQ.Stop();
+            this.UpdateControlStates();
+            t_Send.Stop();
             STConfigurator.BLL.AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
             CommandHelper.ExecuteSCLCommand("QSTOP");
             System.Threading.Thread.Sleep(100);
 
-            aRwInhTYE4.Value = 0;
-            aRwInhTYE4.Maximum = 12;
-            aRwInhTYE4.Refresh();
+            prb_DriveFirmwareInstallProcess.Value = 0;
+            prb_DriveFirmwareInstallProcess.Maximum = 12;
+            prb_DriveFirmwareInstallProcess.Refresh();
 
             try
             {
@@ -577,8 +575,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     //  Show commands in this Q segment
                     this.uc_QProgramEditor.SetCommandList(queueNumber, cmdlist);
 
-                    aRwInhTYE4.Value = aRwInhTYE4.Value + 1;
-                    aRwInhTYE4.Refresh();
+                    prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Value + 1;
+                    prb_DriveFirmwareInstallProcess.Refresh();
 
                 }
             }
@@ -587,15 +585,15 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             finally
             {
-                aRwInhTYE4.Value = aRwInhTYE4.Maximum;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Maximum;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
                 // Don't forget to continue polling servomotor
-                this.SetPauseState();
-                RBGI7YW2aQ.Start();
+                this.UpdateControlStates();
+                t_Send.Start();
             }
         }
 
@@ -607,33 +605,33 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             try
             {
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Maximum = 100;
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Maximum = 100;
 
-                t5XeVSWdTp.Enabled = false;
-                lWqIe2EY1D.Enabled = false;
+                btn_Upload_M.Enabled = false;
+                btn_DownLoad_M.Enabled = false;
                 uc_SCLTerminal.Enabled = false;
-                RBGI7YW2aQ.Stop();
+                t_Send.Stop();
 
-                ProgressGo(20, 200);
-                QuickProgramDownload();
-                ProgressGo(70, 200);
+                SetProgress(20, 200);
+                CheckQProgram();
+                SetProgress(70, 200);
             }
             catch
             {
             }
             finally
             {
-                aRwInhTYE4.Value = aRwInhTYE4.Maximum;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = prb_DriveFirmwareInstallProcess.Maximum;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Refresh();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Refresh();
 
-                t5XeVSWdTp.Enabled = true;
-                lWqIe2EY1D.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                btn_DownLoad_M.Enabled = true;
                 uc_SCLTerminal.Enabled = true;
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
 
                 CommandHelper.ExecuteSCLCommand("QSTOP");
             }
@@ -669,7 +667,7 @@ namespace ELLATRO.STConfigurator.AppMain
             dlg.FileName = "";
             dlg.Filter = "XML files (*.xml)|*.xml";
             dlg.FilterIndex = 1;
-            dlg.FileName = this.Wc2eNKDHmv;
+            dlg.FileName = this._l_strConfigFileName;
             dlg.InitialDirectory = string.Empty;
             if (dlg.ShowDialog() != DialogResult.OK)
             {
@@ -684,9 +682,9 @@ namespace ELLATRO.STConfigurator.AppMain
             }
 
 
-            Wc2eNKDHmv = Path.GetFileName(fileName);
+            _l_strConfigFileName = Path.GetFileName(fileName);
 
-            ELLATRO.STConfigurator.Model.ConfigDataInfo configData = this.ConstructConfigDataInfoFromUserInterface();
+            ELLATRO.STConfigurator.Model.ConfigDataInfo configData = this.CollectConfigurationDataInfoFromForm();
             System.Xml.XmlDocument xDoc = this.BuildConfigurationXmlDocument(configData, true);
 
             // This uses dlg.FileName, so the title omits the added ".xml" and is set even if the
@@ -695,7 +693,7 @@ namespace ELLATRO.STConfigurator.AppMain
             try
             {
                 xDoc.Save(fileName);
-                this.jxYeXipuOj = false;
+                this._IsProjectDataDirty = false;
             }
             catch (Exception ex)
             {
@@ -704,14 +702,37 @@ namespace ELLATRO.STConfigurator.AppMain
             }
         }
 
+        /// <summary>
+        /// Starts a new configuration with the default motor settings. Unsaved changes are only
+        /// lost after the user confirms.
+        /// </summary>
+        private void btn_NewDocument_Click(object sender, EventArgs e)
+        {
+            if (_IsProjectDataDirty)
+            {
+                string msgConfirm = Language.GetMessage(DefinedMessage.OpenFileConfirmWithConfigChanged.ToString());
+                string msgTitle = Language.GetMessage(DefinedMessage.Confirm.ToString());
+                if (MessageBox.Show(msgConfirm, msgTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                {
+                    return;
+                }
+            }
+            _l_strConfigFileName = string.Empty;
+            this.Text = string.Format(StringResource.GetString((int)StringIndex.MainFormTittle), Application.ProductName, Application.ProductVersion);
+            STConfigurator.BLL.AppSettings.CurrentConfigDataInfo = new ELLATRO.STConfigurator.Model.ConfigDataInfo();
+            txb_M170Feedback.Text = STConfigurator.BLL.AppSettings.CurrentConfigDataInfo.PartNumber_TX;
+            ReckonMotorCurrent();
+            ResetContols();
+        }
+
         private void cmdQuitMSeries_Click(object sender, EventArgs e)
         {
-            this.FileExit_ClickHandler(null, null);
+            this.btnClose_Click(null, null);
         }
 
         private void cmdSaveMSeries_Click(object sender, EventArgs e)
         {
-            this.FileSave_ClickHandler(null, null);
+            this.FileSaveAs_ClickHandler(null, null);
         }
     }
 }

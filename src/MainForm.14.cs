@@ -26,7 +26,7 @@ namespace ELLATRO.STConfigurator.AppMain
         private void tmiPrint_Click(object sender, System.EventArgs e)
         {
             PrintDialog dlg = new PrintDialog();
-            dlg.Document = eV7INsuUP1;
+            dlg.Document = GlobalPrintDocument;
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -34,17 +34,17 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     // Starts the print at the top again. The print handler reads these lines:
                     // parameters first, then the program lines.
-                    TUPeZYvMqh = 0;
+                    _g_nCurrentPrintLine = 0;
 
-                    List<string> parameterlist = GetParameterStrings();
+                    List<string> parameterlist = PreparePrintInfo();
 
                     List<string> qplist = uc_QProgramEditor.GetPrintLines();
 
-                    this.fJ0es3LNkW.Clear();
-                    this.fJ0es3LNkW.AddRange(parameterlist);
-                    this.fJ0es3LNkW.AddRange(qplist);
+                    this._g_listPrintInfo.Clear();
+                    this._g_listPrintInfo.AddRange(parameterlist);
+                    this._g_listPrintInfo.AddRange(qplist);
 
-                    eV7INsuUP1.Print();
+                    GlobalPrintDocument.Print();
                 }
                 catch (Exception ex)
                 {
@@ -253,7 +253,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         // A failed or mismatched first read-back is retried once after
                         // AppSettings.CommandDelay, using the overload without the 1500 argument.
                         // The checks below apply only to this last result.
-                        if (responsestatus != QueryUploadResponse.OK || result1.Count == 0 || program[i].Count != result1.Count)
+                        if (responsestatus != QueryUploadResponse.Success || result1.Count == 0 || program[i].Count != result1.Count)
                         {
                             System.Threading.Thread.Sleep(AppSettings.CommandDelay);
                             responsestatus = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(i + 1, ref result1);
@@ -272,7 +272,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             }
                         }
 
-                        if (responsestatus != QueryUploadResponse.OK)
+                        if (responsestatus != QueryUploadResponse.Success)
                         {
                             emsg = "Upload Q Program failed!";
                             return false;
@@ -375,17 +375,17 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             // Changing the communication settings reloads the data through the same handler the
             // Refresh button uses.
-            btnRefresh_Click(null, null);
+            cmb_ComPort_SelectedIndexChanged(null, null);
         }
 
         private void uc_CommunicationSettingsMSeries_TestCommunicationClicked(object sender, EventArgs e)
         {
-            jxYeXipuOj = true;
+            _IsProjectDataDirty = true;
         }
 
         private void uc_CommunicationSettingsMSeries_CommunicationTypeChanged(object sender, EventArgs e)
         {
-            jxYeXipuOj = true;
+            _IsProjectDataDirty = true;
         }
 
         /// <summary>
@@ -443,6 +443,59 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
 
+        /// <summary>
+        /// Drive Monitor: shows the drive status list.
+        /// </summary>
+        private void btn_Monitor_Click(object sender, EventArgs e)
+        {
+            tab_Alarm.SelectedTab = tab_DriveStatus;
+        }
+
+        /// <summary>
+        /// State View: shows the input and output states.
+        /// </summary>
+        private void StateViewMenuItem_Click(object sender, EventArgs e)
+        {
+            tab_Alarm.SelectedTab = tab_DIO;
+        }
+
+        /// <summary>
+        /// Memory Map Lite: shows the data registers.
+        /// </summary>
+        private void MemoryMapLiteMenuItem_Click(object sender, EventArgs e)
+        {
+            tab_Alarm.SelectedTab = cAlarmMonitor;
+        }
+
+        /// <summary>
+        /// Command Terminal: puts the cursor in the terminal's command box.
+        /// </summary>
+        private void CommandTerminalMenuItem_Click(object sender, EventArgs e)
+        {
+            uc_SCLTerminal.SetFocusToCommand();
+        }
+
+        /// <summary>
+        /// Saves the terminal's command history and replies to a text file.
+        /// </summary>
+        private void btn_SaveLog_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = "Text files (*.txt)|*.txt";
+            if (dlg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                File.WriteAllText(dlg.FileName, uc_SCLTerminal.History);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Language.GetMessage(AppEnum.DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private void MainForm_HelpRequested(object sender, EventArgs e)
         {
             string HelpFile = string.Empty;
@@ -470,9 +523,9 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             if (disposing)
             {
-                if (zAqe0ljoMH != null)
+                if (components != null)
                 {
-                    zAqe0ljoMH.Dispose();
+                    components.Dispose();
                 }
             }
 

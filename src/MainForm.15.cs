@@ -281,8 +281,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_CommunicationSettingsMSeries.RS485AddressVisible = true;
 			this.uc_CommunicationSettingsMSeries.Size = new System.Drawing.Size(145, 50);
 			this.uc_CommunicationSettingsMSeries.TabIndex = 38;
-			this.uc_CommunicationSettingsMSeries.SerialPortChanged += new System.EventHandler(this.uc_CommunicationSettings_OnSerialPortChanges);
-			this.uc_CommunicationSettingsMSeries.RS485AddressChanged += new System.EventHandler(this.uc_CommunicationSettings_OnRS485AddressChanges);
+			this.uc_CommunicationSettingsMSeries.SerialPortChanged += new System.EventHandler(this.cmb_ComPort_SelectedIndexChanged);
+			this.uc_CommunicationSettingsMSeries.RS485AddressChanged += new System.EventHandler(this.cmb_ComPort_Click);
 			// 
 			// uc_DriveSelection
 			// 
@@ -295,8 +295,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_DriveSelection.Size = new System.Drawing.Size(200, 53);
 			this.uc_DriveSelection.SubModelWidth = 60;
 			this.uc_DriveSelection.TabIndex = 0;
-			this.uc_DriveSelection.ModelChanged += new ELLATRO.WinControl.DriveSelection.ModelChangedHandler(this.uc_DriveSelection_OnModelChanges);
-			this.uc_DriveSelection.SubModelChanged += new ELLATRO.WinControl.DriveSelection.SubModelChangedHandler(this.uc_DriveSelection_OnSubModelChanges);
+			this.uc_DriveSelection.ModelChanged += new ELLATRO.WinControl.DriveSelection.ModelChangedHandler(this.modelNo_SelectedIndexChanged);
+			this.uc_DriveSelection.SubModelChanged += new ELLATRO.WinControl.DriveSelection.SubModelChangedHandler(this.tscmbxSubModelNo_SelectedIndexChanged);
 			// 
 			// prb_DriveFirmwareInstallProcess
 			// 
@@ -331,7 +331,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_LabsUC.Text = "ST Delay";
 			this.btn_LabsUC.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btn_LabsUC.UseVisualStyleBackColor = false;
-			this.btn_LabsUC.Click += new System.EventHandler(this.btn_LabsUC_Click);
+			this.btn_LabsUC.Click += new System.EventHandler(this.btn_BrakeSetting_Click);
 			// 
 			// pictureBox1
 			// 
@@ -357,7 +357,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_ConfigEthernet.Text = "Ethernet";
 			this.btn_ConfigEthernet.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.btn_ConfigEthernet.UseVisualStyleBackColor = false;
-			this.btn_ConfigEthernet.Click += new System.EventHandler(this.btn_ConfigEthernet_Click);
+			this.btn_ConfigEthernet.Click += new System.EventHandler(this.Enable_Click);
 			// 
 			// pbx_Port
 			// 
@@ -399,7 +399,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_InitializeMSeries.Text = "Initialize";
 			this.btn_InitializeMSeries.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.btn_InitializeMSeries.UseVisualStyleBackColor = false;
-			this.btn_InitializeMSeries.Click += new System.EventHandler(this.btn_InitializeMSeries_Click);
+			this.btn_InitializeMSeries.Click += new System.EventHandler(this.Disable_Click);
 			// 
 			// btn_HelpMSeries
 			// 
@@ -414,7 +414,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_HelpMSeries.TabIndex = 5;
 			this.btn_HelpMSeries.Text = "Help";
 			this.btn_HelpMSeries.UseVisualStyleBackColor = false;
-			this.btn_HelpMSeries.Click += new System.EventHandler(this.btn_HelpMSeries_Click);
+			this.btn_HelpMSeries.Click += new System.EventHandler(this.ClearAlarms_Click);
 			// 
 			// pbx_Protocol
 			// 
@@ -445,7 +445,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.pbx_RS485Address.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.pbx_RS485Address.TabIndex = 19;
 			this.pbx_RS485Address.TabStop = false;
-			this.pbx_RS485Address.Click += new System.EventHandler(this.pib_NewStart_Click);
+			this.pbx_RS485Address.Click += new System.EventHandler(this.About_Click);
 			// 
 			// pbx_SubBaudRate
 			// 
@@ -470,8 +470,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.tabControl1.SelectedIndex = 0;
 			this.tabControl1.Size = new System.Drawing.Size(746, 580);
 			this.tabControl1.TabIndex = 28;
-			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
-			this.tabControl1.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControl1_Selecting);
+			this.tabControl1.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.MainFormTabControl_Selecting);
 			// 
 			// BasicSettingsTab
 			// 
@@ -614,7 +613,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Department2.TabIndex = 118;
 			this.btn_Department2.Text = "BIN";
 			this.btn_Department2.UseVisualStyleBackColor = true;
-			this.btn_Department2.Click += new System.EventHandler(this.btn_ChangeNumericType_Click);
+			this.btn_Department2.Click += new System.EventHandler(this.materialListControl_MaterialListOpen);
 			// 
 			// txb_M170Feedback
 			// 
@@ -653,7 +652,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.pic_HandoperationSettings.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.pic_HandoperationSettings.TabIndex = 7;
 			this.pic_HandoperationSettings.TabStop = false;
-			this.pic_HandoperationSettings.Click += new System.EventHandler(this.pic_HandoperationSettings_Click);
+			this.pic_HandoperationSettings.Click += new System.EventHandler(this.PopVelocityAccelDecelForm_ClickHandler);
 			// 
 			// ucSCLControlMode
 			// 
@@ -667,11 +666,11 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.ucSCLControlMode.Size = new System.Drawing.Size(626, 204);
 			this.ucSCLControlMode.TabIndex = 6;
 			this.ucSCLControlMode.WordOrder32Bit = ELLATRO.STConfigurator.AppMain.UserControls.ControlModeSCL.EnumWordOrder32Bit.BigEndian;
-			this.ucSCLControlMode.CommunicationProtocolChanged += new System.EventHandler(this.ucSCLControlMode_CommunicationProtocolChanged);
-			this.ucSCLControlMode.AutoExecuteQProgramCheckedChanged += new System.EventHandler(this.ucSCLControlMode_AutoExecuteQProgramCheckedChanged);
-			this.ucSCLControlMode.AxisHighLowChanged += new System.EventHandler(this.ucSCLControlMode_AxisHighLowChanged);
-			this.ucSCLControlMode.TransmitDelayChanged += new System.EventHandler(this.ucSCLControlMode_TransmitDelayChanged);
-			this.ucSCLControlMode.WordOrder32BitChanged += new System.EventHandler(this.ucSCLControlMode_WordOrder32BitChanged);
+			this.ucSCLControlMode.CommunicationProtocolChanged += new System.EventHandler(this.ntb_Protocol_TextChanged);
+			this.ucSCLControlMode.AutoExecuteQProgramCheckedChanged += new System.EventHandler(this.rdAutoExecuteQProgram_Changed);
+			this.ucSCLControlMode.AxisHighLowChanged += new System.EventHandler(this.SetModifiedStatus);
+			this.ucSCLControlMode.TransmitDelayChanged += new System.EventHandler(this.ntb_TransmitDelay_TextChanged);
+			this.ucSCLControlMode.WordOrder32BitChanged += new System.EventHandler(this.SetModifiedStatus);
 			// 
 			// pnl_AxisDoubletoP1FilterMaxSpeed
 			// 
@@ -696,7 +695,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.willcard_Department2.Size = new System.Drawing.Size(72, 22);
 			this.willcard_Department2.TabIndex = 133;
 			this.willcard_Department2.Value = 20000D;
-			this.willcard_Department2.ValueChanged += new System.EventHandler(this.lowerSpeed_ValueChanged);
+			this.willcard_Department2.ValueChanged += new System.EventHandler(this.nud_Accel_SelectedIndexChanged2);
 			// 
 			// lbl_Willcard_Department2
 			// 
@@ -752,7 +751,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.nud_MaximumRPM.TabIndex = 132;
 			this.nud_MaximumRPM.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			this.nud_MaximumRPM.Value = 10D;
-			this.nud_MaximumRPM.ValueChanged += new System.EventHandler(this.nud_MaximumRPM_ValueChanged);
+			this.nud_MaximumRPM.ValueChanged += new System.EventHandler(this.ntb_PulseCommandFilter_TextChanged);
 			// 
 			// lbl_MaximumSpeed
 			// 
@@ -832,7 +831,6 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btnCalPushinRefTorque.TabIndex = 122;
 			this.btnCalPushinRefTorque.Text = "Write";
 			this.btnCalPushinRefTorque.UseVisualStyleBackColor = true;
-			this.btnCalPushinRefTorque.Click += new System.EventHandler(this.btnCalPushinRefTorque_Click);
 			// 
 			// grp_PushinSetting
 			// 
@@ -860,7 +858,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.nud_PushinSetting.TabIndex = 69;
 			this.nud_PushinSetting.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			this.nud_PushinSetting.Value = 435D;
-			this.nud_PushinSetting.ValueChanged += new System.EventHandler(this.nud_PushinSetting_ValueChanged);
+			this.nud_PushinSetting.ValueChanged += new System.EventHandler(this.ntb_PulseEncoderFilter_TextChanged);
 			// 
 			// lbl_PushinSettingUnit
 			// 
@@ -922,15 +920,15 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_IOSettings.TachOutOption1 = null;
 			this.uc_IOSettings.TachOutOption2 = null;
 			this.uc_IOSettings.TachOutOption3 = null;
-			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_IOSettings_InputOption1Changed);
-			this.uc_IOSettings.InputOption2Changed += new System.EventHandler(this.uc_IOSettings_InputOption2Changed);
-			this.uc_IOSettings.InputOption3Changed += new System.EventHandler(this.uc_IOSettings_InputOption3Changed);
-			this.uc_IOSettings.InputOption4Changed += new System.EventHandler(this.uc_IOSettings_InputOption4Changed);
-			this.uc_IOSettings.InputFilterClick += new ELLATRO.WinControl.IndexEventHandler.InputFilterClickEventHandler(this.uc_IOSettings_InputFilterClick);
-			this.uc_IOSettings.OutputOption1Changed += new System.EventHandler(this.uc_IOSettings_OutputOption1Changed);
-			this.uc_IOSettings.OutputOption2Changed += new System.EventHandler(this.uc_IOSettings_OutputOption2Changed);
-			this.uc_IOSettings.OutputOption3Changed += new System.EventHandler(this.uc_IOSettings_OutputOption3Changed);
-			this.uc_IOSettings.TachOutOptionChanged += new System.EventHandler(this.uc_IOSettings_TachOutOptionChanged);
+			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
+			this.uc_IOSettings.InputOption2Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
+			this.uc_IOSettings.InputOption3Changed += new System.EventHandler(this.uc_InputOption3_ValueChangedEvent);
+			this.uc_IOSettings.InputOption4Changed += new System.EventHandler(this.uc_InputOption4_ValueChangedEvent);
+			this.uc_IOSettings.InputFilterClick += new ELLATRO.WinControl.IndexEventHandler.InputFilterClickEventHandler(this.txtInput_Click);
+			this.uc_IOSettings.OutputOption1Changed += new System.EventHandler(this.uc_OutputOption1_ValueChangedEvent);
+			this.uc_IOSettings.OutputOption2Changed += new System.EventHandler(this.uc_OutputOption2_ValueChangedEvent);
+			this.uc_IOSettings.OutputOption3Changed += new System.EventHandler(this.uc_OutputOption3_ValueChangedEvent);
+			this.uc_IOSettings.TachOutOptionChanged += new System.EventHandler(this.SetModifiedStatus);
 			// 
 			// tabPage1
 			// 
@@ -974,7 +972,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_ClearProgram.TabIndex = 121;
 			this.btn_QProgram_ClearProgram.Text = "Clear Program";
 			this.btn_QProgram_ClearProgram.UseVisualStyleBackColor = false;
-			this.btn_QProgram_ClearProgram.Click += new System.EventHandler(this.btn_QProgramClearProgram_Click);
+			this.btn_QProgram_ClearProgram.Click += new System.EventHandler(this.cmd_QProgram_ClearAll_OnClick);
 			// 
 			// btn_QProgram_SetPassword
 			// 
@@ -988,7 +986,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_SetPassword.TabIndex = 120;
 			this.btn_QProgram_SetPassword.Text = "Set Password";
 			this.btn_QProgram_SetPassword.UseVisualStyleBackColor = false;
-			this.btn_QProgram_SetPassword.Click += new System.EventHandler(this.btn_SetQProgramPassword_Click);
+			this.btn_QProgram_SetPassword.Click += new System.EventHandler(this.cmd_EditorSwitch_Click);
 			// 
 			// cb_AutoExecuteQProgram
 			// 
@@ -1000,7 +998,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.cb_AutoExecuteQProgram.TabIndex = 119;
 			this.cb_AutoExecuteQProgram.Text = "Auto Execute Q Program after Power On";
 			this.cb_AutoExecuteQProgram.UseVisualStyleBackColor = true;
-			this.cb_AutoExecuteQProgram.CheckedChanged += new System.EventHandler(this.cb_AutoExecuteQProgram_CheckedChanged);
+			this.cb_AutoExecuteQProgram.CheckedChanged += new System.EventHandler(this.chkAutoExecuteQProgram_Click);
 			// 
 			// btn_QProgram_Execute
 			// 
@@ -1014,7 +1012,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Execute.TabIndex = 12;
 			this.btn_QProgram_Execute.Text = "Execute";
 			this.btn_QProgram_Execute.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Execute.Click += new System.EventHandler(this.btn_QProgramExecute_Click);
+			this.btn_QProgram_Execute.Click += new System.EventHandler(this.Execute_ClickHandler);
 			// 
 			// btn_QProgram_Open
 			// 
@@ -1027,7 +1025,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Open.TabIndex = 11;
 			this.btn_QProgram_Open.Text = "Open";
 			this.btn_QProgram_Open.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Open.Click += new System.EventHandler(this.btn_QProgramOpen_Click);
+			this.btn_QProgram_Open.Click += new System.EventHandler(this.cmd_LoadQProgramFile_OnClick);
 			// 
 			// btn_QProgram_Stop
 			// 
@@ -1041,7 +1039,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Stop.TabIndex = 9;
 			this.btn_QProgram_Stop.Text = "Stop";
 			this.btn_QProgram_Stop.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Stop.Click += new System.EventHandler(this.btn_QProgramStop_Click);
+			this.btn_QProgram_Stop.Click += new System.EventHandler(this.Stop_ClickHandler);
 			// 
 			// btn_QProgram_Print
 			// 
@@ -1054,7 +1052,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Print.TabIndex = 10;
 			this.btn_QProgram_Print.Text = "Print";
 			this.btn_QProgram_Print.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Print.Click += new System.EventHandler(this.btn_QProgramPrint_Click);
+			this.btn_QProgram_Print.Click += new System.EventHandler(this.cmdPrint_QProgram_OnClick);
 			// 
 			// btn_QProgram_Download
 			// 
@@ -1068,7 +1066,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Download.TabIndex = 5;
 			this.btn_QProgram_Download.Text = "Download";
 			this.btn_QProgram_Download.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Download.Click += new System.EventHandler(this.btn_QProgramDownload_Click);
+			this.btn_QProgram_Download.Click += new System.EventHandler(this.Download_ClickHandler);
 			// 
 			// btn_QProgram_Help
 			// 
@@ -1094,7 +1092,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Save.TabIndex = 6;
 			this.btn_QProgram_Save.Text = "Save";
 			this.btn_QProgram_Save.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Save.Click += new System.EventHandler(this.btn_QProgramSave_Click);
+			this.btn_QProgram_Save.Click += new System.EventHandler(this.cmd_SaveQProgramFile_OnClick);
 			// 
 			// btn_QProgram_Upload
 			// 
@@ -1108,7 +1106,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_Upload.TabIndex = 4;
 			this.btn_QProgram_Upload.Text = "Upload";
 			this.btn_QProgram_Upload.UseVisualStyleBackColor = false;
-			this.btn_QProgram_Upload.Click += new System.EventHandler(this.btn_QProgramUpload_Click);
+			this.btn_QProgram_Upload.Click += new System.EventHandler(this.Upload_ClickHandler);
 			// 
 			// tabMoving
 			// 
@@ -1174,16 +1172,16 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.motion_test.VelocityDefaultValue = 10D;
 			this.motion_test.VelocityMaximum = 80D;
 			this.motion_test.VelocityMinimum = 0D;
-			this.motion_test.AbsoluteMoveClick += new System.EventHandler(this.motion_test_AbsoluteMoveButtonClick);
-			this.motion_test.AbsoluteStopClick += new System.EventHandler(this.motion_test_AbsoluteStopClick);
-			this.motion_test.RelativeCWMoveClick += new System.EventHandler(this.motion_test_RelativeCWMoveClick);
-			this.motion_test.MovetoSensorClick += new System.EventHandler(this.motion_test_MovetoSensorClick);
-			this.motion_test.StartHomeClick += new System.EventHandler(this.motion_test_StartHomeClick);
-			this.motion_test.StopHomeClick += new System.EventHandler(this.motion_test_StopHomeClick);
-			this.motion_test.CWJogMouseDown += new System.Windows.Forms.MouseEventHandler(this.motion_test_CWJogMouseDown);
-			this.motion_test.CWJogMouseUp += new System.Windows.Forms.MouseEventHandler(this.motion_test_CWJogMouseUp);
-			this.motion_test.CCWJogMouseDown += new System.Windows.Forms.MouseEventHandler(this.motion_test_CCWJogMouseDown);
-			this.motion_test.CCWJogMouseUp += new System.Windows.Forms.MouseEventHandler(this.motion_test_CCWJogMouseUp);
+			this.motion_test.AbsoluteMoveClick += new System.EventHandler(this.AbsoluteButton_Click);
+			this.motion_test.AbsoluteStopClick += new System.EventHandler(this.AbsoluteStopButton_Click);
+			this.motion_test.RelativeCWMoveClick += new System.EventHandler(this.RelativeCwMoveButton_Click);
+			this.motion_test.MovetoSensorClick += new System.EventHandler(this.MovetoSensorButton_Click);
+			this.motion_test.StartHomeClick += new System.EventHandler(this.HomeStart_ClickHandler);
+			this.motion_test.StopHomeClick += new System.EventHandler(this.HomeStop_ClickHandler);
+			this.motion_test.CWJogMouseDown += new System.Windows.Forms.MouseEventHandler(this.CwJogButton_MouseDown);
+			this.motion_test.CWJogMouseUp += new System.Windows.Forms.MouseEventHandler(this.CwJogButton_MouseUp);
+			this.motion_test.CCWJogMouseDown += new System.Windows.Forms.MouseEventHandler(this.CcwJogButton_MouseDown);
+			this.motion_test.CCWJogMouseUp += new System.Windows.Forms.MouseEventHandler(this.CcwJogButton_MouseUp);
 			// 
 			// ToolBar_M
 			// 
@@ -1240,7 +1238,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_FileOpen_M.Name = "btn_FileOpen_M";
 			this.btn_FileOpen_M.Size = new System.Drawing.Size(178, 22);
 			this.btn_FileOpen_M.Text = "&Open...";
-			this.btn_FileOpen_M.Click += new System.EventHandler(this.btn_OpenFile_Click);
+			this.btn_FileOpen_M.Click += new System.EventHandler(this.FileOpen_ClickHandler);
 			// 
 			// ToolStripSeparator1_M
 			// 
@@ -1252,14 +1250,14 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_FileSave_M.Name = "btn_FileSave_M";
 			this.btn_FileSave_M.Size = new System.Drawing.Size(178, 22);
 			this.btn_FileSave_M.Text = "&Save...";
-			this.btn_FileSave_M.Click += new System.EventHandler(this.btn_SaveFile_Click);
+			this.btn_FileSave_M.Click += new System.EventHandler(this.FileSaveAs_ClickHandler);
 			// 
 			// btn_FileSaveAS_M
 			// 
 			this.btn_FileSaveAS_M.Name = "btn_FileSaveAS_M";
 			this.btn_FileSaveAS_M.Size = new System.Drawing.Size(178, 22);
 			this.btn_FileSaveAS_M.Text = "Save &As...";
-			this.btn_FileSaveAS_M.Click += new System.EventHandler(this.btn_SaveAs_Click);
+			this.btn_FileSaveAS_M.Click += new System.EventHandler(this.FileSaveAs_ClickHandler);
 			// 
 			// ToolStripSeparator2_M
 			// 
@@ -1271,7 +1269,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_FilePrint_M.Name = "btn_FilePrint_M";
 			this.btn_FilePrint_M.Size = new System.Drawing.Size(178, 22);
 			this.btn_FilePrint_M.Text = "Print";
-			this.btn_FilePrint_M.Click += new System.EventHandler(this.btn_FilePrint_Click);
+			this.btn_FilePrint_M.Click += new System.EventHandler(this.tmiPrint_Click);
 			// 
 			// ToolStripSeparator4_M
 			// 
@@ -1283,7 +1281,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_FileExit_M.Name = "btn_FileExit_M";
 			this.btn_FileExit_M.Size = new System.Drawing.Size(178, 22);
 			this.btn_FileExit_M.Text = "";
-			this.btn_FileExit_M.Click += new System.EventHandler(this.btn_FileExit_Click);
+			this.btn_FileExit_M.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// btn_Config
 			// 
@@ -1306,14 +1304,14 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_ImportCurrentConfigurationFromDrive.Name = "btn_ImportCurrentConfigurationFromDrive";
 			this.btn_ImportCurrentConfigurationFromDrive.Size = new System.Drawing.Size(178, 22);
 			this.btn_ImportCurrentConfigurationFromDrive.Text = "Import From Drive";
-			this.btn_ImportCurrentConfigurationFromDrive.Click += new System.EventHandler(this.btn_ReadFromDrive_Click);
+			this.btn_ImportCurrentConfigurationFromDrive.Click += new System.EventHandler(this.UploadAll_Click);
 			// 
 			// btn_SaveConfigurationFileToDriveAndBurn
 			// 
 			this.btn_SaveConfigurationFileToDriveAndBurn.Name = "btn_SaveConfigurationFileToDriveAndBurn";
 			this.btn_SaveConfigurationFileToDriveAndBurn.Size = new System.Drawing.Size(178, 22);
 			this.btn_SaveConfigurationFileToDriveAndBurn.Text = "Export To Drive";
-			this.btn_SaveConfigurationFileToDriveAndBurn.Click += new System.EventHandler(this.btn_DownloadToDriveAndBurn_Click);
+			this.btn_SaveConfigurationFileToDriveAndBurn.Click += new System.EventHandler(this.applyButton_Click);
 			// 
 			// ToolStripSeparator2
 			// 
@@ -1325,14 +1323,14 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_SaveConfigurationFileForShare.Name = "btn_SaveConfigurationFileForShare";
 			this.btn_SaveConfigurationFileForShare.Size = new System.Drawing.Size(178, 22);
 			this.btn_SaveConfigurationFileForShare.Text = "&Save...";
-			this.btn_SaveConfigurationFileForShare.Click += new System.EventHandler(this.btn_SaveParametersToFile_Click);
+			this.btn_SaveConfigurationFileForShare.Click += new System.EventHandler(this.HandleClickOfMenuItem_SaveAs);
 			// 
 			// btn_LoadConfigurationFromCfgFile
 			// 
 			this.btn_LoadConfigurationFromCfgFile.Name = "btn_LoadConfigurationFromCfgFile";
 			this.btn_LoadConfigurationFromCfgFile.Size = new System.Drawing.Size(178, 22);
 			this.btn_LoadConfigurationFromCfgFile.Text = "Save &As...";
-			this.btn_LoadConfigurationFromCfgFile.Click += new System.EventHandler(this.SaveToConfigFileMenu_Click);
+			this.btn_LoadConfigurationFromCfgFile.Click += new System.EventHandler(this.configOpen_Click);
 			// 
 			// ToolStripSeparator5
 			// 
@@ -1344,7 +1342,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_ResetDrive.Name = "btn_ResetDrive";
 			this.btn_ResetDrive.Size = new System.Drawing.Size(178, 22);
 			this.btn_ResetDrive.Text = "Print";
-			this.btn_ResetDrive.Click += new System.EventHandler(this.btn_Reset_Click);
+			this.btn_ResetDrive.Click += new System.EventHandler(this.RestoreFactoryDefault_Click);
 			// 
 			// btn_Tools
 			// 
@@ -1372,14 +1370,14 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Firmware.Name = "btn_Firmware";
 			this.btn_Firmware.Size = new System.Drawing.Size(191, 22);
 			this.btn_Firmware.Text = "Firmware...";
-			this.btn_Firmware.Click += new System.EventHandler(this.FirmwareMenu_Click);
+			this.btn_Firmware.Click += new System.EventHandler(this.FirmwareDownload_ClickHandler);
 			// 
 			// btn_Script
 			// 
 			this.btn_Script.Name = "btn_Script";
 			this.btn_Script.Size = new System.Drawing.Size(191, 22);
 			this.btn_Script.Text = "Script...";
-			this.btn_Script.Click += new System.EventHandler(this.btn_ScriptMenu_Click);
+			this.btn_Script.Click += new System.EventHandler(this.btn_ScriptForm_Click);
 			// 
 			// btn_DriveMonitor
 			// 
@@ -1419,7 +1417,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Export2StandardFormat.Name = "btn_Export2StandardFormat";
 			this.btn_Export2StandardFormat.Size = new System.Drawing.Size(191, 22);
 			this.btn_Export2StandardFormat.Text = "Export To Standard";
-			this.btn_Export2StandardFormat.Click += new System.EventHandler(this.btn_Export2StandardFormat_Click);
+			this.btn_Export2StandardFormat.Click += new System.EventHandler(this.HandleClickOfMenuItem_SaveAs);
 			// 
 			// ToolStripSeparator10
 			// 
@@ -1431,7 +1429,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_SetPassword.Name = "btn_SetPassword";
 			this.btn_SetPassword.Size = new System.Drawing.Size(191, 22);
 			this.btn_SetPassword.Text = "Set Password";
-			this.btn_SetPassword.Click += new System.EventHandler(this.btn_SetPassword_Click);
+			this.btn_SetPassword.Click += new System.EventHandler(this.cmd_EditorSwitch_Click);
 			// 
 			// ToolStripSeparator8
 			// 
@@ -1457,7 +1455,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Upgrade_M.Name = "btn_Upgrade_M";
 			this.btn_Upgrade_M.Size = new System.Drawing.Size(73, 22);
 			this.btn_Upgrade_M.Text = "Upgrade";
-			this.btn_Upgrade_M.Click += new System.EventHandler(this.btn_Upgrade_Click);
+			this.btn_Upgrade_M.Click += new System.EventHandler(this.FirmwareDownload_ClickHandler);
 			// 
 			// btn_Ping_M
 			// 
@@ -1486,7 +1484,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_DownLoad_M.Size = new System.Drawing.Size(71, 22);
 			this.btn_DownLoad_M.Text = "Download";
 			this.btn_DownLoad_M.ToolTipText = "Download";
-			this.btn_DownLoad_M.Click += new System.EventHandler(this.btn_Download_Click);
+			this.btn_DownLoad_M.Click += new System.EventHandler(this.Download_Click);
 			// 
 			// btn_Upload_M
 			// 
@@ -1495,7 +1493,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Upload_M.Name = "btn_Upload_M";
 			this.btn_Upload_M.Size = new System.Drawing.Size(64, 22);
 			this.btn_Upload_M.Text = "Import";
-			this.btn_Upload_M.Click += new System.EventHandler(this.btn_Upload_Click);
+			this.btn_Upload_M.Click += new System.EventHandler(this.UploadConfig_Click);
 			// 
 			// UpdateButton
 			// 
@@ -1516,7 +1514,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.UpdateMenuItem.Name = "UpdateMenuItem";
 			this.UpdateMenuItem.Size = new System.Drawing.Size(196, 22);
 			this.UpdateMenuItem.Text = "Force Update";
-			this.UpdateMenuItem.Click += new System.EventHandler(this.UpdateMenuItem_Click);
+			this.UpdateMenuItem.Click += new System.EventHandler(this.btn_AutoConnect_Click);
 			// 
 			// ToolStripSeparator4
 			// 
@@ -1528,7 +1526,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.HelpMenuItem1.Name = "HelpMenuItem1";
 			this.HelpMenuItem1.Size = new System.Drawing.Size(196, 22);
 			this.HelpMenuItem1.Text = "";
-			this.HelpMenuItem1.Click += new System.EventHandler(this.HelpMenuItem1_Click);
+			this.HelpMenuItem1.Click += new System.EventHandler(this.MainForm_HelpRequested);
 			// 
 			// ToolStripSeparator6
 			// 
@@ -1541,7 +1539,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.HelpMenuItem2.Size = new System.Drawing.Size(196, 22);
 			this.HelpMenuItem2.Text = "";
 			this.HelpMenuItem2.Visible = false;
-			this.HelpMenuItem2.Click += new System.EventHandler(this.HelpMenuItem2_Click);
+			this.HelpMenuItem2.Click += new System.EventHandler(this.About_Click);
 			// 
 			// btn_Action_M
 			// 
@@ -1552,7 +1550,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_Action_M.Name = "btn_Action_M";
 			this.btn_Action_M.Size = new System.Drawing.Size(100, 22);
 			this.btn_Action_M.Text = "";
-			this.btn_Action_M.Click += new System.EventHandler(this.btn_Action_Click);
+			this.btn_Action_M.Click += new System.EventHandler(this.AlarmHistory_Click);
 			// 
 			// ToolStripSpecSeparator_M
 			// 
@@ -1576,14 +1574,14 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.LanguageMenuItem1.Name = "LanguageMenuItem1";
 			this.LanguageMenuItem1.Size = new System.Drawing.Size(111, 22);
 			this.LanguageMenuItem1.Text = "";
-			this.LanguageMenuItem1.Click += new System.EventHandler(this.LanguageMenuItem1_Click);
+			this.LanguageMenuItem1.Click += new System.EventHandler(this.tsmiChinese_Click);
 			// 
 			// LanguageMenuItem2
 			// 
 			this.LanguageMenuItem2.Name = "LanguageMenuItem2";
 			this.LanguageMenuItem2.Size = new System.Drawing.Size(111, 22);
 			this.LanguageMenuItem2.Text = "";
-			this.LanguageMenuItem2.Click += new System.EventHandler(this.LanguageMenuItem2_Click);
+			this.LanguageMenuItem2.Click += new System.EventHandler(this.tsmiEnglish_Click);
 			// 
 			// ToolButton1Divider
 			// 
@@ -1599,16 +1597,16 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_StartPageToolbar.Size = new System.Drawing.Size(53, 22);
 			this.btn_StartPageToolbar.Text = "Help";
 			this.btn_StartPageToolbar.Visible = false;
-			this.btn_StartPageToolbar.Click += new System.EventHandler(this.btn_StartPageToolbar_Click);
+			this.btn_StartPageToolbar.Click += new System.EventHandler(this.MainForm_HelpRequested);
 			// 
 			// t_Send
 			// 
 			this.t_Send.Interval = 400;
-			this.t_Send.Tick += new System.EventHandler(this.t_Send_Tick);
+			this.t_Send.Tick += new System.EventHandler(this.tmr_RefreshDriveStatus_Tick);
 			// 
 			// GlobalPrintDocument
 			// 
-			this.GlobalPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.ST_Print_PrintPage);
+			this.GlobalPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDoc_PrintPage);
 			// 
 			// lbl_Revision
 			// 
@@ -1662,8 +1660,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_SCLTerminal.ShowScriptButton = true;
 			this.uc_SCLTerminal.Size = new System.Drawing.Size(252, 224);
 			this.uc_SCLTerminal.TabIndex = 4;
-			this.uc_SCLTerminal.CommandKepPress += new System.Windows.Forms.KeyPressEventHandler(this.uc_SCLTerminal_CommandKepPress);
-			this.uc_SCLTerminal.ScriptButtonClick += new System.EventHandler(this.uc_SCLTerminal_ScriptButtonClick);
+			this.uc_SCLTerminal.CommandKepPress += new System.Windows.Forms.KeyPressEventHandler(this.uc_SCLTerminal4_KeyPress);
+			this.uc_SCLTerminal.ScriptButtonClick += new System.EventHandler(this.btn_ScriptForm_Click);
 			// 
 			// grp_Monitor
 			// 
@@ -2122,9 +2120,9 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.grd_DataRegister.StyleInfo = resources.GetString("grd_DataRegister.StyleInfo");
 			this.grd_DataRegister.TabIndex = 2;
 			this.grd_DataRegister.TreeColor = System.Drawing.Color.DarkGray;
-			this.grd_DataRegister.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.dg_DataRegister_BeforeEdit);
-			this.grd_DataRegister.CellButtonClick += new C1.Win.C1FlexGrid.RowColEventHandler(this.dg_DataRegister_CellButtonClick);
-			this.grd_DataRegister.ValidateEdit += new C1.Win.C1FlexGrid.ValidateEditEventHandler(this.dg_DataRegister_ValidateEdit);
+			this.grd_DataRegister.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.fgrInitializationValue_BeforeEdit);
+			this.grd_DataRegister.CellButtonClick += new C1.Win.C1FlexGrid.RowColEventHandler(this.fgrInitializationValue_SetupEditor);
+			this.grd_DataRegister.ValidateEdit += new C1.Win.C1FlexGrid.ValidateEditEventHandler(this.fgrInitializationValue_ValidateEdit);
 			// 
 			// tabPage3
 			// 
@@ -2151,8 +2149,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.Name = "Introduction";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "新一代产品调试软件";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Introduction_OnClosing);
-			this.Load += new System.EventHandler(this.Introduction_OnLoad);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.absSettingForm_closing);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.pnl_LogoContainer.ResumeLayout(false);
 			this.pnl_LogoContainer.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();

@@ -2,7 +2,6 @@ using ELLATRO.Communication;
 using ELLATRO.ControlHelper;
 using ELLATRO.CRC;
 using ELLATRO.Globalization;
-using ELLATRO.QProgramD.BLL;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
 using ELLATRO.STConfigurator.Model;
@@ -25,10 +24,10 @@ namespace ELLATRO.STConfigurator.AppMain
                 int num = 0;
                 string value2 = string.Empty;
                 // The method exits before probing if the reconnect thread has stopped, if
-                // FeOeMoleqW is set, if the port is closed or if no communication type is chosen.
+                // _driveFindStatus is set, if the port is closed or if no communication type is chosen.
                 // Each inner loop checks the same flags again, so the probe stops soon after any
                 // of them changes.
-                if (m_ReconnectThreadStopped || FeOeMoleqW || !AppSettings.CurrentCommunicationWrapper.IsOpen || uc_CommunicationSettingsMSeries.CommunicationType == WinControl.CommunicationSettingsLite.EnumCommunicationTypeEx.None)
+                if (m_ReconnectThreadStopped || _driveFindStatus || !AppSettings.CurrentCommunicationWrapper.IsOpen || uc_CommunicationSettingsMSeries.CommunicationType == WinControl.CommunicationSettingsLite.EnumCommunicationTypeEx.None)
                 {
                     return;
                 }
@@ -39,7 +38,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     // the method returns, so num 5 is never reached.
                     for (num = 0; num <= 5; num++)
                     {
-                        if (m_ReconnectThreadStopped || FeOeMoleqW || !AppSettings.CurrentCommunicationWrapper.IsOpen)
+                        if (m_ReconnectThreadStopped || _driveFindStatus || !AppSettings.CurrentCommunicationWrapper.IsOpen)
                         {
                             break;
                         }
@@ -73,7 +72,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         // wrapper.
                         for (int i = 0; i < 4; i++)
                         {
-                            if (m_ReconnectThreadStopped || FeOeMoleqW || !AppSettings.CurrentCommunicationWrapper.IsOpen)
+                            if (m_ReconnectThreadStopped || _driveFindStatus || !AppSettings.CurrentCommunicationWrapper.IsOpen)
                             {
                                 return;
                             }
@@ -127,7 +126,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // Binary, Hex, and no command is sent. The mode left set afterwards is Hex.
                 for (int j = 0; j < 4; j++)
                 {
-                    if (m_ReconnectThreadStopped || FeOeMoleqW || !AppSettings.CurrentCommunicationWrapper.IsOpen)
+                    if (m_ReconnectThreadStopped || _driveFindStatus || !AppSettings.CurrentCommunicationWrapper.IsOpen)
                     {
                         return;
                     }
@@ -163,34 +162,34 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
         /// <summary>
-        /// FeOeMoleqW drives most enable states, and mhQvyGSApN always takes the opposite value.
+        /// _driveFindStatus drives most enable states, and btn_ConnectionMSeries always takes the opposite value.
         /// While a Q program or a script is running, every program action is disabled regardless of
-        /// FeOeMoleqW.
+        /// _driveFindStatus.
         /// </summary>
         private void UpdateControlStates()
         {
-            mc2Irv0Jdf.Enabled = FeOeMoleqW;
-            KWeIIL7HC8.Enabled = FeOeMoleqW;
-            RuMIvGC6U1.Enabled = FeOeMoleqW;
-            p2YIjAjCbq.Enabled = FeOeMoleqW;
-            HppIWDWjZS.Enabled = FeOeMoleqW;
-            mhQvyGSApN.Enabled = !FeOeMoleqW;
+            btn_ConfigEthernet.Enabled = _driveFindStatus;
+            btn_InitializeMSeries.Enabled = _driveFindStatus;
+            btn_HelpMSeries.Enabled = _driveFindStatus;
+            btn_Action_M.Enabled = _driveFindStatus;
+            btn_DriveMonitor.Enabled = _driveFindStatus;
+            btn_ConnectionMSeries.Enabled = !_driveFindStatus;
             uc_SCLTerminal.Enabled = true;
             if (AppSettings.IsExecutingQProgram || AppSettings.IsRunningScript)
             {
-                ohKIUb56aX.Enabled = false;
-                ESBIOJCKsx.Enabled = false;
+                btn_ImportCurrentConfigurationFromDrive.Enabled = false;
+                btn_SaveConfigurationFileToDriveAndBurn.Enabled = false;
                 btn_QProgram_Upload.Enabled = false;
                 btn_QProgram_Download.Enabled = false;
-                c20ITdG3ma.Enabled = false;
-                OUvIiSrSFY.Enabled = false;
-                lWqIe2EY1D.Enabled = false;
-                t5XeVSWdTp.Enabled = false;
-                ugCI0FP5Zv.Enabled = false;
-                GVaIZ7qCDK.Enabled = false;
-                sLCIPltcAj.Enabled = false;
+                btn_ResetDrive.Enabled = false;
+                btn_Firmware.Enabled = false;
+                btn_DownLoad_M.Enabled = false;
+                btn_Upload_M.Enabled = false;
+                btn_Upgrade_M.Enabled = false;
+                btn_SetPassword.Enabled = false;
+                btn_Script.Enabled = false;
                 btn_QProgram_Execute.Enabled = false;
-                S28IVHk0Km.Enabled = false;
+                MemoryMapLiteMenuItem.Enabled = false;
                 btn_QProgram_ClearProgram.Enabled = false;
                 btn_QProgram_SetPassword.Enabled = false;
                 // Segments are numbered 1 to 12, so the loop index is shifted by one.
@@ -204,46 +203,46 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                ohKIUb56aX.Enabled = FeOeMoleqW;
-                ESBIOJCKsx.Enabled = FeOeMoleqW;
-                OUvIiSrSFY.Enabled = FeOeMoleqW;
-                lWqIe2EY1D.Enabled = FeOeMoleqW;
-                t5XeVSWdTp.Enabled = FeOeMoleqW;
-                c20ITdG3ma.Enabled = FeOeMoleqW;
-                ugCI0FP5Zv.Enabled = FeOeMoleqW;
-                btn_QProgram_Upload.Enabled = FeOeMoleqW;
-                btn_QProgram_Download.Enabled = FeOeMoleqW;
-                ugCI0FP5Zv.Enabled = FeOeMoleqW;
-                GVaIZ7qCDK.Enabled = FeOeMoleqW;
-                sLCIPltcAj.Enabled = FeOeMoleqW;
-                btn_QProgram_Execute.Enabled = FeOeMoleqW;
-                btn_QProgram_ClearProgram.Enabled = FeOeMoleqW;
-                btn_QProgram_SetPassword.Enabled = FeOeMoleqW;
-                S28IVHk0Km.Enabled = FeOeMoleqW;
+                btn_ImportCurrentConfigurationFromDrive.Enabled = _driveFindStatus;
+                btn_SaveConfigurationFileToDriveAndBurn.Enabled = _driveFindStatus;
+                btn_Firmware.Enabled = _driveFindStatus;
+                btn_DownLoad_M.Enabled = _driveFindStatus;
+                btn_Upload_M.Enabled = _driveFindStatus;
+                btn_ResetDrive.Enabled = _driveFindStatus;
+                btn_Upgrade_M.Enabled = _driveFindStatus;
+                btn_QProgram_Upload.Enabled = _driveFindStatus;
+                btn_QProgram_Download.Enabled = _driveFindStatus;
+                btn_Upgrade_M.Enabled = _driveFindStatus;
+                btn_SetPassword.Enabled = _driveFindStatus;
+                btn_Script.Enabled = _driveFindStatus;
+                btn_QProgram_Execute.Enabled = _driveFindStatus;
+                btn_QProgram_ClearProgram.Enabled = _driveFindStatus;
+                btn_QProgram_SetPassword.Enabled = _driveFindStatus;
+                MemoryMapLiteMenuItem.Enabled = _driveFindStatus;
                 for (int j = 0; j < 12; j++)
                 {
-                    uc_QProgramEditor.SetExecuteButtonEnable(j + 1, FeOeMoleqW);
-                    uc_QProgramEditor.SetUploadButtonEnable(j + 1, FeOeMoleqW);
-                    uc_QProgramEditor.SetDownloadButtonEnable(j + 1, FeOeMoleqW);
-                    uc_QProgramEditor.SetClearButtonEnable(j + 1, FeOeMoleqW);
+                    uc_QProgramEditor.SetExecuteButtonEnable(j + 1, _driveFindStatus);
+                    uc_QProgramEditor.SetUploadButtonEnable(j + 1, _driveFindStatus);
+                    uc_QProgramEditor.SetDownloadButtonEnable(j + 1, _driveFindStatus);
+                    uc_QProgramEditor.SetClearButtonEnable(j + 1, _driveFindStatus);
                 }
             }
-            // Stop is enabled only while a Q program is executing and FeOeMoleqW is set.
-            btn_QProgram_Stop.Enabled = FeOeMoleqW && AppSettings.IsExecutingQProgram;
+            // Stop is enabled only while a Q program is executing and _driveFindStatus is set.
+            btn_QProgram_Stop.Enabled = _driveFindStatus && AppSettings.IsExecutingQProgram;
         }
 
         /// <summary>
-        /// Unlike UpdateControlStates, this sets mhQvyGSApN and the terminal to the same value as
+        /// Unlike UpdateControlStates, this sets btn_ConnectionMSeries and the terminal to the same value as
         /// the other controls.
         /// </summary>
         private void SetConnectionControlsEnabled(bool enabled)
         {
-            mc2Irv0Jdf.Enabled = enabled;
-            KWeIIL7HC8.Enabled = enabled;
-            RuMIvGC6U1.Enabled = enabled;
-            p2YIjAjCbq.Enabled = enabled;
-            HppIWDWjZS.Enabled = enabled;
-            mhQvyGSApN.Enabled = enabled;
+            btn_ConfigEthernet.Enabled = enabled;
+            btn_InitializeMSeries.Enabled = enabled;
+            btn_HelpMSeries.Enabled = enabled;
+            btn_Action_M.Enabled = enabled;
+            btn_DriveMonitor.Enabled = enabled;
+            btn_ConnectionMSeries.Enabled = enabled;
             uc_SCLTerminal.Enabled = enabled;
         }
 
@@ -286,25 +285,25 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // The timer stays stopped while the frame is handled, and restarts only after
                 // CmdM2 is sent and a 200 ms wait.
-                RBGI7YW2aQ.Stop();
+                t_Send.Stop();
                 fb8exPnfEG = true;
                 TimeHelper.Delay(400, false);
                 // Bytes 2 and 3 form a big-endian 16-bit value. For example, 0x01 and 0x2C give
                 // 1*256+44 = 300.
-                L0ReutPCVk = kDoeSr2ESN[2] * 256 + kDoeSr2ESN[3];
-                puOeUOuS7i = kDoeSr2ESN[4];
+                _modelNoIDForFind = kDoeSr2ESN[2] * 256 + kDoeSr2ESN[3];
+                _subModelNoIDForFind = kDoeSr2ESN[4];
                 DGteK85r5S = ByteHelper.Bytes2String(kDoeSr2ESN.ToArray(), 5, 1);
                 // The drive's address is adopted only when the user left the RS485 address blank
                 // and byte 4 is 1 or 2. An address the user entered is never overwritten.
-                if (uc_CommunicationSettingsMSeries.RS485Address.Trim().Length == 0 && (puOeUOuS7i == 1 || puOeUOuS7i == 2))
+                if (uc_CommunicationSettingsMSeries.RS485Address.Trim().Length == 0 && (_subModelNoIDForFind == 1 || _subModelNoIDForFind == 2))
                 {
                     AppSettings.CurrentCommunicationWrapper.RS485Address = DGteK85r5S;
                 }
-                fOCeaHCSOt = string.Empty;
+                m_DriveVersion = string.Empty;
                 AppSettings.CurrentCommunicationWrapper.SendACLCommand(ComProtocalM.CmdM2);
                 ShceHCfOAd = true;
                 System.Threading.Thread.Sleep(200);
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
                 // The handled frame is removed, so the next call starts at whatever bytes followed
                 // it.
                 kDoeSr2ESN.RemoveRange(0, 10);
@@ -317,13 +316,13 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_QProgramEditor.SetDatabase(ConfigurationManager.AppSettings["PathQueueDatabase"]);
             uc_QProgramEditor.SetModelNo(30, 1);
             uc_QProgramEditor.Location = new System.Drawing.Point(0, pnl_QProgrammer.Height + 3);
-            uc_QProgramEditor.Width = fD0vCUFnkX.ClientSize.Width;
+            uc_QProgramEditor.Width = tabPage1.ClientSize.Width;
             // The editor sits 3 px below the panel and fills the rest of the client area. For
             // example, a client height of 600 and a panel height of 40 give y = 43 and a height of
             // 557.
-            uc_QProgramEditor.Height = fD0vCUFnkX.ClientSize.Height - pnl_QProgrammer.Height - 3;
+            uc_QProgramEditor.Height = tabPage1.ClientSize.Height - pnl_QProgrammer.Height - 3;
             uc_QProgramEditor.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-            fD0vCUFnkX.Controls.Add(uc_QProgramEditor);
+            tabPage1.Controls.Add(uc_QProgramEditor);
             uc_QProgramEditor.DownloadButtonClick += QProgramEditor_DownloadButtonClick;
             uc_QProgramEditor.UploadButtonClick += QProgramEditor_UploadButtonClick;
             uc_QProgramEditor.ExecuteButtonClick += QProgramEditor_ExecuteButtonClick;
@@ -336,7 +335,7 @@ namespace ELLATRO.STConfigurator.AppMain
             int problemLineNo = 0;
             // A nonzero validation result means a problem line. The user may still choose to
             // download.
-            QProgramPlatform.Enums.ProgramLineValidation programLineValidation = uc_QProgramEditor.CheckProgram(uc_QProgramEditor.CurrentSelectSegment, out problemLineNo);
+            QProgramPlatform.Enums.ProgramLineValidation programLineValidation = uc_QProgramEditor.CheckProgram(uc_QProgramEditor.CurrentSelectSegment, ref problemLineNo);
             if (programLineValidation != 0)
             {
                 commandList = $"Segment({uc_QProgramEditor.CurrentSelectSegment})\nLine({problemLineNo})\nThere is error in command({commandList}).";
@@ -354,9 +353,9 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_QProgramEditor.SetDownloadButtonEnable(uc_QProgramEditor.CurrentSelectSegment, enable: false);
             // The timer is stopped so its traffic does not interleave with the command/response
             // exchange that follows.
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
             System.Threading.Thread.Sleep(100);
-            List<string> commandList2 = uc_QProgramEditor.GetCommandList(uc_QProgramEditor.CurrentSelectSegment, out string _);
+            List<string> commandList2 = uc_QProgramEditor.GetCommandList(uc_QProgramEditor.CurrentSelectSegment, ref commandList);
             List<string> list = new List<string>();
             // Text after ';' is stripped and collection stops at the first empty line. The list is
             // used only to decide whether anything is sent. Stripping writes back into
@@ -413,7 +412,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 uc_QProgramEditor.SetDownloadButtonEnable(i, enable: true);
                                 uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                             }
-                            RBGI7YW2aQ.Start();
+                            t_Send.Start();
                             return;
                         }
                         if (text.Length == 0)
@@ -427,7 +426,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 uc_QProgramEditor.SetDownloadButtonEnable(i, enable: true);
                                 uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                             }
-                            RBGI7YW2aQ.Start();
+                            t_Send.Start();
                             return;
                         }
                         if (text[text.Length - 1] != '*' && text[text.Length - 1] == '%')
@@ -441,7 +440,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 uc_QProgramEditor.SetDownloadButtonEnable(i, enable: true);
                                 uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                             }
-                            RBGI7YW2aQ.Start();
+                            t_Send.Start();
                             return;
                         }
                         if (text[text.Length - 1] != '*' && Regex.IsMatch(text, "^[/?]\\d.*"))
@@ -455,7 +454,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 uc_QProgramEditor.SetDownloadButtonEnable(i, enable: true);
                                 uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                             }
-                            RBGI7YW2aQ.Start();
+                            t_Send.Start();
                             return;
                         }
                     }
@@ -489,7 +488,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                 }
                 CommandHelper.ExecuteSCLCommand(ComProtocalM.CmdM101);
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
             }
         }
 
@@ -497,13 +496,13 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             // The timer is paused for the upload, and the 100 ms wait gives in-flight traffic time
             // to finish.
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
             System.Threading.Thread.Sleep(100);
             try
             {
                 List<string> CommandList = new List<string>();
                 // The upload reads the selected segment and allows a 1500 ms timeout.
-                QueryUploadResponse queryUploadResponse = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(uc_QProgramEditor.CurrentSelectSegment, out CommandList, 1500);
+                QueryUploadResponse queryUploadResponse = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(uc_QProgramEditor.CurrentSelectSegment, ref CommandList, 1500);
                 if (queryUploadResponse == QueryUploadResponse.PasswordProtected)
                 {
                     string message = Language.GetMessage(AppEnum.DefinedMessage.PasswordProtected.ToString());
@@ -532,7 +531,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_QProgramEditor.SetDownloadButtonEnable(i, enable: true);
                     uc_QProgramEditor.SetExecuteButtonEnable(i, enable: true);
                 }
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
             }
         }
 
@@ -555,8 +554,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 message = Language.GetMessage(AppEnum.DefinedMessage.ClearNVMemorySegmentConfirm.ToString());
                 string text;
                 // The drive is queried with _X{index}T only if both prompts are answered Yes. A
-                // response ending in "1\r" means the segment is running, so it is not cleared.
-                if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && (text = CommandHelper.ExecuteSCLCommandWithResponse($"_X{e.Index}T")).EndsWith("1\r"))
+                // response ending in "1" means the segment is running, so it is not cleared.
+                if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && (text = CommandHelper.ExecuteSCLCommandWithResponse($"_X{e.Index}T")).EndsWith("1"))
                 {
                     message = Language.GetMessage(AppEnum.DefinedMessage.CannotClearSegmentWhenRunning.ToString());
                     MessageBox.Show(message, caption2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -6,7 +6,6 @@ using ELLATRO.Utility;
 using ELLATRO.WinControlForMServo;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Model;
-using Log = ELLATRO.STConfigurator.Common.LogHelper;
 using System.Reflection;
 using ELLATRO.Communication;
 using ELLATRO.FirmwareDownloader;

@@ -35,23 +35,23 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // Model Number & Submodel Number
             if (AppSettings.CurrentSelectedDriveModelInfo.HasSubModelNo_YN == true)
-                this.BAIISJ3vnA.SetModelID(configData.ModelNo_ID, configData.SubModelID_NR);
+                this.uc_DriveSelection.SetModelID(configData.ModelNo_ID, configData.SubModelID_NR);
             else
-                this.BAIISJ3vnA.SetModelID(configData.ModelNo_ID); 
+                this.uc_DriveSelection.SetModelID(configData.ModelNo_ID); 
             // The raw model and sub-model IDs are kept apart from the selector control.
-            xPue9KtUye = configData.ModelNo_ID;
-            yw6eDMPtrg = configData.SubModelID_NR;
+            _currentModelNoID = configData.ModelNo_ID;
+            _currentSubModelNoID = configData.SubModelID_NR;
 
             // Motor
             AppSettings.CurrentConfigDataInfo.CustomMotor_YN = configData.CustomMotor_YN;
             // Integrated drives show no motor part number. Otherwise the custom or the catalog
             // part number is shown, according to CustomMotor_YN.
             if (AppSettings.CurrentSelectedDriveModelInfo.Integrated_YN == true)
-                V1lIh0SEDX.Text = string.Empty;
+                txb_M170Feedback.Text = string.Empty;
             else if (configData.CustomMotor_YN == true)
-                V1lIh0SEDX.Text = configData.CustomPartNumber_TX;
+                txb_M170Feedback.Text = configData.CustomPartNumber_TX;
             else
-                V1lIh0SEDX.Text = configData.PartNumber_TX;
+                txb_M170Feedback.Text = configData.PartNumber_TX;
 
             // Both the custom and the catalog motor fields are copied, whichever one is active, so
             // toggling CustomMotor_YN later finds both sets filled.
@@ -100,14 +100,14 @@ namespace ELLATRO.STConfigurator.AppMain
             
             // The assignment expression stores RunningCurrent_NR in the settings and puts the same
             // value into the control in one step.
-            this.HUlvc1dK6C.Value = (AppSettings.CurrentConfigDataInfo.RunningCurrent_NR = configData.RunningCurrent_NR);
+            this.uc_MotorRevision.Value = (AppSettings.CurrentConfigDataInfo.RunningCurrent_NR = configData.RunningCurrent_NR);
 
             AppSettings.CurrentConfigDataInfo.IdleCurrentPercent_NR = configData.IdleCurrentPercent_NR;
             AppSettings.CurrentConfigDataInfo.IdleDelay_NR = configData.IdleDelay_NR;
             AppSettings.CurrentConfigDataInfo.MaxAccel_NR = configData.MaxAccel_NR;
             AppSettings.CurrentConfigDataInfo.AccelCurrent_NR = configData.AccelCurrent_NR;
             // The stored value is divided by 1000 here, so 2000 shows as 2.0.
-            this.Li9vUNJVd2.Value = configData.NoiseFilterKHz_NR / 1000.0;
+            this.nud_PushinSetting.Value = configData.NoiseFilterKHz_NR / 1000.0;
             // The brake values go both to the global brake fields and to the current config, and
             // must be set before DisplayBrakeSettings reads them.
             AppSettings.BrakeDelay = AppSettings.CurrentConfigDataInfo.BrakeDelay_NR = configData.BrakeDelay_NR;
@@ -127,7 +127,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     // In Q power-up mode, WorkMode changes only when ControlMode_NR is 21. Any
                     // other value keeps the previous WorkMode.
                     WorkMode = AppEnum.WorkModeForAll.SCL;
-                    Nsnvir8vQv.AutoExecuteQProgram = false;
+                    ucSCLControlMode.AutoExecuteQProgram = false;
                 }
             }
             else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.In0isPulsInDir ||
@@ -150,10 +150,10 @@ namespace ELLATRO.STConfigurator.AppMain
             // The handler is called with null arguments to refresh the controls that depend on the
             // WorkMode chosen above. It has to run before the I/O section, which branches on
             // WorkMode.
-            cmb_WorkModeForAll_SelectedIndexChanged(null, null);
+            cmb_ControlMode_SelectedIndexChanged(null, null);
 
             // User Unit
-            vXuv3hjVxq.Value = configData.StepPerRev_NR;
+            willcard_Department2.Value = configData.StepPerRev_NR;
 
             // Any exception while mapping inputs and outputs is logged and swallowed. The filter,
             // protocol, format and node settings below are still applied.
@@ -167,113 +167,113 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         // AutoExecuteQProgram is set before the control-mode handler runs, so the
                         // handler sees the new value.
-                        Nsnvir8vQv.AutoExecuteQProgram = true;
+                        ucSCLControlMode.AutoExecuteQProgram = true;
                         cmb_ControlMode_SelectedIndexChanged(null, null);
-                        FhfvnSiJDZ.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
+                        uc_IOSettings.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
                     }
                     else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.ModBusOpen ||
                              configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.ModBusClosedQueued)
                     {
-                        Nsnvir8vQv.AutoExecuteQProgram = false;
+                        ucSCLControlMode.AutoExecuteQProgram = false;
                         cmb_ControlMode_SelectedIndexChanged(null, null);
 
                         // An enable input of 1 or 2 maps to open or closed. Any other value falls
                         // back to a default that depends on the power-up mode: ModBusOpen gives
                         // servo disabled, and ModBusClosedQueued gives servo enabled.
                         if (configData.EnableInput_NR == 1)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
                         else if (configData.EnableInput_NR == 2)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
                         else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.ModBusOpen)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled;
                         else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.ModBusClosedQueued)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
                     }
                     else
                     {
-                        Nsnvir8vQv.AutoExecuteQProgram = false;
+                        ucSCLControlMode.AutoExecuteQProgram = false;
                         cmb_ControlMode_SelectedIndexChanged(null, null);
                     }
 
                     // Limit options 1 and 2 are both taken from the same LimitInput_NR value.
-                    FhfvnSiJDZ.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
-                    FhfvnSiJDZ.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
-                    FhfvnSiJDZ.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
+                    uc_IOSettings.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
+                    uc_IOSettings.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
+                    uc_IOSettings.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
                     
                     // Bit 0x80 of Protocol_NR selects little-endian 32-bit word order. For
                     // example, 0x81 gives little-endian and 0x01 gives big-endian.
                     if ((configData.Protocol_NR & ((Int32)0x80)) == ((Int32)0x80))
-                        Nsnvir8vQv.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.LittleEndian;
+                        ucSCLControlMode.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.LittleEndian;
                     else
-                        Nsnvir8vQv.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.BigEndian;
+                        ucSCLControlMode.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.BigEndian;
                     // The whole Protocol_NR, flag bits included, is stored after the word order is
                     // taken from it.
-                    Nsnvir8vQv.Protocol = configData.Protocol_NR;
+                    ucSCLControlMode.Protocol = configData.Protocol_NR;
                 }
                 else if (WorkMode == AppEnum.WorkModeForAll.CANopen)
                 {
-                    Nsnvir8vQv.Protocol = configData.Protocol_NR;
-                    FhfvnSiJDZ.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
-                    FhfvnSiJDZ.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
-                    FhfvnSiJDZ.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
-                    FhfvnSiJDZ.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
+                    ucSCLControlMode.Protocol = configData.Protocol_NR;
+                    uc_IOSettings.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
+                    uc_IOSettings.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
+                    uc_IOSettings.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
+                    uc_IOSettings.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
                 }
                 else
                 {
                     // In SCL mode the protocol is stored before the power-up branch, so both
                     // branches see it.
-                    Nsnvir8vQv.Protocol = configData.Protocol_NR;
+                    ucSCLControlMode.Protocol = configData.Protocol_NR;
 
                     if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.In0isGo)
                     {
-                        Nsnvir8vQv.AutoExecuteQProgram = true;
+                        ucSCLControlMode.AutoExecuteQProgram = true;
                         cmb_ControlMode_SelectedIndexChanged(null, null);
 
-                        FhfvnSiJDZ.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
-                        FhfvnSiJDZ.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
-                        FhfvnSiJDZ.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
-                        FhfvnSiJDZ.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
+                        uc_IOSettings.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
+                        uc_IOSettings.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
+                        uc_IOSettings.InputOption3 = (AppEnum.InputOption4X3Y_3)configData.EnableInput_NR;
+                        uc_IOSettings.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
                     }
                     else
                     {
-                        Nsnvir8vQv.AutoExecuteQProgram = false;
+                        ucSCLControlMode.AutoExecuteQProgram = false;
                         cmb_ControlMode_SelectedIndexChanged(null, null);
 
-                        FhfvnSiJDZ.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
-                        FhfvnSiJDZ.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
+                        uc_IOSettings.InputOption1 = (AppEnum.InputOption4X3Y_1)configData.LimitInput_NR;
+                        uc_IOSettings.InputOption2 = (AppEnum.InputOption4X3Y_2)configData.LimitInput_NR;
 
                         // Outside Modbus, an enable input other than 1 or 2 defaults by power-up
                         // mode: In0isPulsInDir gives servo enabled, and mode 5 gives servo
                         // disabled. Any other mode leaves the option unchanged.
                         if (configData.EnableInput_NR == 1)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
                         else if (configData.EnableInput_NR == 2)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
                         else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.In0isPulsInDir)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
                         else if(configData.PowerupMode_NR == 5)
-                            FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled;
+                            uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled;
 
-                        FhfvnSiJDZ.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
+                        uc_IOSettings.InputOption4 = (AppEnum.InputOption4X3Y_4)configData.AlarmResetInput_NR;
                     }
                 }
 
-                FhfvnSiJDZ.OutputOption1 = (AppEnum.OutputOption4X3Y_1)configData.AlarmOutput_NR;
-                FhfvnSiJDZ.OutputOption2 = (AppEnum.OutputOption4X3Y_2)configData.BrakeOutput_NR;
+                uc_IOSettings.OutputOption1 = (AppEnum.OutputOption4X3Y_1)configData.AlarmOutput_NR;
+                uc_IOSettings.OutputOption2 = (AppEnum.OutputOption4X3Y_2)configData.BrakeOutput_NR;
 
                 // MotionOutput_NR values 0 to 3 map directly to the output option. Values 4 to 8
                 // select TachOut, and the value itself becomes the tach option. 11 selects
                 // TimingOut. Any other value leaves OutputOption3 as it was.
                 if (configData.MotionOutput_NR <= 3)
-                    FhfvnSiJDZ.OutputOption3 = (AppEnum.OutputOption4X3Y_3)configData.MotionOutput_NR;
+                    uc_IOSettings.OutputOption3 = (AppEnum.OutputOption4X3Y_3)configData.MotionOutput_NR;
                 else if (configData.MotionOutput_NR > 3 && configData.MotionOutput_NR <= 8)
                 {
-                    FhfvnSiJDZ.OutputOption3 = AppEnum.OutputOption4X3Y_3.TachOut;
-                    FhfvnSiJDZ.TachOutOption3 = (AppEnum.TachOutOption)configData.MotionOutput_NR;
+                    uc_IOSettings.OutputOption3 = AppEnum.OutputOption4X3Y_3.TachOut;
+                    uc_IOSettings.TachOutOption3 = (AppEnum.TachOutOption)configData.MotionOutput_NR;
                 }
                 else if (configData.MotionOutput_NR == 11)
                 {
-                    FhfvnSiJDZ.OutputOption3 = AppEnum.OutputOption4X3Y_3.TimingOut;
+                    uc_IOSettings.OutputOption3 = AppEnum.OutputOption4X3Y_3.TimingOut;
                 }
             }
             catch(Exception ex )
@@ -281,16 +281,16 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.Log.Error(string.Format("Input & Output error - {0}", ex.Message));
             }
             
-            this.TlQvwRa8nx.Value = configData.StepFilterFreq_NR;
-            this.Li9vUNJVd2.Value = configData.NoiseFilterKHz_NR;
+            this.nud_MaximumRPM.Value = configData.StepFilterFreq_NR;
+            this.nud_PushinSetting.Value = configData.NoiseFilterKHz_NR;
             
-            Nsnvir8vQv.TransmitDelay = configData.TransmitDelay_NR;
+            ucSCLControlMode.TransmitDelay = configData.TransmitDelay_NR;
             // Bit 0x100 of the stored protocol turns the transmit delay off. For example, 0x100
             // disables it and 0x080 leaves it enabled.
-            if ((Nsnvir8vQv.Protocol & ((Int32)0x100)) == ((Int32)0x100))
-                Nsnvir8vQv.TransmitDealyEnable = false;
+            if ((ucSCLControlMode.Protocol & ((Int32)0x100)) == ((Int32)0x100))
+                ucSCLControlMode.TransmitDealyEnable = false;
             else
-                Nsnvir8vQv.TransmitDealyEnable = true;
+                ucSCLControlMode.TransmitDealyEnable = true;
 
 
             #region Hex Format
@@ -300,21 +300,21 @@ namespace ELLATRO.STConfigurator.AppMain
             // application-wide flag decides.
             if (hexFormat == true)
             {
-                if (configData.DataFormat.Equals(Terminal.Data.Hex))
+                if (configData.DataFormat.Equals("Hexadecimal"))
                 {
-                    Nsnvir8vQv.DataFormat = ControlModeSCL.EnumDataFormat.Hexadecimal;
+                    ucSCLControlMode.DataFormat = ControlModeSCL.EnumDataFormat.Hexadecimal;
                 }
-                else if (configData.DataFormat.Equals(Terminal.Data.Dec))
+                else if (configData.DataFormat.Equals("Decimal"))
                 {
-                    Nsnvir8vQv.DataFormat = ControlModeSCL.EnumDataFormat.Decimal;
+                    ucSCLControlMode.DataFormat = ControlModeSCL.EnumDataFormat.Decimal;
                 }
             }
             else
             {
                 if (AppSettings.m_IsHexFormat == true)
-                    Nsnvir8vQv.DataFormat = ControlModeSCL.EnumDataFormat.Hexadecimal;
+                    ucSCLControlMode.DataFormat = ControlModeSCL.EnumDataFormat.Hexadecimal;
                 else
-                    Nsnvir8vQv.DataFormat = ControlModeSCL.EnumDataFormat.Decimal;
+                    ucSCLControlMode.DataFormat = ControlModeSCL.EnumDataFormat.Decimal;
             }
             #endregion
 
@@ -324,12 +324,12 @@ namespace ELLATRO.STConfigurator.AppMain
             if (AppSettings.CurrentSelectedDriveModelInfo.IsCANopen_YN == true)
             {
 
-                NuqvKoJORa.NodeIDRange = (AppEnum.NodeIDRange)configData.CANopenNode_ID;
+                pnl_ControlModeCANopen.NodeIDRange = (AppEnum.NodeIDRange)configData.CANopenNode_ID;
             }
             else
             {
-                NuqvKoJORa.NodeIDRange = AppEnum.NodeIDRange.NodeIDRange0;
-                Nsnvir8vQv.AxisHighLow = (ControlModeSCL.EnumHighLowAddressSelect)configData.CANopenNode_ID;
+                pnl_ControlModeCANopen.NodeIDRange = AppEnum.NodeIDRange.NodeIDRange0;
+                ucSCLControlMode.AxisHighLow = (ControlModeSCL.EnumHighLowAddressSelect)configData.CANopenNode_ID;
             }
 
             double d = Torque.ConvertTorqueToNewtonMeter(configData.Torque_NR, configData.TorqueUnit_ID);
@@ -371,7 +371,7 @@ namespace ELLATRO.STConfigurator.AppMain
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             // The list and the resume index are fields, so they persist between page events.
-            PrintData(fJ0es3LNkW, ref TUPeZYvMqh, e);
+            PrintData(_g_listPrintInfo, ref _g_nCurrentPrintLine, e);
         }
 
         /// <summary>
@@ -428,10 +428,10 @@ namespace ELLATRO.STConfigurator.AppMain
             }
 
 
-            this.BAIISJ3vnA.DriveList = driveModelList;
+            this.uc_DriveSelection.DriveList = driveModelList;
             // After the list is assigned, model 30 with sub-model 1 is selected as the initial
             // drive.
-            this.BAIISJ3vnA.SetModelID(30, 1);
+            this.uc_DriveSelection.SetModelID(30, 1);
         }
 
         private void BindWorkModeForAll()
@@ -492,28 +492,28 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         public void BindInputOption4X3Y_Input()
         {
-            if (FhfvnSiJDZ.EnumInputOption1 != typeof(AppEnum.InputOption4X3Y_1))
+            if (uc_IOSettings.EnumInputOption1 != typeof(AppEnum.InputOption4X3Y_1))
             {
-                FhfvnSiJDZ.EnumInputOption1 = typeof(AppEnum.InputOption4X3Y_1);
-                FhfvnSiJDZ.InputOption1 = AppEnum.InputOption4X3Y_1.NotUsed;
+                uc_IOSettings.EnumInputOption1 = typeof(AppEnum.InputOption4X3Y_1);
+                uc_IOSettings.InputOption1 = AppEnum.InputOption4X3Y_1.NotUsed;
             }
 
-            if (FhfvnSiJDZ.EnumInputOption2 != typeof(AppEnum.InputOption4X3Y_2))
+            if (uc_IOSettings.EnumInputOption2 != typeof(AppEnum.InputOption4X3Y_2))
             {
-                FhfvnSiJDZ.EnumInputOption2 = typeof(AppEnum.InputOption4X3Y_2);
-                FhfvnSiJDZ.InputOption2 = AppEnum.InputOption4X3Y_2.NotUsed;
+                uc_IOSettings.EnumInputOption2 = typeof(AppEnum.InputOption4X3Y_2);
+                uc_IOSettings.InputOption2 = AppEnum.InputOption4X3Y_2.NotUsed;
             }
 
-            if (FhfvnSiJDZ.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
+            if (uc_IOSettings.EnumInputOption3 != typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
             {
-                FhfvnSiJDZ.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
-                FhfvnSiJDZ.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
+                uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3_ForSCLMode);
+                uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
             }
 
-            if (FhfvnSiJDZ.EnumInputOption4 != typeof(AppEnum.InputOption4X3Y_4))
+            if (uc_IOSettings.EnumInputOption4 != typeof(AppEnum.InputOption4X3Y_4))
             {
-                FhfvnSiJDZ.EnumInputOption4 = typeof(AppEnum.InputOption4X3Y_4);
-                FhfvnSiJDZ.InputOption4 = AppEnum.InputOption4X3Y_4.NotUsed;
+                uc_IOSettings.EnumInputOption4 = typeof(AppEnum.InputOption4X3Y_4);
+                uc_IOSettings.InputOption4 = AppEnum.InputOption4X3Y_4.NotUsed;
             }
         }
 
@@ -523,22 +523,22 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         public void BindOutputOption4X3Y_Output()
         {
-            if (FhfvnSiJDZ.EnumOutputOption1 != typeof(AppEnum.OutputOption4X3Y_1))
+            if (uc_IOSettings.EnumOutputOption1 != typeof(AppEnum.OutputOption4X3Y_1))
             {
-                FhfvnSiJDZ.EnumOutputOption1 = typeof(AppEnum.OutputOption4X3Y_1);
-                FhfvnSiJDZ.OutputOption1 = AppEnum.OutputOption4X3Y_1.NotUsed;
+                uc_IOSettings.EnumOutputOption1 = typeof(AppEnum.OutputOption4X3Y_1);
+                uc_IOSettings.OutputOption1 = AppEnum.OutputOption4X3Y_1.NotUsed;
             }
 
-            if (FhfvnSiJDZ.EnumOutputOption2 != typeof(AppEnum.OutputOption4X3Y_2))
+            if (uc_IOSettings.EnumOutputOption2 != typeof(AppEnum.OutputOption4X3Y_2))
             {
-                FhfvnSiJDZ.EnumOutputOption2 = typeof(AppEnum.OutputOption4X3Y_2);
-                FhfvnSiJDZ.OutputOption2 = AppEnum.OutputOption4X3Y_2.NotUsed;
+                uc_IOSettings.EnumOutputOption2 = typeof(AppEnum.OutputOption4X3Y_2);
+                uc_IOSettings.OutputOption2 = AppEnum.OutputOption4X3Y_2.NotUsed;
             }
 
-            if (FhfvnSiJDZ.EnumOutputOption3 != typeof(AppEnum.OutputOption4X3Y_3))
+            if (uc_IOSettings.EnumOutputOption3 != typeof(AppEnum.OutputOption4X3Y_3))
             {
-                FhfvnSiJDZ.EnumOutputOption3 = typeof(AppEnum.OutputOption4X3Y_3);
-                FhfvnSiJDZ.OutputOption3 = AppEnum.OutputOption4X3Y_3.NotUsed;
+                uc_IOSettings.EnumOutputOption3 = typeof(AppEnum.OutputOption4X3Y_3);
+                uc_IOSettings.OutputOption3 = AppEnum.OutputOption4X3Y_3.NotUsed;
             }
         }
 

@@ -63,18 +63,18 @@ namespace ELLATRO.STConfigurator.AppMain
                 // The Q tab is inserted at index 1 only when missing, so repeated model changes
                 // never add it twice. It is relocalized after insertion because it was outside the
                 // form while the language was applied.
-                if (!tabCtlPages.Contains(tpQDrive))
+                if (!tabControl1.Contains(tabPage1))
                 {
-                    tabCtlPages.TabPages.Insert(1, tpQDrive);
-                    Language.SetLanguage(tpQDrive);
+                    tabControl1.TabPages.Insert(1, tabPage1);
+                    Language.SetLanguage(tabPage1);
                 }
             }
             else
             {
                 tsbnQDrive.Visible = false;
-                if (tabCtlPages.Contains(tpQDrive))
+                if (tabControl1.Contains(tabPage1))
                 {
-                    tabCtlPages.TabPages.Remove(tpQDrive);
+                    tabControl1.TabPages.Remove(tabPage1);
                 }
             }
             // The work mode must be refreshed before the switch below reads WorkMode.
@@ -84,8 +84,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 case AppEnum.WorkModeForAll.SCL:
                 case AppEnum.WorkModeForAll.Modbus:
                     tsmiModbusMenu.Visible = false;
-                    tsmiSclCommand.Visible = true;
-                    tsmiSclRegister.Visible = true;
+                    CommandTerminalMenuItem.Visible = true;
+                    MemoryMapLiteMenuItem.Visible = true;
                     tsmiModbusRegister.Visible = true;
                     break;
                 case AppEnum.WorkModeForAll.Communication:
@@ -96,8 +96,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 // menu layout.
                 default:
                     tsmiModbusMenu.Visible = true;
-                    tsmiSclCommand.Visible = false;
-                    tsmiSclRegister.Visible = false;
+                    CommandTerminalMenuItem.Visible = false;
+                    MemoryMapLiteMenuItem.Visible = false;
                     tsmiModbusRegister.Visible = false;
                     break;
             }
@@ -113,17 +113,53 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 if (!_workState)
                 {
-                    btnWorkState.Image = Image.FromStream(_ledIconMemoryStream);
+                    pictureBox2.Image = Image.FromStream(_ledIconMemoryStream);
                 }
             }
             else
             {
                 if (_workState)
                 {
-                    btnWorkState.Image = Resources.Led_2Blue;
+                    pictureBox2.Image = Resources.Led_2Blue;
                 }
             }
             _workState = isWork;
+        }
+
+        /// <summary>
+        /// Binds the work-mode list for the selected drive model and takes WorkMode from the item
+        /// it selects.
+        /// </summary>
+        private void SetAppWorkMode()
+        {
+            BindWorkModeForAll();
+            cmb_ControlMode_SelectedIndexChanged(cmb_ControlMode, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Shows the running current of the configuration.
+        /// </summary>
+        private void ReckonMotorCurrent()
+        {
+            uc_MotorRevision.Value = AppSettings.CurrentConfigDataInfo.RunningCurrent_NR;
+        }
+
+        /// <summary>
+        /// Applies the application-wide data format (hexadecimal or decimal) to the SCL settings.
+        /// </summary>
+        private void SetConfigurationFormat()
+        {
+            ucSCLControlMode.DataFormat = AppSettings.m_IsHexFormat ? UserControls.ControlModeSCL.EnumDataFormat.Hexadecimal : UserControls.ControlModeSCL.EnumDataFormat.Decimal;
+        }
+
+        /// <summary>
+        /// Marks the configuration unchanged and sets the enable states of the current
+        /// connection.
+        /// </summary>
+        private void ResetContols()
+        {
+            _IsProjectDataDirty = false;
+            UpdateControlStates();
         }
 
         
@@ -133,15 +169,15 @@ namespace ELLATRO.STConfigurator.AppMain
 
             InitializeComponent();
 
-            _splashForm = new SplashForm();
-            _splashForm.Show();
-            _splashForm.Refresh();
+            m_SplashForm = new SplashForm();
+            m_SplashForm.Show();
+            m_SplashForm.Refresh();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
         {
             this.Font = new Font(StringResource.GetString((int)AppEnum.StringIndex.DefaultFontName), 9f);
-            RtbMessages.Font = new Font(StringResource.GetString((int)AppEnum.StringIndex.DefaultFontName), 9f);
+            uc_SCLTerminal.Font = new Font(StringResource.GetString((int)AppEnum.StringIndex.DefaultFontName), 9f);
             this.AutoScaleMode = AutoScaleMode.None;
             StartPosition = FormStartPosition.CenterScreen;
             this.Text = string.Format(
@@ -152,11 +188,11 @@ namespace ELLATRO.STConfigurator.AppMain
 
             if (AppSettings.Company == AppEnum.Company.ELLATRO)
             {
-                Banner.Image = Resources.Banner;
+                pbx_RS485Address.Image = Resources.Banner;
             }
             else
             {
-                Banner.Image = Resources.banner_TORTAVAN;
+                pbx_RS485Address.Image = Resources.banner_TORTAVAN;
             }
 
             Rectangle resolution = Screen.GetWorkingArea(this);
@@ -235,18 +271,19 @@ namespace ELLATRO.STConfigurator.AppMain
 
             BindEnumToControl();
             LoadQProgrammerEditor();
+            InitDriveSeletion();
             AppSettings.CurrentConfigDataInfo = new ConfigDataInfo();
 
             ReckonMotorCurrent();
             if (AppSettings.CurrentLanguage == StringResource.GetString((int)AppEnum.StringIndex.ZhCN))
             {
-                tsmiChineseSimplify.Checked = true;
-                tsmiEnglish.Checked = false;
+                LanguageMenuItem1.Checked = true;
+                LanguageMenuItem2.Checked = false;
             }
             else
             {
-                tsmiChineseSimplify.Checked = false;
-                tsmiEnglish.Checked = true;
+                LanguageMenuItem1.Checked = false;
+                LanguageMenuItem2.Checked = true;
             }
 
             Language.SetCurrentLanguage(AppSettings.CurrentLanguage);
@@ -254,7 +291,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // The LED image is later built from this stream in SetWorkIndicator, so it must be set
             // before status updates arrive.
             _ledIconMemoryStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringResource.GetString((int)AppEnum.StringIndex.LedIconResourceName));
-            AppSettings.CurrentConfigDataInfo = GetDriveRegisterValue();
+            AppSettings.CurrentConfigDataInfo = CollectConfigurationDataInfoFromForm();
             SetConfigurationFormat();
             ELLATRO.STConfigurator.BLL.DataRegisters dr = new DataRegisters();
 
@@ -273,6 +310,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // Row 0 of the grid is the header, so data rows are shifted down by one. For
                 // example, 40 registers give 41 grid rows.
+                InitialGrd_DataRegister();
                 grd_DataRegister.Rows = dtRemoteRegisters.Rows.Count + 1;
                 for (int RowIndex = 0; RowIndex < dtRemoteRegisters.Rows.Count; RowIndex++)
                 {
@@ -288,9 +326,15 @@ namespace ELLATRO.STConfigurator.AppMain
                 Application.Exit();
                 return;
             }
-            _isExiting = false;
+            _isClosing = false;
 
             ResetContols();
+            // An Ethernet address in App.config selects the Ethernet link to that drive.
+            if (AppSettings.IPAddress.Length > 0)
+            {
+                uc_CommunicationSettingsMSeries.IPAddress = AppSettings.IPAddress;
+                uc_CommunicationSettingsMSeries.EthernetOption = true;
+            }
             // Cleared before the wrapper is created and OpenPort runs, because OpenPort returns
             // immediately while this is still true.
             _isLoading = false;
@@ -302,10 +346,10 @@ namespace ELLATRO.STConfigurator.AppMain
             
             OpenPort();
 
-            _splashForm.Close();
-            _splashForm.Dispose();
-            _isConfigChanged = false;
-            timer1.Start();         
+            m_SplashForm.Close();
+            m_SplashForm.Dispose();
+            _IsProjectDataDirty = false;
+            t_Send.Start();         
         }
 
         /// <summary>
@@ -328,7 +372,7 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_CommunicationSettingsMSeries.SerialPortListEnable = false;
             // The timer is stopped so its polling cannot use the wrapper while it is being closed,
             // replaced or opened. The finally block always restarts it.
-            timer1.Stop();
+            t_Send.Stop();
             try
             {
                 if (AppSettings.CurrentCommunicationWrapper != null)
@@ -343,12 +387,12 @@ namespace ELLATRO.STConfigurator.AppMain
                 switch (uc_CommunicationSettingsMSeries.CommunicationType)
                 {
                     case CommunicationSettingsLite.EnumCommunicationTypeEx.AllSupported:
-                        this.tsbtnPing.Enabled = false;
+                        this.btn_Ping_M.Enabled = false;
                         break;
                     case CommunicationSettingsLite.EnumCommunicationTypeEx.Ethernet:
-                        this.tsbtnPing.Enabled = true;
+                        this.btn_Ping_M.Enabled = true;
 
-                        this.tsbtnPing.Enabled = true;
+                        this.btn_Ping_M.Enabled = true;
                         if (AppSettings.CurrentCommunicationWrapper.CommunicationType != CommunicationType.Ethernet)
                         {
                             // A wrapper is only replaced when the transport kind changes. Staying
@@ -368,7 +412,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         break;
                     case CommunicationSettingsLite.EnumCommunicationTypeEx.SerialPort:
                     default:
-                        this.tsbtnPing.Enabled = false;
+                        this.btn_Ping_M.Enabled = false;
                         if (AppSettings.CurrentCommunicationWrapper.CommunicationType != CommunicationType.SerialPort)
                         {
                             // Switching back to serial needs a new wrapper, and the receive
@@ -415,14 +459,14 @@ namespace ELLATRO.STConfigurator.AppMain
                 uc_CommunicationSettingsMSeries.SerialPortListEnable = true;
                 // The revision is cleared after every reopen, so identity data from the previous
                 // connection does not carry over to a possibly different drive.
-                driveModelInformation.Revision = string.Empty;
-                timer1.Start();
+                uc_DriveSelection.Revision = string.Empty;
+                t_Send.Start();
             }
 
             // if current communication type is a specific one, start get drive status period.
             if (uc_CommunicationSettingsMSeries.CommunicationType != CommunicationSettingsLite.EnumCommunicationTypeEx.AllSupported)
             {
-                ExcuteGetDriveStatus();
+                getDriveStatus();
             }
         }
 
@@ -434,7 +478,7 @@ namespace ELLATRO.STConfigurator.AppMain
         private void absSettingForm_closing(object sender, FormClosingEventArgs e)
         {
             string strError = string.Empty;
-            if (_isConfigChanged)
+            if (_IsProjectDataDirty)
             {
                 strError = Language.GetMessage(AppEnum.DefinedMessage.ExitConfirmWithConfigChanged.ToString());
             }
@@ -467,10 +511,11 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             // End save Regeist key value
 
+            _isClosing = true;
             try
             {
                 //Stop readingRM
-                timer1.Stop();
+                t_Send.Stop();
                 AppSettings.CurrentCommunicationWrapper.Close();
             }
             catch (Exception ex)
@@ -482,7 +527,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// Raised by the communication wrapper, usually off the UI thread. The buffer is handed to
-        /// the UI thread through Invoke, so _MainForm_OnReceiveData may touch controls. Calling
+        /// the UI thread through Invoke, so ProcessReceivedData may touch controls. Calling
         /// Invoke on a disposed form throws, which is why this returns early once the form is
         /// disposed.
         /// </summary>
@@ -498,7 +543,7 @@ namespace ELLATRO.STConfigurator.AppMain
             List<byte> receivedBuf = AppSettings.CurrentCommunicationWrapper.LatestReceivedBuf;
             if (receivedBuf.Count > 0)
             {
-                this.Invoke(new MainFormOnReceiveDataDelegate(_MainForm_OnReceiveData),
+                this.Invoke(new ReceiveBufferDelegate(ProcessReceivedData),
                             receivedBuf);
             }
         }
@@ -510,17 +555,17 @@ namespace ELLATRO.STConfigurator.AppMain
         private void modelNo_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Model No. dependends the received data.
-            if (driveModelInformation.ModelID <= 0)
+            if (uc_DriveSelection.ModelID <= 0)
             {
                 AppSettings.CurrentSelectedDriveModelInfo = null;
                 return;
             }
             ELLATRO.STConfigurator.BLL.DriveModels driveModel = new DriveModels();
-            _previousModelNo = driveModelInformation.ModelID;
+            _previousModelNo = uc_DriveSelection.ModelID;
             string strError = string.Empty;
             DriveModelsInfo target = driveModel.GetDriveModelsInfo(
                 EnumDescription.GetFieldText(AppSettings.Company),
-                _previousModelNo, 0, out strError);
+                _previousModelNo, 0, ref strError);
             if (target == null)
             {
                 AppSettings.CurrentSelectedDriveModelInfo = null;
@@ -531,7 +576,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // The editor is only updated once it already holds a model and submodel.
             if (uc_QProgramEditor.ModelNo > 0 && uc_QProgramEditor.SubModelNo > 0)
             {
-                uc_QProgramEditor.SetModelNo(driveModelInformation.ModelID, driveModelInformation.SubModelID);
+                uc_QProgramEditor.SetModelNo(uc_DriveSelection.ModelID, uc_DriveSelection.SubModelID);
             }
             ShowHideDialog();
         }
@@ -543,21 +588,21 @@ namespace ELLATRO.STConfigurator.AppMain
         private void tscmbxSubModelNo_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SubModelNo depends the received data
-            if (driveModelInformation.ModelID <= 0)
+            if (uc_DriveSelection.ModelID <= 0)
             {
                 AppSettings.CurrentSelectedDriveModelInfo = null;
                 return;
             }
             ELLATRO.STConfigurator.BLL.DriveModels driveModel = new DriveModels();
-            _previousModelNo = driveModelInformation.ModelID;
-            _previusSubModelNo = driveModelInformation.SubModelID;
+            _previousModelNo = uc_DriveSelection.ModelID;
+            _previusSubModelNo = uc_DriveSelection.SubModelID;
 
             string strError = string.Empty;
             DriveModelsInfo target = driveModel.GetDriveModelsInfo(
                 EnumDescription.GetFieldText(AppSettings.Company),
                 _previousModelNo,
                 _previusSubModelNo,
-                out strError);
+                ref strError);
             // Unlike the model handler, a failed lookup here keeps the previous selection instead
             // of clearing it.
             if (target == null)
@@ -568,7 +613,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             if (uc_QProgramEditor.ModelNo > 0 && uc_QProgramEditor.SubModelNo > 0)
             {
-                uc_QProgramEditor.SetModelNo(driveModelInformation.ModelID, driveModelInformation.SubModelID);
+                uc_QProgramEditor.SetModelNo(uc_DriveSelection.ModelID, uc_DriveSelection.SubModelID);
             }
             ShowHideDialog();
         }
@@ -582,7 +627,7 @@ namespace ELLATRO.STConfigurator.AppMain
             string strError;
             string strTittle;
 
-            if (_isConfigChanged)
+            if (_IsProjectDataDirty)
             {
                 strError = Language.GetMessage(AppEnum.DefinedMessage.OpenFileConfirmWithConfigChanged.ToString());
                 strTittle = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
@@ -629,8 +674,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 // lands in the catch, and the change flag stays untouched in that case.
                 SetCommunicationSettings(cdif);
 
-                UploadConfigInfoToView(cdif, true);
-                _isConfigChanged = false;
+                UpdateCurrentConfigDataInfo(cdif, true);
+                _IsProjectDataDirty = false;
             }
             catch (Exception ex)
             {

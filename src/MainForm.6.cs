@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ELLATRO.STConfigurator.Common;
+using static ELLATRO.STConfigurator.Common.AppEnum;
 using System.Xml;
 using ELLATRO.Utility;
 using ELLATRO.STConfigurator.Model;
@@ -13,7 +14,6 @@ using ELLATRO.STConfigurator.BLL;
 using System.Drawing;
 using ELLATRO.ControlHelper;
 using ELLATRO.Globalization;
-using MathNet.Numerics;
 
 
 namespace ELLATRO.STConfigurator.AppMain
@@ -45,7 +45,7 @@ namespace ELLATRO.STConfigurator.AppMain
             _l_strConfigFileName = System.IO.Path.GetFileName(strNewFileName);// Update the current configure file to new configure file.
             #endregion
 
-            ConfigDataInfo configDataInfo = GetConfigDataInfoFromUI();
+            ConfigDataInfo configDataInfo = CollectConfigurationDataInfoFromForm();
             XmlDocument xdWrite = BuildConfigurationXmlDocument(configDataInfo, false);
 
             // The title is set before the write, so it shows the new name even if the save below
@@ -59,7 +59,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // The changed flag is cleared only after a successful write; on failure the setup
                 // stays marked as unsaved.
                 xdWrite.Save(strNewFileName);
-                _l_bFileChanged = false;
+                _IsProjectDataDirty = false;
             }
             catch (Exception ex)
             {
@@ -71,7 +71,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// Builds the printed summary as a list of text lines, one entry per line, with values read
-        /// from the UI through GetConfigDataInfoFromUI. pfPrintText only tracks a running height
+        /// from the UI through CollectConfigurationDataInfoFromForm. pfPrintText only tracks a running height
         /// and is not part of the returned list.
         /// </summary>
         private List<string> PreparePrintInfo()
@@ -86,7 +86,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             PointF pfPrintText = drawPointCurrentInfo;
 
-            ConfigDataInfo configDataInfo = GetConfigDataInfoFromUI();
+            ConfigDataInfo configDataInfo = CollectConfigurationDataInfoFromForm();
             List<string> strListPrintInfo = new List<string>();
 
             AppEnum.WorkModeForAll workMode = this.WorkMode;
@@ -103,7 +103,7 @@ namespace ELLATRO.STConfigurator.AppMain
             strListPrintInfo.Add(indentSpace1 + "FPGA - " + Application.ProductVersion);
             pfPrintText.Y = pfPrintText.Y + lineHeight;
 
-            strListPrintInfo.Add(indentSpace1 + "FW - " + driveCommWizard1.Revision);
+            strListPrintInfo.Add(indentSpace1 + "FW - " + uc_DriveSelection.Revision);
             pfPrintText.Y = pfPrintText.Y + lineHeight;
             strListPrintInfo.Add(indentSpace1 + "Model - " + AppSettings.CurrentSelectedDriveModelInfo.FullPartNumber_TX);
             pfPrintText.Y = pfPrintText.Y + lineHeight * 2;
@@ -432,7 +432,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             PrintDialog pDialog = new PrintDialog();
 
-            pDialog.Document = _pddPrintDocument;
+            pDialog.Document = GlobalPrintDocument;
             if (pDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 try
@@ -443,7 +443,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     // The list is built only after the user confirms the dialog, so it reflects
                     // the UI at print time.
                     _g_listPrintInfo = PreparePrintInfo();
-                    _pddPrintDocument.Print();
+                    GlobalPrintDocument.Print();
                 }
                 catch (Exception ex)
                 {
@@ -457,6 +457,31 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
         /// <summary>
+        /// Pings the drive's Ethernet address; when it answers, the communication is verified.
+        /// </summary>
+        private void btn_Ping_Click(object sender, EventArgs e)
+        {
+            string caption = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
+            try
+            {
+                using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
+                {
+                    System.Net.NetworkInformation.PingReply reply = ping.Send(uc_CommunicationSettingsMSeries.IPAddress.Split(':')[0], 1000);
+                    if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+                    {
+                        HandleClickOfMenuItem_VerifyComm(sender, e);
+                        return;
+                    }
+                    MessageBox.Show(reply.Status.ToString(), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Read the parameter checksum and the part number from the drive and show them.
         /// </summary>
         private void HandleClickOfMenuItem_VerifyComm(object s, EventArgs e)
@@ -464,13 +489,13 @@ namespace ELLATRO.STConfigurator.AppMain
             // Both buttons stay disabled while the drive is queried so no second exchange overlaps
             // this one; the finally block re-enables them on every exit path, including the early
             // return.
-            buttonDownload.Enabled = false;
-            buttonVerify.Enabled = false;
+            btn_DownLoad_M.Enabled = false;
+            btn_Ping_M.Enabled = false;
 
             int tickStart = Environment.TickCount;
             // The run timer is stopped during the exchange and restarted in finally, so it cannot
             // use the port while this command waits for a reply.
-            timerCountRun.Stop();
+            t_Send.Stop();
             _g_bVerifyButtonIsBusy = true;
             String sVerifyResult = String.Empty;
             string msg = String.Empty;
@@ -498,7 +523,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // Checksum is bytes 2..5 of the reply taken as a big-endian 32-bit value; e.g.
                 // bytes 00 01 02 03 give 65536 + 512 + 3 = 66051. Held in a long so a top byte of
                 // 0x80 or more stays positive.
-                long iP1 = Fn.IntPow2(24) * bufIn[2] + Fn.IntPow2(16) * bufIn[3] + Fn.IntPow2(8) * bufIn[4] + bufIn[5];
+                long iP1 = (long)Fn.IntPow2(24) * bufIn[2] + Fn.IntPow2(16) * bufIn[3] + Fn.IntPow2(8) * bufIn[4] + bufIn[5];
                 StringBuilder sb = new StringBuilder();
 
                 // Bytes 6..10 become hex pairs followed by a space, and byte 11 is appended
@@ -525,9 +550,9 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             finally
             {
-                buttonDownload.Enabled = true;
-                buttonVerify.Enabled = true;
-                timerCountRun.Start();
+                btn_DownLoad_M.Enabled = true;
+                btn_Ping_M.Enabled = true;
+                t_Send.Start();
             }
         }
 

@@ -35,10 +35,10 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                this.MeB8H3EMc(false);
-                lWqIe2EY1D.Enabled = false;
-                t5XeVSWdTp.Enabled = false;
-                RBGI7YW2aQ.Stop();
+                this.SetConnectionControlsEnabled(false);
+                btn_DownLoad_M.Enabled = false;
+                btn_Upload_M.Enabled = false;
+                t_Send.Stop();
 
                 fb8exPnfEG = true;
                 string message = string.Empty;
@@ -48,9 +48,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 // This short pause lets the status timer's last exchange finish before the port is
                 // used.
                 Thread.Sleep(50);
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Minimum = 0;
-                aRwInhTYE4.Maximum = 100;
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Minimum = 0;
+                prb_DriveFirmwareInstallProcess.Maximum = 100;
 
                 // Stale bytes in the input buffer would be read as part of the identify reply.
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
@@ -58,8 +58,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 int num = 0;
                 int num2 = 0;
                 // The drive is identified only when it is not yet known to respond. A second call
-                // to PIfIuxyjE gives a slow or busy drive one more chance.
-                if (!FeOeMoleqW)
+                // to GetDriveTypeVersionESBFCcode gives a slow or busy drive one more chance.
+                if (!_driveFindStatus)
                 {
                     // Identification runs in SCL mode, so a drive left in ACL mode is switched
                     // back first.
@@ -67,38 +67,38 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         CommandHelper.ForceToSCLMode();
                     }
-                    FeOeMoleqW = this.PIfIuxyjE(ref str, ref num, ref num2);
-                    if (!FeOeMoleqW)
+                    _driveFindStatus = this.GetDriveTypeVersionESBFCcode(ref str, ref num, ref num2);
+                    if (!_driveFindStatus)
                     {
-                        FeOeMoleqW = this.PIfIuxyjE(ref str, ref num, ref num2); //if 1st time failed, Do it again.
+                        _driveFindStatus = this.GetDriveTypeVersionESBFCcode(ref str, ref num, ref num2); //if 1st time failed, Do it again.
                     }
-                    L0ReutPCVk = num;
-                    puOeUOuS7i = num2;
-                    BAIISJ3vnA.Revision = str;
-                    if (!FeOeMoleqW)
+                    _modelNoIDForFind = num;
+                    _subModelNoIDForFind = num2;
+                    uc_DriveSelection.Revision = str;
+                    if (!_driveFindStatus)
                     {
                         caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
                         message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
                         MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        aRwInhTYE4.Value = 0;
-                        lWqIe2EY1D.Enabled = true;
-                        t5XeVSWdTp.Enabled = true;
-                        RBGI7YW2aQ.Start();
+                        prb_DriveFirmwareInstallProcess.Value = 0;
+                        btn_DownLoad_M.Enabled = true;
+                        btn_Upload_M.Enabled = true;
+                        t_Send.Start();
                         return;
                     }
                 }
                 this.SetProgress(20, 500);
                 DriveModels driveModels = new DriveModels();
                 message = string.Empty;
-                DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref message);
-                // When the model lookup fails, the controls are re-enabled but RBGI7YW2aQ is not
+                DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref message);
+                // When the model lookup fails, the controls are re-enabled but t_Send is not
                 // restarted on this path.
                 if (info == null)
                 {
-                    FeOeMoleqW = false;
-                    TePe3udMS8 = false;
-                    lWqIe2EY1D.Enabled = true;
-                    t5XeVSWdTp.Enabled = true;
+                    _driveFindStatus = false;
+                    m_TuneDriveValid = false;
+                    btn_DownLoad_M.Enabled = true;
+                    btn_Upload_M.Enabled = true;
                     return;
                 }
                 // Models with sub-models are looked up again with the same IDs. The model ID is
@@ -106,42 +106,42 @@ namespace ELLATRO.STConfigurator.AppMain
                 // differ from the ones already shown.
                 if (info.HasSubModelNo_YN)
                 {
-                    DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref message);
+                    DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref message);
                     if (info2 == null)
                     {
-                        FeOeMoleqW = false;
-                        TePe3udMS8 = false;
-                        lWqIe2EY1D.Enabled = true;
-                        t5XeVSWdTp.Enabled = true;
+                        _driveFindStatus = false;
+                        m_TuneDriveValid = false;
+                        btn_DownLoad_M.Enabled = true;
+                        btn_Upload_M.Enabled = true;
                         return;
                     }
                     AppSettings.CurrentSelectedDriveModelInfo = info2;
                     message = string.Empty;
-                    string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, xPue9KtUye);
+                    string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, _currentModelNoID);
                     DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref message);
-                    if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((xPue9KtUye != info2.ModelNo_ID) || (yw6eDMPtrg != info2.SubModelNo_ID)))
+                    if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((_currentModelNoID != info2.ModelNo_ID) || (_currentSubModelNoID != info2.SubModelNo_ID)))
                     {
-                        BAIISJ3vnA.SetModelID(L0ReutPCVk, puOeUOuS7i);
+                        uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
                     }
 
                 }
                 else
                 {
                     AppSettings.CurrentSelectedDriveModelInfo = info;
-                    if ((xPue9KtUye != L0ReutPCVk) || (yw6eDMPtrg != puOeUOuS7i))
+                    if ((_currentModelNoID != _modelNoIDForFind) || (_currentSubModelNoID != _subModelNoIDForFind))
                     {
-                        BAIISJ3vnA.SetModelID(L0ReutPCVk);
+                        uc_DriveSelection.SetModelID(_modelNoIDForFind);
                     }
                 }
-                BAIISJ3vnA.Refresh();
+                uc_DriveSelection.Refresh();
                 // The stored IDs are updated only after the selector is refreshed, so the
                 // comparisons above still see the previous drive.
-                xPue9KtUye = num;
-                yw6eDMPtrg = num2;
+                _currentModelNoID = num;
+                _currentSubModelNoID = num2;
                 this.SetProgress(40, 500);
                 this.UploadFromDrive(false);
                 this.SetProgress(100, 200);
-                jxYeXipuOj = false;
+                _IsProjectDataDirty = false;
                 // The drive is left in SCL mode after the upload, since ReadConfigData leaves it
                 // in ACL mode.
                 if (AppSettings.IsACLMode)
@@ -149,11 +149,11 @@ namespace ELLATRO.STConfigurator.AppMain
                     CommandHelper.ForceToSCLMode();
                 }
 
-                aRwInhTYE4.Value = 0;
-                lWqIe2EY1D.Enabled = true;
-                t5XeVSWdTp.Enabled = true;
-                this.OvxLANkkt();
-                RBGI7YW2aQ.Start();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                btn_DownLoad_M.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                this.UpdateControlStates();
+                t_Send.Start();
             }
         }
 
@@ -169,13 +169,13 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                this.MeB8H3EMc(false);
-                lWqIe2EY1D.Enabled = false;
-                t5XeVSWdTp.Enabled = false;
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Minimum = 0;
-                aRwInhTYE4.Maximum = 100;
-                RBGI7YW2aQ.Stop();
+                this.SetConnectionControlsEnabled(false);
+                btn_DownLoad_M.Enabled = false;
+                btn_Upload_M.Enabled = false;
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Minimum = 0;
+                prb_DriveFirmwareInstallProcess.Maximum = 100;
+                t_Send.Stop();
                 fb8exPnfEG = true;
 
                 Thread.Sleep(50);
@@ -188,82 +188,82 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     CommandHelper.ForceToSCLMode();
                 }
-                FeOeMoleqW = PIfIuxyjE(ref revision, ref modelID, ref subModelID);
-                if (!FeOeMoleqW)
+                _driveFindStatus = GetDriveTypeVersionESBFCcode(ref revision, ref modelID, ref subModelID);
+                if (!_driveFindStatus)
                 {
-                    FeOeMoleqW = PIfIuxyjE(ref revision, ref modelID, ref subModelID); //if 1st time failed, Do it again.
+                    _driveFindStatus = GetDriveTypeVersionESBFCcode(ref revision, ref modelID, ref subModelID); //if 1st time failed, Do it again.
                 }
-                if (!FeOeMoleqW)
+                if (!_driveFindStatus)
                 {
                     caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
                     message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
                     MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    aRwInhTYE4.Value = 0;
-                    this.OvxLANkkt();
-                    lWqIe2EY1D.Enabled = true;
-                    t5XeVSWdTp.Enabled = true;
-                    RBGI7YW2aQ.Start();
+                    prb_DriveFirmwareInstallProcess.Value = 0;
+                    this.UpdateControlStates();
+                    btn_DownLoad_M.Enabled = true;
+                    btn_Upload_M.Enabled = true;
+                    t_Send.Start();
                 }
                 else
                 {
                     this.SetProgress(10, 200);
                     // Writing settings is refused when the connected drive's model or sub-model
                     // differs from the one the loaded settings belong to.
-                    if ((modelID != xPue9KtUye) || (subModelID != yw6eDMPtrg))
+                    if ((modelID != _currentModelNoID) || (subModelID != _currentSubModelNoID))
                     {
                         caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDoesNotMatch.ToString());
                         message = Language.GetMessage(AppEnum.DefinedMessage.Info.ToString());
                         MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        aRwInhTYE4.Value = 0;
-                        this.OvxLANkkt();
-                        lWqIe2EY1D.Enabled = true;
-                        t5XeVSWdTp.Enabled = true;
-                        RBGI7YW2aQ.Start();
+                        prb_DriveFirmwareInstallProcess.Value = 0;
+                        this.UpdateControlStates();
+                        btn_DownLoad_M.Enabled = true;
+                        btn_Upload_M.Enabled = true;
+                        t_Send.Start();
                     }
                     else
                     {
                         // An empty motor field blocks the write; nothing is sent to the drive.
-                        if (V1lIh0SEDX.Text.Trim().Length == 0)
+                        if (txb_M170Feedback.Text.Trim().Length == 0)
                         {
                             caption = Language.GetMessage(AppEnum.DefinedMessage.EmptyMotor.ToString());
                             message = Language.GetMessage(AppEnum.DefinedMessage.Info.ToString());
                             MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            aRwInhTYE4.Value = 0;
-                            this.OvxLANkkt();
-                            lWqIe2EY1D.Enabled = true;
-                            t5XeVSWdTp.Enabled = true;
+                            prb_DriveFirmwareInstallProcess.Value = 0;
+                            this.UpdateControlStates();
+                            btn_DownLoad_M.Enabled = true;
+                            btn_Upload_M.Enabled = true;
 
-                            RBGI7YW2aQ.Start();
+                            t_Send.Start();
                         }
                         else
                         {
-                            L0ReutPCVk = modelID;
-                            puOeUOuS7i = subModelID;
-                            BAIISJ3vnA.Revision = revision;
-                            bool downloaded = this.MQW29mrjE(false);
+                            _modelNoIDForFind = modelID;
+                            _subModelNoIDForFind = subModelID;
+                            uc_DriveSelection.Revision = revision;
+                            bool downloaded = this.InternalDownload(false);
                             // Even after a failed write, the code below still runs, so the timer
                             // is started a second time and the progress and mode steps repeat.
                             if (!downloaded)
                             {
-                                aRwInhTYE4.Value = 0;
-                                lWqIe2EY1D.Enabled = true;
-                                t5XeVSWdTp.Enabled = true;
-                                RBGI7YW2aQ.Start();
+                                prb_DriveFirmwareInstallProcess.Value = 0;
+                                btn_DownLoad_M.Enabled = true;
+                                btn_Upload_M.Enabled = true;
+                                t_Send.Start();
                             }
                             this.SetProgress(100, 200);
                             // This wait gives the drive time to finish applying the written
                             // settings before it is queried again.
                             TimeHelper.Delay(1500, true);
-                            jxYeXipuOj = false;
+                            _IsProjectDataDirty = false;
                             if (AppSettings.IsACLMode)
                             {
                                 CommandHelper.ForceToSCLMode();
                             }
-                            this.OvxLANkkt();
-                            aRwInhTYE4.Value = 0;
-                            lWqIe2EY1D.Enabled = true;
-                            t5XeVSWdTp.Enabled = true;
-                            RBGI7YW2aQ.Start();
+                            this.UpdateControlStates();
+                            prb_DriveFirmwareInstallProcess.Value = 0;
+                            btn_DownLoad_M.Enabled = true;
+                            btn_Upload_M.Enabled = true;
+                            t_Send.Start();
                         }
                     }
                 }
@@ -277,13 +277,13 @@ namespace ELLATRO.STConfigurator.AppMain
             string title = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
             if (MessageBox.Show(caption, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                aRwInhTYE4.Maximum = 100;
-                aRwInhTYE4.Value = 0;
-                this.MeB8H3EMc(false);
+                prb_DriveFirmwareInstallProcess.Maximum = 100;
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                this.SetConnectionControlsEnabled(false);
 
                 this.SetProgress(20, 200);
 
-                RBGI7YW2aQ.Stop();
+                t_Send.Stop();
 
                 fb8exPnfEG = true;
 
@@ -298,30 +298,30 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 CommandHelper.SendACLCommand(ConstStrings.CmdEffectiveLoad);
                 // The drive needs time to reload its defaults before the settings are read back.
-                TimeHelper.Delay(500, 0, true);
+                TimeHelper.Delay(500, true);
                 this.UploadFromDrive(false);
 
                 // The values just read back are written to the drive again before control returns.
-                this.MQW29mrjE(false);
+                this.InternalDownload(false);
                 this.SetProgress(60, 200);
 
-                this.OvxLANkkt();
+                this.UpdateControlStates();
 
                 this.SetProgress(100, 200);
-                aRwInhTYE4.Value = 0;
+                prb_DriveFirmwareInstallProcess.Value = 0;
 
                 if (AppSettings.IsACLMode)
                 {
                     CommandHelper.ForceToSCLMode();
                 }
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AlarmHistory_Click(object sender, EventArgs e)
         {
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
 
             fb8exPnfEG = true;
 
@@ -331,7 +331,7 @@ namespace ELLATRO.STConfigurator.AppMain
             }
 
             // Only one alarm history window is allowed. When one is already open it gets focus,
-            // and the method returns without restarting RBGI7YW2aQ.
+            // and the method returns without restarting t_Send.
             foreach (Form form in Application.OpenForms)
             {
                 if (form is AlarmHistoryForm)
@@ -345,7 +345,7 @@ namespace ELLATRO.STConfigurator.AppMain
             Language.SetLanguage(form2);
             // ShowDialog blocks, so the status timer starts again only after the window closes.
             form2.ShowDialog();
-            RBGI7YW2aQ.Start();
+            t_Send.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,6 +358,14 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             AboutForm form = new AboutForm();
             form.ShowDialog();
+        }
+
+        /// <summary>
+        /// Auto Connect: restarts the search for the drive's link settings.
+        /// </summary>
+        private void btn_AutoConnect_Click(object sender, EventArgs e)
+        {
+            getDriveStatus();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -386,8 +394,8 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             // Only Disable resets these button images; Enable and ClearAlarms leave them
             // unchanged.
-            mc2Irv0Jdf.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Enable;
-            KWeIIL7HC8.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Disable;
+            btn_ConfigEthernet.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Enable;
+            btn_InitializeMSeries.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.Disable;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -415,19 +423,19 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                this.MeB8H3EMc(false);
-                lWqIe2EY1D.Enabled = false;
-                t5XeVSWdTp.Enabled = false;
+                this.SetConnectionControlsEnabled(false);
+                btn_DownLoad_M.Enabled = false;
+                btn_Upload_M.Enabled = false;
 
 
-                RBGI7YW2aQ.Stop();
+                t_Send.Stop();
                 fb8exPnfEG = true;
 
                 string revision = string.Empty;
                 Thread.Sleep(50);
-                aRwInhTYE4.Value = 0;
-                aRwInhTYE4.Minimum = 0;
-                aRwInhTYE4.Maximum = 100;
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                prb_DriveFirmwareInstallProcess.Minimum = 0;
+                prb_DriveFirmwareInstallProcess.Maximum = 100;
 
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 string str = string.Empty;
@@ -439,60 +447,60 @@ namespace ELLATRO.STConfigurator.AppMain
                     CommandHelper.ForceToSCLMode();
                 }
 
-                FeOeMoleqW = PIfIuxyjE(ref str, ref num, ref num2);
-                if (!FeOeMoleqW)
+                _driveFindStatus = GetDriveTypeVersionESBFCcode(ref str, ref num, ref num2);
+                if (!_driveFindStatus)
                 {
-                    FeOeMoleqW = PIfIuxyjE(ref str, ref num, ref num2); //if 1st time failed, Do it again.
+                    _driveFindStatus = GetDriveTypeVersionESBFCcode(ref str, ref num, ref num2); //if 1st time failed, Do it again.
                 }
-                L0ReutPCVk = num;
-                puOeUOuS7i = num2;
-                BAIISJ3vnA.Revision = str;
-                if (!FeOeMoleqW)
+                _modelNoIDForFind = num;
+                _subModelNoIDForFind = num2;
+                uc_DriveSelection.Revision = str;
+                if (!_driveFindStatus)
                 {
                     caption = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
                     message = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
                     MessageBox.Show(caption, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    aRwInhTYE4.Value = 0;
-                    lWqIe2EY1D.Enabled = true;
-                    t5XeVSWdTp.Enabled = true;
-                    RBGI7YW2aQ.Start();
+                    prb_DriveFirmwareInstallProcess.Value = 0;
+                    btn_DownLoad_M.Enabled = true;
+                    btn_Upload_M.Enabled = true;
+                    t_Send.Start();
                 }
                 else
                 {
                     this.SetProgress(20, 200);
                     DriveModels driveModels = new DriveModels();
                     revision = string.Empty;
-                    DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref revision);
+                    DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref revision);
                     if (info == null)
                     {
-                        FeOeMoleqW = false;
-                        TePe3udMS8 = false;
-                        lWqIe2EY1D.Enabled = true;
-                        t5XeVSWdTp.Enabled = true;
+                        _driveFindStatus = false;
+                        m_TuneDriveValid = false;
+                        btn_DownLoad_M.Enabled = true;
+                        btn_Upload_M.Enabled = true;
 
                     }
                     else
                     {
                         if (info.HasSubModelNo_YN)
                         {
-                            DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref revision);
+                            DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref revision);
                             if (info2 == null)
                             {
-                                FeOeMoleqW = false;
-                                TePe3udMS8 = false;
-                                lWqIe2EY1D.Enabled = true;
-                                t5XeVSWdTp.Enabled = true;
+                                _driveFindStatus = false;
+                                m_TuneDriveValid = false;
+                                btn_DownLoad_M.Enabled = true;
+                                btn_Upload_M.Enabled = true;
                                 return;
                             }
                             else
                             {
                                 AppSettings.CurrentSelectedDriveModelInfo = info2;
                                 revision = string.Empty;
-                                string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, xPue9KtUye);
+                                string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, _currentModelNoID);
                                 DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref revision);
-                                if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((xPue9KtUye != info2.ModelNo_ID) || (yw6eDMPtrg != info2.SubModelNo_ID)))
+                                if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((_currentModelNoID != info2.ModelNo_ID) || (_currentSubModelNoID != info2.SubModelNo_ID)))
                                 {
-                                    BAIISJ3vnA.SetModelID(L0ReutPCVk, puOeUOuS7i);
+                                    uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
                                 }
                             }
                         }
@@ -501,25 +509,25 @@ namespace ELLATRO.STConfigurator.AppMain
                             AppSettings.CurrentSelectedDriveModelInfo = info;
                             // Unlike UploadConfig_Click, the model ID is set here even when it
                             // matches the stored one.
-                            BAIISJ3vnA.SetModelID(L0ReutPCVk);
+                            uc_DriveSelection.SetModelID(_modelNoIDForFind);
                         }
-                        BAIISJ3vnA.Refresh();
-                        xPue9KtUye = num;
-                        yw6eDMPtrg = num2;
+                        uc_DriveSelection.Refresh();
+                        _currentModelNoID = num;
+                        _currentSubModelNoID = num2;
                         this.SetProgress(40, 200);
                         // Passing true also reads the stored Q programs after the settings.
                         this.UploadFromDrive(true);
                         this.SetProgress(100, 200);
-                        jxYeXipuOj = false;
+                        _IsProjectDataDirty = false;
                         if (AppSettings.IsACLMode)
                         {
                             CommandHelper.ForceToSCLMode();
                         }
-                        aRwInhTYE4.Value = 0;
-                        lWqIe2EY1D.Enabled = true;
-                        t5XeVSWdTp.Enabled = true;
-                        this.OvxLANkkt();
-                        RBGI7YW2aQ.Start();
+                        prb_DriveFirmwareInstallProcess.Value = 0;
+                        btn_DownLoad_M.Enabled = true;
+                        btn_Upload_M.Enabled = true;
+                        this.UpdateControlStates();
+                        t_Send.Start();
                     }
                 }
             }
@@ -562,7 +570,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     }
                 }
 
-                this.S3ap2INnF(info, false);
+                this.UpdateCurrentConfigDataInfo(info, false);
                 this.SetProgress(70, 200);
             }
 
@@ -622,7 +630,7 @@ namespace ELLATRO.STConfigurator.AppMain
             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
             // Serial and network links use different request forms, but both paths must leave
             // collection holding the 170-byte data block for the checks below.
-            if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.Serial)
+            if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.SerialPort)
             {
                 collection = CommandHelper.ExecuteACLCommand(ConstStrings.CmdUploadData, 170, 0x1f4);
             }
@@ -674,7 +682,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 return null;
             }
 
-            object uploadedDataInfo = auRA3LFVy(collection);
+            object uploadedDataInfo = GetParameters(collection);
             StringBuilder builder = new StringBuilder();
             for (int j = 0; j < collection.Count; j++)
             {
@@ -717,13 +725,13 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
             }
 
-            info.ModelNo_ID = L0ReutPCVk;
-            info.SubModelID_NR = puOeUOuS7i;
+            info.ModelNo_ID = _modelNoIDForFind;
+            info.SubModelID_NR = _subModelNoIDForFind;
             ConfigDataInfo info2 = ConfigurationFileHelper.ConvertUpDownloadDataInfoToConfigDataInfo(info, AppSettings.CurrentSelectedDriveModelInfo.NewEncoderFilterAlgorithm_YN, AppSettings.CurrentSelectedDriveModelInfo.EncoderFilterConstant_NR);
             // The model IDs from the model selector replace the ones set on info just above, so
             // the config shows what the selector holds after SetModelID and Refresh.
-            info2.ModelNo_ID = BAIISJ3vnA.ModelID;
-            info2.SubModelID_NR = BAIISJ3vnA.SubModelID;
+            info2.ModelNo_ID = uc_DriveSelection.ModelID;
+            info2.SubModelID_NR = uc_DriveSelection.SubModelID;
 
             info2.SerialPort = uc_CommunicationSettingsMSeries.PortName;
 
@@ -733,7 +741,7 @@ namespace ELLATRO.STConfigurator.AppMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetProgress(int value, int delay)
         {
-            aRwInhTYE4.Value = value;
+            prb_DriveFirmwareInstallProcess.Value = value;
             Thread.Sleep(delay);
         }
 

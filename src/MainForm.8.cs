@@ -52,14 +52,14 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // The buttons and the realtime timer stay off until every return path below turns them
             // back on; polling during the write would mix its replies with the download replies.
-            SetStateWhenApply(false);
+            SetConnectionControlsEnabled(false);
 
-            applyButton.Enabled = false;
-            bttnFind.Enabled = false;
-            ToolStripProgressBar.Value = 0;
-            ToolStripProgressBar.Minimum = 0;
-            ToolStripProgressBar.Maximum = 100;
-            tmrCheckDriveRealtimeData.Stop();
+            btn_DownLoad_M.Enabled = false;
+            btn_Upload_M.Enabled = false;
+            prb_DriveFirmwareInstallProcess.Value = 0;
+            prb_DriveFirmwareInstallProcess.Minimum = 0;
+            prb_DriveFirmwareInstallProcess.Maximum = 100;
+            t_Send.Stop();
             _applyRes = true;
 
             // A short pause lets a timer poll that is already running finish before the drive is
@@ -79,10 +79,10 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // Finding the drive is tried a second time before the user is told that it did not
             // respond, because one missed reply is treated as a normal event.
-            this._driveFindStatus = FindRunningDrive(ref currentRevision, ref currentModelNoID, ref currentSubModelNoID);
+            this._driveFindStatus = GetDriveTypeVersionESBFCcode(ref currentRevision, ref currentModelNoID, ref currentSubModelNoID);
             if (!this._driveFindStatus)
             {
-                this._driveFindStatus = FindRunningDrive(ref currentRevision, ref currentModelNoID, ref currentSubModelNoID);
+                this._driveFindStatus = GetDriveTypeVersionESBFCcode(ref currentRevision, ref currentModelNoID, ref currentSubModelNoID);
             }
 
             if (!this._driveFindStatus)
@@ -90,15 +90,15 @@ namespace ELLATRO.STConfigurator.AppMain
                 message = Language.GetMessage(DefinedMessage.DriveDidNotRespond.ToString());
                 caption = Language.GetMessage(DefinedMessage.Error.ToString());
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                ToolStripProgressBar.Value = 0;
-                SetUIStatus();
-                applyButton.Enabled = true;
-                bttnFind.Enabled = true;
-                tmrCheckDriveRealtimeData.Start();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                UpdateControlStates();
+                btn_DownLoad_M.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                t_Send.Start();
                 return;
             }
 
-            UpdateProgressBarValue(10, 200);
+            SetProgress(10, 200);
 
             // The settings are written only when the drive that answered has the same model and
             // sub-model as the one being edited; otherwise the drive could get settings built for
@@ -109,30 +109,30 @@ namespace ELLATRO.STConfigurator.AppMain
                 message = Language.GetMessage(DefinedMessage.DriveDoesNotMatch.ToString());
                 caption = Language.GetMessage(DefinedMessage.Info.ToString());
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                ToolStripProgressBar.Value = 0;
-                SetUIStatus();
-                applyButton.Enabled = true;
-                bttnFind.Enabled = true;
-                tmrCheckDriveRealtimeData.Start();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                UpdateControlStates();
+                btn_DownLoad_M.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                t_Send.Start();
                 return;
             }
 
-            if (txbMotorName.Text.Trim().Length == 0)
+            if (txb_M170Feedback.Text.Trim().Length == 0)
             {
                 message = Language.GetMessage(DefinedMessage.EmptyMotor.ToString());
                 caption = Language.GetMessage(DefinedMessage.Info.ToString());
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                ToolStripProgressBar.Value = 0;
-                SetUIStatus();
-                applyButton.Enabled = true;
-                bttnFind.Enabled = true;
-                tmrCheckDriveRealtimeData.Start();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                UpdateControlStates();
+                btn_DownLoad_M.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                t_Send.Start();
                 return;
             }
 
             _modelNoIDForFind = currentModelNoID;
             _subModelNoIDForFind = currentSubModelNoID;
-            driveSelection.Revision = currentRevision;
+            uc_DriveSelection.Revision = currentRevision;
 
             // The drive was just found, so InternalDownload prepares it for download first.
             bool downloadRes = InternalDownload(true);
@@ -141,16 +141,16 @@ namespace ELLATRO.STConfigurator.AppMain
             // both paths.
             if (!downloadRes)
             {
-                ToolStripProgressBar.Value = 0;
-                applyButton.Enabled = true;
-                bttnFind.Enabled = true;
-                tmrCheckDriveRealtimeData.Start();
+                prb_DriveFirmwareInstallProcess.Value = 0;
+                btn_DownLoad_M.Enabled = true;
+                btn_Upload_M.Enabled = true;
+                t_Send.Start();
             }
 
-            UpdateProgressBarValue(100, 200);
+            SetProgress(100, 200);
 
             // Cleared after the write.
-            _translatable = false;
+            _IsProjectDataDirty = false;
 
             // Called again after the download, which left the drive in ACL mode.
             if (AppSettings.IsACLMode)
@@ -158,11 +158,11 @@ namespace ELLATRO.STConfigurator.AppMain
                 CommandHelper.ForceToSCLMode();
             }
 
-            SetUIStatus();
-            ToolStripProgressBar.Value = 0;
-            applyButton.Enabled = true;
-            bttnFind.Enabled = true;
-            tmrCheckDriveRealtimeData.Start();
+            UpdateControlStates();
+            prb_DriveFirmwareInstallProcess.Value = 0;
+            btn_DownLoad_M.Enabled = true;
+            btn_Upload_M.Enabled = true;
+            t_Send.Start();
         }
 
         /// <summary>
@@ -176,8 +176,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     CommandHelper.ForceToSCLMode();
                 }
-                PrepareDriveForDownload();
-                UpdateProgressBarValue(20, 200);
+                SimplifiedModeAssist();
+                SetProgress(20, 200);
             }
 
             CommandHelper.ForceToACLMode();
@@ -186,20 +186,20 @@ namespace ELLATRO.STConfigurator.AppMain
             CommandHelper.SendACLCommand(HexConstant.Op7(HexConstantValue.di8_ClearFault));
             Thread.Sleep(1);
 
-            UpdateProgressBarValue(40, 200);
+            SetProgress(40, 200);
             
             ConfigDataInfo configDataInfo;
-            configDataInfo = GetConfigDataInfo();
+            configDataInfo = CollectConfigurationDataInfoFromForm();
 
             AppSettings.CurrentConfigDataInfo = configDataInfo;
 
             string ASN = string.Empty;
             List<byte> command = new List<byte>();
-            if (ctlModeSCL.DataFormat == ControlModeSCL.EnumDataFormat.Decimal)
+            if (ucSCLControlMode.DataFormat == ControlModeSCL.EnumDataFormat.Decimal)
             {
                 ASN = HexConstant.Op7(HexConstantValue.oC_DispMotorSerialNumberDecimal);
             }
-            else if (ctlModeSCL.DataFormat == ControlModeSCL.EnumDataFormat.Hex)
+            else if (ucSCLControlMode.DataFormat == ControlModeSCL.EnumDataFormat.Hexadecimal)
             {
                 ASN = HexConstant.Op7(HexConstantValue.oG_DispMotorSerialNumberHex);
             }
@@ -213,7 +213,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             CommandHelper.ExecuteACLCommand(command.ToArray(), 0);
 
-            UpdateProgressBarValue(60, 200);
+            SetProgress(60, 200);
 
             // The model IDs come from the selected model, which the apply handler has already
             // compared with the drive that answered.
@@ -222,9 +222,9 @@ namespace ELLATRO.STConfigurator.AppMain
 
             UpDownloadDataInfo upDownloadDataInfo = ConfigurationFileHelper.ConvertConfigDataInfoToUpDownloadDataInfo(configDataInfo, AppSettings.CurrentSelectedDriveModelInfo.NewEncoderFilterAlgorithm_YN, AppSettings.CurrentSelectedDriveModelInfo.EncoderFilterConstant_NR);
 
-            List<byte> downloadCommand = GetDownloadCommand(upDownloadDataInfo);
+            List<byte> downloadCommand = SetParameters(upDownloadDataInfo);
 
-            UpdateProgressBarValue(80, 500);
+            SetProgress(80, 500);
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < downloadCommand.Count; i++)
@@ -235,11 +235,11 @@ namespace ELLATRO.STConfigurator.AppMain
             //for ACL
             if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.SerialPort)
             {
-                CommandHelper.ExecuteACLCommand(HexConstant.Op7(HexConstantValue.u2_StartProgramStoingACL));
+                CommandHelper.ExecuteACLCommand(HexConstant.Op7(HexConstantValue.u2_StartProgramStoingACL), 0);
                 // The input buffer is cleared after each start-up command so that their replies
                 // are not taken as the answer to the download.
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
-                CommandHelper.ExecuteACLCommand(HexConstant.Op7(HexConstantValue.u22_InitiateModbus));
+                CommandHelper.ExecuteACLCommand(HexConstant.Op7(HexConstantValue.u22_InitiateModbus), 0);
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 receiveBytes = CommandHelper.ExecuteACLCommand(downloadCommand.ToArray(), 1, 500);
             }
@@ -299,13 +299,13 @@ namespace ELLATRO.STConfigurator.AppMain
                 TimeHelper.Delay(100, false);
             }
 
-            if (iticmMode != WorkModeForAll.CANopen)
+            if (m_WorkMode != WorkModeForAll.CANopen)
             {
                 int asciiVlaueCurrentDeviceRS485 = -1;
                 int resultAsciiValue = -1;
                 string deviceId = string.Empty;
 
-                int deviceIdDownload = GetRS485AddressValue(AppSettings.CurrentCommunicationWrapper.RS485Address, ref asciiVlaueCurrentDeviceRS485);
+                int deviceIdDownload = GetCharacterClass(AppSettings.CurrentCommunicationWrapper.RS485Address, ref asciiVlaueCurrentDeviceRS485);
 
                 if (deviceIdDownload != configDataInfo.CANopenNode_ID)
                 {
@@ -361,11 +361,11 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void tsmiChinese_Click(object sender, EventArgs e)
         {
-            if (!tsmiChinese.Checked)
+            if (!LanguageMenuItem1.Checked)
             {
-                tsmiEnglish.Checked = false;
-                tsmiChinese.Checked = true;
-                AppSettings.CurrentLanguage = "chs";
+                LanguageMenuItem2.Checked = false;
+                LanguageMenuItem1.Checked = true;
+                AppSettings.CurrentLanguage = "zh-CN";
                 Language.SetCurrentLanguage(AppSettings.CurrentLanguage);
                 foreach (Form form in Application.OpenForms)
                 {
@@ -373,13 +373,13 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
 
                 // Setting the protocol enum type can reset the selected protocol and the
-                // _translatable flag, so both are saved first and put back after the language
+                // _IsProjectDataDirty flag, so both are saved first and put back after the language
                 // change.
-                bool translatable = _translatable;
-                int protocol = ctlModeSCL.Protocol;
-                ctlModeSCL.EnumProtocol = typeof(CommunicationProtocolCn);
-                ctlModeSCL.Protocol = protocol;
-                _translatable = translatable;
+                bool translatable = _IsProjectDataDirty;
+                int protocol = ucSCLControlMode.Protocol;
+                ucSCLControlMode.EnumProtocol = typeof(CommunicationProtocolCn);
+                ucSCLControlMode.Protocol = protocol;
+                _IsProjectDataDirty = translatable;
             }
         }
 
@@ -388,11 +388,11 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void tsmiEnglish_Click(object sender, EventArgs e)
         {
-            if (!tsmiEnglish.Checked)
+            if (!LanguageMenuItem2.Checked)
             {
-                tsmiEnglish.Checked = true;
-                tsmiChinese.Checked = false;
-                AppSettings.CurrentLanguage = "eng";
+                LanguageMenuItem2.Checked = true;
+                LanguageMenuItem1.Checked = false;
+                AppSettings.CurrentLanguage = "en-US";
                 Language.SetCurrentLanguage(AppSettings.CurrentLanguage);
                 foreach (Form form in Application.OpenForms)
                 {
@@ -401,11 +401,11 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 // Same save and restore as the Chinese switch, here with the English protocol
                 // enum.
-                bool translatable = _translatable;
-                int protocol = ctlModeSCL.Protocol;
-                ctlModeSCL.EnumProtocol = typeof(CommunicationProtocol);
-                ctlModeSCL.Protocol = protocol;
-                _translatable = translatable;
+                bool translatable = _IsProjectDataDirty;
+                int protocol = ucSCLControlMode.Protocol;
+                ucSCLControlMode.EnumProtocol = typeof(CommunicationProtocol);
+                ucSCLControlMode.Protocol = protocol;
+                _IsProjectDataDirty = translatable;
             }
         }
 
@@ -495,7 +495,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 _subModelNoIDForFind = 0;
                 _driveFindStatus = false;
 
-                SetUIStatus();
+                UpdateControlStates();
 
                 return;
             }
@@ -509,7 +509,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // Characters 4 to 6 hold the model number; if they are not digits, TryParse leaves the
             // model ID at 0.
             int.TryParse(info.Substring(4, 3), out _modelNoIDForFind);
-            driveSelection.Revision = revisionString;
+            uc_DriveSelection.Revision = revisionString;
 
             char vendorChar = info[7];
             // The letter at position 7 maps to a sub-model number counted from 1: 'A' gives 1, 'C'
@@ -541,7 +541,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // one, so an unchanged model does not reload the selector.
                 if (_currentModelNoID != _modelNoIDForFind || _currentSubModelNoID != _subModelNoIDForFind)
                 {
-                    this.driveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
+                    this.uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
                 }
 
                 AppSettings.CurrentSelectedDriveModelInfo = subModelInfo;
@@ -551,7 +551,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.CurrentSelectedDriveModelInfo = modelInfo;
                 if (_currentModelNoID != _modelNoIDForFind || _currentSubModelNoID != _subModelNoIDForFind)
                 {
-                    this.driveSelection.SetModelID(_modelNoIDForFind);
+                    this.uc_DriveSelection.SetModelID(_modelNoIDForFind);
                 }
             }
 
@@ -562,7 +562,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             _driveFindStatus = true;
 
-            SetUIStatus();
+            UpdateControlStates();
         }
 
         /// <summary>
@@ -571,10 +571,10 @@ namespace ELLATRO.STConfigurator.AppMain
         private void CheckRealtimeData()
         {
             // The realtime timer is stopped here and not restarted in this method.
-            tmrCheckDriveRealtimeData.Stop();
+            t_Send.Stop();
             _applyRes = true;
 
-            driveSelection.Revision = _revisionForFind;
+            uc_DriveSelection.Revision = m_DriveVersion;
 
             string result = string.Empty;
             DriveModels driveModels = new DriveModels();
@@ -594,7 +594,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
                 if (_currentModelNoID != _modelNoIDForFind || _currentSubModelNoID != _subModelNoIDForFind)
                 {
-                    this.driveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
+                    this.uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
                 }
 
                 AppSettings.CurrentSelectedDriveModelInfo = subModelInfo;
@@ -604,7 +604,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.CurrentSelectedDriveModelInfo = modelInfo;
                 if (_currentModelNoID != _modelNoIDForFind || _currentSubModelNoID != _subModelNoIDForFind)
                 {
-                    this.driveSelection.SetModelID(_modelNoIDForFind);
+                    this.uc_DriveSelection.SetModelID(_modelNoIDForFind);
                 }
             }
 
@@ -613,7 +613,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             _driveFindStatus = true;
 
-            SetUIStatus();
+            UpdateControlStates();
         }
 
         #endregion

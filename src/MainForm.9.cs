@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using MathNet.Numerics;
 using ELLATRO.Communication;
 using ELLATRO.Globalization;
 using ELLATRO.STConfigurator.AppMain.Properties;
@@ -23,10 +22,10 @@ namespace ELLATRO.STConfigurator.AppMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tmr_RefreshDriveStatus_Tick(object sender, EventArgs e)
         {
-            // RBGI7YW2aQ is stopped for the whole tick so a slow exchange with the drive cannot
+            // t_Send is stopped for the whole tick so a slow exchange with the drive cannot
             // start a second tick on top of this one. Every return below still passes through
             // finally, which restarts it.
-            RBGI7YW2aQ.Stop();
+            t_Send.Stop();
 
             try
             {
@@ -34,7 +33,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // whichever way the method exits.
                 E0WelR4b0y = true;
 
-                if (!FeOeMoleqW)
+                if (!_driveFindStatus)
                 {
                     if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.SerialPort)
                     {
@@ -44,17 +43,17 @@ namespace ELLATRO.STConfigurator.AppMain
                         if (ShceHCfOAd)
                         {
                             ShceHCfOAd = false;
-                            // Waits before stopping VYfebkKwco so that work it already has in
+                            // Waits before stopping m_ReconnectThread so that work it already has in
                             // progress can end by itself.
-                            Wait(1000);
+                            ELLATRO.Utility.TimeHelper.Delay(1000, false);
 
                             // Abort can throw or take effect late, so the loop keeps trying until
                             // the thread reports it is no longer alive.
-                            while (VYfebkKwco.IsAlive)
+                            while (m_ReconnectThread.IsAlive)
                             {
                                 try
                                 {
-                                    VYfebkKwco.Abort();
+                                    m_ReconnectThread.Abort();
                                 }
                                 catch
                                 {
@@ -69,9 +68,9 @@ namespace ELLATRO.STConfigurator.AppMain
                             CheckConnection();
                             // With no connection yet, the tick ends here and the next tick tries
                             // again. Finally resets the panels and sets a 1000 ms interval.
-                            if (!FeOeMoleqW)
+                            if (!_driveFindStatus)
                             {
-                                RBGI7YW2aQ.Start();
+                                t_Send.Start();
                                 return;
                             }
 
@@ -81,21 +80,21 @@ namespace ELLATRO.STConfigurator.AppMain
 
                             // Gives the link one more check after a short pause. Only a second
                             // failure shows the failure message.
-                            if (!FeOeMoleqW)
+                            if (!_driveFindStatus)
                             {
                                 System.Threading.Thread.Sleep(100);
                                 CheckConnection();
-                                if (!FeOeMoleqW)
+                                if (!_driveFindStatus)
                                 {
                                     ShowConnectionFailed();
                                     E0WelR4b0y = false;
-                                    RBGI7YW2aQ.Start();
+                                    t_Send.Start();
                                     return;
                                 }
                             }
 
                             InitializeDriveAfterConnected();
-                            UpdateControlStatus();
+                            UpdateControlStates();
                             // The short pauses and buffer discards around initialisation keep late
                             // replies from the set-up commands out of the first status query.
                             System.Threading.Thread.Sleep(10);
@@ -107,7 +106,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             if (UploadAfterReconnect())
                             {
                                 RefreshConnectionInfo();
-                                RBGI7YW2aQ.Start();
+                                t_Send.Start();
                                 return;
                             }
                         }
@@ -118,9 +117,9 @@ namespace ELLATRO.STConfigurator.AppMain
                             CheckConnection();
                             // This path makes no wait and does not abort a thread before checking;
                             // otherwise it follows the same steps as the path above.
-                            if (!FeOeMoleqW)
+                            if (!_driveFindStatus)
                             {
-                                RBGI7YW2aQ.Start();
+                                t_Send.Start();
                                 E0WelR4b0y = false;
                                 return;
                             }
@@ -129,22 +128,22 @@ namespace ELLATRO.STConfigurator.AppMain
                             System.Threading.Thread.Sleep(1);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
-                            if (!FeOeMoleqW)
+                            if (!_driveFindStatus)
                             {
                                 System.Threading.Thread.Sleep(100);
                                 CheckConnection();
-                                if (!FeOeMoleqW)
+                                if (!_driveFindStatus)
                                 {
                                     ShowConnectionFailed();
                                     E0WelR4b0y = false;
-                                    RBGI7YW2aQ.Start();
+                                    t_Send.Start();
                                     return;
                                 }
                             }
 
                             InitializeDriveAfterConnected();
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
-                            UpdateControlStatus();
+                            UpdateControlStates();
                             System.Threading.Thread.Sleep(10);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
@@ -153,7 +152,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             if (UploadAfterReconnect())
                             {
                                 RefreshConnectionInfo();
-                                RBGI7YW2aQ.Start();
+                                t_Send.Start();
                                 return;
                             }
                         }
@@ -166,29 +165,29 @@ namespace ELLATRO.STConfigurator.AppMain
                         int nModelID = 0;
                         int nModelSubID = 0;
 
-                        FeOeMoleqW = GetDriveModel(ref strRevision, ref nModelID, ref nModelSubID);
+                        _driveFindStatus = GetDriveTypeVersionESBFCcode(ref strRevision, ref nModelID, ref nModelSubID);
                         // Returning here still runs finally, which marks the drive as disconnected
                         // and sets the slower interval.
-                        if (!FeOeMoleqW)
+                        if (!_driveFindStatus)
                         {
                             return;
                         }
 
                         System.Threading.Thread.Sleep(1);
 
-                        BAIISJ3vnA.Revision = strRevision;
-                        L0ReutPCVk = nModelID;
-                        puOeUOuS7i = nModelSubID;
+                        uc_DriveSelection.Revision = strRevision;
+                        _modelNoIDForFind = nModelID;
+                        _subModelNoIDForFind = nModelSubID;
 
                         string strError = string.Empty;
                         DriveModels driveModels = new DriveModels();
-                        DriveModelsInfo modelInfo = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, L0ReutPCVk, puOeUOuS7i, ref strError);
+                        DriveModelsInfo modelInfo = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref strError);
 
                         // A model unknown to DriveModels for this company counts as not connected,
                         // so nothing below is polled.
                         if (modelInfo == null)
                         {
-                            FeOeMoleqW = false;
+                            _driveFindStatus = false;
                             return;
                         }
 
@@ -196,11 +195,11 @@ namespace ELLATRO.STConfigurator.AppMain
                         // others are registered with the main ID only.
                         if (modelInfo.HasSubModelNo_YN)
                         {
-                            BAIISJ3vnA.SetModelID(L0ReutPCVk, puOeUOuS7i);
+                            uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
                         }
                         else
                         {
-                            BAIISJ3vnA.SetModelID(L0ReutPCVk);
+                            uc_DriveSelection.SetModelID(_modelNoIDForFind);
                         }
                     }
                 }
@@ -213,7 +212,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
 
-                if (!FeOeMoleqW)
+                if (!_driveFindStatus)
                 {
                     return;
                 }
@@ -237,8 +236,8 @@ namespace ELLATRO.STConfigurator.AppMain
 
                     if (strAlarm.Length == 0)
                     {
-                        FeOeMoleqW = false;
-                        TePe3udMS8 = false;
+                        _driveFindStatus = false;
+                        m_TuneDriveValid = false;
                         return;
                     }
                 }
@@ -254,9 +253,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
 
                 // The second call always runs right after the first, so the indicator ends up
-                // showing hEZegWNxbq, not the alarm state.
-                SetConnectionIndicator(nAlarmCode != 0);
-                SetConnectionIndicator(hEZegWNxbq);
+                // showing _workState, not the alarm state.
+                SetWorkIndicator(nAlarmCode != 0);
+                SetWorkIndicator(_workState);
 
                 // The fault list is coloured by bit only when it is bound to the Faults enum.
                 if (uc_Faults.EnumStatusList == typeof(Faults))
@@ -340,8 +339,8 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 if (!bFormatReceived)
                 {
-                    FeOeMoleqW = false;
-                    TePe3udMS8 = false;
+                    _driveFindStatus = false;
+                    m_TuneDriveValid = false;
                     return;
                 }
 
@@ -371,19 +370,19 @@ namespace ELLATRO.STConfigurator.AppMain
 
                     if ((nStatusCode & 1) == 1)
                     {
-                        mc2Irv0Jdf.Image = Resources.Enable;
-                        KWeIIL7HC8.Image = Resources.Disable_Gray;
+                        btn_ConfigEthernet.Image = Resources.Enable;
+                        btn_InitializeMSeries.Image = Resources.Disable_Gray;
                     }
                     else
                     {
-                        mc2Irv0Jdf.Image = Resources.Enable_Gray;
-                        KWeIIL7HC8.Image = Resources.Disable;
+                        btn_ConfigEthernet.Image = Resources.Enable_Gray;
+                        btn_InitializeMSeries.Image = Resources.Disable;
                     }
 
                     // Bit 14 (16384) of the status word both sets the program-running flag and
                     // enables the stop button.
                     btn_QProgram_Stop.Enabled = AppSettings.IsExecutingQProgram = (nStatusCode & 16384) == 16384;
-                    UpdateControlStatus();
+                    UpdateControlStates();
 
                     // nStatusIndex counts only the bits defined in DriveStatus, so list row n is
                     // the n-th defined bit, not bit n.
@@ -416,16 +415,16 @@ namespace ELLATRO.STConfigurator.AppMain
                         uc_DriveStatusList.SetItemName(4, StringTable.Get(8942));
                         Language.SetLanguage(uc_DriveStatusList);
 
-                        mpPvgoCJLA.AbsoluteMoveButtonEnable = true;
-                        mpPvgoCJLA.RelativeCWMoveButtonEnable = true;
-                        mpPvgoCJLA.MovetoSensorButtonEnable = true;
-                        mpPvgoCJLA.StartHomeButtonEnable = true;
-                        mpPvgoCJLA.SensorEnable = true;
-                        mpPvgoCJLA.StopWhenEnable = true;
-                        mpPvgoCJLA.DirectionEnable = true;
-                        mpPvgoCJLA.StopHomeButtonEnable = true;
-                        mpPvgoCJLA.CWJogButtonEnable = true;
-                        mpPvgoCJLA.CCWJogButtonEnable = true;
+                        motion_test.AbsoluteMoveButtonEnable = true;
+                        motion_test.RelativeCWMoveButtonEnable = true;
+                        motion_test.MovetoSensorButtonEnable = true;
+                        motion_test.StartHomeButtonEnable = true;
+                        motion_test.SensorEnable = true;
+                        motion_test.StopWhenEnable = true;
+                        motion_test.DirectionEnable = true;
+                        motion_test.StopHomeButtonEnable = true;
+                        motion_test.CWJogButtonEnable = true;
+                        motion_test.CCWJogButtonEnable = true;
 
                         C8vemN1Vkh = false;
                     }
@@ -487,7 +486,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 // Only the selected tab is polled, which keeps each tick short. Tab 0 shows inputs
                 // and outputs, tab 3 the monitors and tab 4 the data registers.
-                if (pF2vddjPBG.SelectedIndex == 0)
+                if (tab_Alarm.SelectedIndex == 0)
                 {
                     int nInputCode = 0;
                     I0OeJIdEuO = StringTable.Get(9020);
@@ -568,7 +567,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         return;
                     }
                 }
-                else if (pF2vddjPBG.SelectedIndex == 3)
+                else if (tab_Alarm.SelectedIndex == 3)
                 {
                     // The cache is cleared first so both monitors read fresh values on this tick.
                     MonitorHelper.ClearCache();
@@ -579,7 +578,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_SCLTestMonitor1.MonitorValue = MonitorHelper.MonitorMotionParameter(parameter1);
                     uc_SCLTestMonitor2.MonitorValue = MonitorHelper.MonitorMotionParameter(parameter2);
                 }
-                else if (pF2vddjPBG.SelectedIndex == 4)
+                else if (tab_Alarm.SelectedIndex == 4)
                 {
                     UpdateDivValue();
                 }
@@ -596,7 +595,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // When not connected, every status lamp goes silver, the revision is cleared and
                 // polling slows to 1000 ms. When connected, it polls every 200 ms.
-                if (!FeOeMoleqW)
+                if (!_driveFindStatus)
                 {
                     for (int i = 0; i < uc_DriveStatusList.Count; i++)
                     {
@@ -613,15 +612,15 @@ namespace ELLATRO.STConfigurator.AppMain
                         uc_Warnings.SetStatus(i, StatusList.StatusColor.Silver);
                     }
 
-                    RBGI7YW2aQ.Interval = 1000;
-                    SetConnectionIndicator(false);
-                    BAIISJ3vnA.Revision = string.Empty;
-                    fOCeaHCSOt = string.Empty;
-                    UpdateControlStatus();
+                    t_Send.Interval = 1000;
+                    SetWorkIndicator(false);
+                    uc_DriveSelection.Revision = string.Empty;
+                    m_DriveVersion = string.Empty;
+                    UpdateControlStates();
                 }
                 else
                 {
-                    RBGI7YW2aQ.Interval = 200;
+                    t_Send.Interval = 200;
                 }
 
                 E0WelR4b0y = false;
@@ -629,8 +628,67 @@ namespace ELLATRO.STConfigurator.AppMain
                 yYOeEssfYo = string.Empty;
                 Yfve4P6vm1 = string.Empty;
 
-                RBGI7YW2aQ.Start();
+                t_Send.Start();
             }
+        }
+
+        /// <summary>
+        /// Identifies the drive on the link. _driveFindStatus tells whether it answered; the
+        /// revision, model and sub-model it reported are kept for RefreshConnectionInfo.
+        /// </summary>
+        private void CheckConnection()
+        {
+            string revision = string.Empty;
+            int modelNo = 0;
+            int subModelNo = 0;
+            _driveFindStatus = GetDriveTypeVersionESBFCcode(ref revision, ref modelNo, ref subModelNo);
+            if (_driveFindStatus)
+            {
+                m_DriveVersion = revision;
+                _modelNoIDForFind = modelNo;
+                _subModelNoIDForFind = subModelNo;
+            }
+        }
+
+        /// <summary>
+        /// Shows the found drive's revision and selects its model. A model unknown for this
+        /// company counts as not connected.
+        /// </summary>
+        private void RefreshConnectionInfo()
+        {
+            uc_DriveSelection.Revision = m_DriveVersion;
+            string strError = string.Empty;
+            DriveModelsInfo modelInfo = new DriveModels().GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref strError);
+            if (modelInfo == null)
+            {
+                _driveFindStatus = false;
+                return;
+            }
+            if (modelInfo.HasSubModelNo_YN)
+            {
+                uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
+            }
+            else
+            {
+                uc_DriveSelection.SetModelID(_modelNoIDForFind);
+            }
+        }
+
+        /// <summary>
+        /// Tells the user that the drive did not answer.
+        /// </summary>
+        private void ShowConnectionFailed()
+        {
+            MessageBox.Show(Language.GetMessage(DefinedMessage.DriveDidNotRespond.ToString()), Language.GetMessage(DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// The status poll talks SCL; a drive that announced itself with its ACL identification
+        /// frame is switched back to SCL mode.
+        /// </summary>
+        private void InitializeDriveAfterConnected()
+        {
+            CommandHelper.ForceToSCLMode();
         }
 
         /// <summary>
@@ -664,11 +722,11 @@ namespace ELLATRO.STConfigurator.AppMain
 
                     if (AppSettings.CurrentSelectedDriveModelInfo.IsQDrive_YN && frmAskUpload.UploadQProgramChecked)
                     {
-                        btn_UploadAll_Click(null, null);
+                        UploadAll_Click(null, null);
                     }
                     else
                     {
-                        btn_Upload_Click(null, null);
+                        UploadConfig_Click(null, null);
                     }
                 }
 
@@ -685,11 +743,11 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 if (AppSettings.CurrentSelectedDriveModelInfo.IsQDrive_YN && AppSettings.UploadQProgramWhenReconnect)
                 {
-                    btn_UploadAll_Click(null, null);
+                    UploadAll_Click(null, null);
                 }
                 else
                 {
-                    btn_Upload_Click(null, null);
+                    UploadConfig_Click(null, null);
                 }
 
                 return true;

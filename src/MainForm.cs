@@ -12,7 +12,6 @@ using C1.Win.C1FlexGrid.Classic;
 
 using ELLATRO.ControlHelper;
 using ELLATRO.Globalization;
-using ELLATRO.Globalization.UI;
 using ELLATRO.Utility;
 using ELLATRO.WinControl;
 
@@ -119,6 +118,68 @@ namespace ELLATRO.STConfigurator.AppMain
 
         // Q Program Mode byte index, according to tp online document 2.3
         int MODE_INDEX = 0;
+
+        // whether the drive answers; every drive action is enabled from it
+        private bool _driveFindStatus = false;
+        // unsaved changes in the configuration
+        private bool _IsProjectDataDirty = false;
+        // model and sub-model of the drive found on the link
+        private int _modelNoIDForFind = 0;
+        private int _subModelNoIDForFind = 0;
+        // model and sub-model the configuration on the form belongs to
+        private int _currentModelNoID = 0;
+        private int _currentSubModelNoID = 0;
+        // model and sub-model last chosen in the drive selection
+        private int _previousModelNo = 0;
+        private int _previusSubModelNo = 0;
+        // RS-485 address character of the drive's identification frame
+        private string DGteK85r5S = string.Empty;
+        // bytes received and not yet taken as an identification frame
+        private List<byte> kDoeSr2ESN = new List<byte>();
+        // a foreground exchange with the drive ends the status tick that is running
+        private bool fb8exPnfEG = false;
+        // true while a status tick runs
+        private bool E0WelR4b0y = false;
+        // set by the reconnect probe and by an identification frame; the next tick reconnects
+        private bool STneGxsmpR = false;
+        private bool ShceHCfOAd = false;
+        // true while a move or homing runs; the status tick re-enables the motion buttons
+        private bool C8vemN1Vkh = false;
+        // re-entry guard of the auto-execute check box
+        private bool V7teT3lFrC = false;
+        // status query of the tick, its reply prefix and its reply (logged on error)
+        private string I0OeJIdEuO = string.Empty;
+        private string yYOeEssfYo = string.Empty;
+        private string Yfve4P6vm1 = string.Empty;
+        // input filter values 1..4
+        private int[] A1He5R672Z = new int[4];
+        // enum type bound to cmb_ControlMode
+        private Type qhXe7m4VFG = null;
+        // set while controls are changed by code, so their handlers do nothing
+        private bool modeUserChanged = false;
+        private bool _DoingRefresh = false;
+        private bool _SuppressPortEvents = false;
+        private bool _CommunicationChanged = false;
+        private bool _DiscoveringDrivePort = false;
+        private bool _updateForRS485Address = false;
+        private bool _applyRes = false;
+        private bool _g_bVerifyButtonIsBusy = false;
+        private bool _isClosing = false;
+        // state shown by the connection LED and the stream of its lit image
+        private bool _workState = false;
+        private Stream _ledIconMemoryStream;
+        // lines to print and the next line to print
+        private List<string> _g_listPrintInfo = new List<string>();
+        private int _g_nCurrentPrintLine = 0;
+        // name of the last configuration file saved
+        private string _l_strConfigFileName = string.Empty;
+        // mode-dependent menu items and the brake summary, which the form does not show
+        private ToolStripMenuItem cmsConfigType = new ToolStripMenuItem();
+        private ToolStripButton tsbnQDrive = new ToolStripButton();
+        private ToolStripMenuItem tsmiModbusMenu = new ToolStripMenuItem();
+        private ToolStripMenuItem tsmiModbusRegister = new ToolStripMenuItem();
+        private Panel panel_BrakeSettings = new Panel();
+        private Label lbl_BrakeSettings = new Label();
         #endregion
 
         #region Controls
@@ -284,6 +345,114 @@ namespace ELLATRO.STConfigurator.AppMain
         private ELLATRO.STConfigurator.AppMain.ButtonList.ButtonList uc_OutputButtonListLow;
         private ELLATRO.STConfigurator.AppMain.ButtonList.ButtonList uc_OutputButtonListHigh;
         private System.Windows.Forms.PictureBox pictureBox10;
+        private System.Windows.Forms.Panel pnl_LogoContainer;
+        private System.Windows.Forms.ProgressBar prb_DriveFirmwareInstallProcess;
+        private System.Windows.Forms.Button btn_LabsUC;
+        private System.Windows.Forms.Button btn_ConfigEthernet;
+        private System.Windows.Forms.PictureBox pbx_Port;
+        private System.Windows.Forms.Button btn_ConnectionMSeries;
+        private System.Windows.Forms.Button btn_InitializeMSeries;
+        private System.Windows.Forms.Button btn_HelpMSeries;
+        private System.Windows.Forms.PictureBox pbx_Protocol;
+        private System.Windows.Forms.PictureBox pbx_Model;
+        private System.Windows.Forms.PictureBox pbx_RS485Address;
+        private System.Windows.Forms.PictureBox pbx_SubBaudRate;
+        private System.Windows.Forms.TabPage BasicSettingsTab;
+        private ELLATRO.WinControl.MyGroupBox pnl_CurrentControl;
+        private ELLATRO.WinControl.MyGroupBox pnl_SCL;
+        private System.Windows.Forms.Label lbl_MaxAccelViewer;
+        private System.Windows.Forms.Label lblRev;
+        private ELLATRO.WinControl.MyNumericUpDown uc_MotorRevision;
+        private System.Windows.Forms.Label lblEncoderResolution;
+        private System.Windows.Forms.Button btn_Department2;
+        private System.Windows.Forms.TextBox txb_M170Feedback;
+        private ELLATRO.WinControl.MyGroupBox grp_HandOperationMode;
+        private System.Windows.Forms.PictureBox pic_HandoperationSettings;
+        private ELLATRO.STConfigurator.AppMain.UserControls.ControlModeSCL ucSCLControlMode;
+        private System.Windows.Forms.Panel pnl_AxisDoubletoP1FilterMaxSpeed;
+        private ELLATRO.WinControl.MyNumericUpDown willcard_Department2;
+        private System.Windows.Forms.Label lbl_Willcard_Department2;
+        private System.Windows.Forms.Label lbl_LowerData;
+        private System.Windows.Forms.Panel pnl_AxisDoubletoP1AccelDecelCommandFilter;
+        private System.Windows.Forms.Label lblFilter2;
+        private ELLATRO.WinControl.MyNumericUpDown nud_MaximumRPM;
+        private System.Windows.Forms.Label lbl_MaximumSpeed;
+        private ELLATRO.WinControl.ControlModeCANopen pnl_ControlModeCANopen;
+        private ELLATRO.WinControl.MyGroupBox grp_DriveOperatingSettings;
+        private System.Windows.Forms.Panel pnl_errorReset;
+        private System.Windows.Forms.GroupBox grp_PushinMode;
+        private System.Windows.Forms.Label lbl_PushinSetpoint;
+        private System.Windows.Forms.Button btnCalPushinRefTorque;
+        private System.Windows.Forms.GroupBox grp_PushinSetting;
+        private ELLATRO.WinControl.MyNumericUpDown nud_PushinSetting;
+        private System.Windows.Forms.Label lbl_PushinSettingUnit;
+        private ELLATRO.WinControl.IOSettings4X3Y uc_IOSettings;
+        private ELLATRO.WinControl.MyCheckBox cb_AutoExecuteQProgram;
+        private System.Windows.Forms.TabPage tabMoving;
+        private ELLATRO.WinControl.MotionSimulation motion_test;
+        private System.Windows.Forms.ToolStrip ToolBar_M;
+        private System.Windows.Forms.ToolStripDropDownButton btn_File_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FileNew_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FileOpen_M;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator1_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FileSave_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FileSaveAS_M;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FilePrint_M;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator4_M;
+        private System.Windows.Forms.ToolStripMenuItem btn_FileExit_M;
+        private System.Windows.Forms.ToolStripDropDownButton btn_Config;
+        private System.Windows.Forms.ToolStripMenuItem btn_ImportCurrentConfigurationFromDrive;
+        private System.Windows.Forms.ToolStripMenuItem btn_SaveConfigurationFileToDriveAndBurn;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem btn_SaveConfigurationFileForShare;
+        private System.Windows.Forms.ToolStripMenuItem btn_LoadConfigurationFromCfgFile;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem btn_ResetDrive;
+        private System.Windows.Forms.ToolStripDropDownButton btn_Tools;
+        private System.Windows.Forms.ToolStripMenuItem btn_Firmware;
+        private System.Windows.Forms.ToolStripMenuItem btn_Script;
+        private System.Windows.Forms.ToolStripMenuItem btn_DriveMonitor;
+        private System.Windows.Forms.ToolStripMenuItem StateViewMenuItem;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator7;
+        private System.Windows.Forms.ToolStripMenuItem MemoryMapLiteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem CommandTerminalMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem btn_Export2StandardFormat;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator10;
+        private System.Windows.Forms.ToolStripMenuItem btn_SetPassword;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator8;
+        private System.Windows.Forms.ToolStripMenuItem btn_SaveLog;
+        private System.Windows.Forms.ToolStripSeparator ToolButtonDiverder;
+        private System.Windows.Forms.ToolStripButton btn_Upgrade_M;
+        private System.Windows.Forms.ToolStripButton btn_Ping_M;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator3_M;
+        private System.Windows.Forms.ToolStripButton btn_DownLoad_M;
+        private System.Windows.Forms.ToolStripButton btn_Upload_M;
+        private System.Windows.Forms.ToolStripDropDownButton UpdateButton;
+        private System.Windows.Forms.ToolStripMenuItem UpdateMenuItem;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem HelpMenuItem1;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem HelpMenuItem2;
+        private System.Windows.Forms.ToolStripButton btn_Action_M;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSpecSeparator_M;
+        private System.Windows.Forms.ToolStripDropDownButton ToolStripLanguageDropDown;
+        private System.Windows.Forms.ToolStripMenuItem LanguageMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem LanguageMenuItem2;
+        private System.Windows.Forms.ToolStripSeparator ToolButton1Divider;
+        private System.Windows.Forms.ToolStripButton btn_StartPageToolbar;
+        private System.Windows.Forms.Timer t_Send;
+        private System.Drawing.Printing.PrintDocument GlobalPrintDocument;
+        private System.Windows.Forms.Label lbl_Revision;
+        private System.Windows.Forms.ToolTip GlobalToolTip;
+        private System.Windows.Forms.TabControl tab_Alarm;
+        private System.Windows.Forms.TabPage tab_DIO;
+        private ELLATRO.STConfigurator.AppMain.ButtonList.ButtonList btn_MultipleOutputsToggle;
+        private ELLATRO.STConfigurator.AppMain.ButtonList.ButtonList btn_MultipleOutputSets;
+        private System.Windows.Forms.PictureBox pic_Input;
+        private System.Windows.Forms.TabPage tab_DriveStatus;
+        private System.Windows.Forms.TabPage cAlarmInform;
+        private System.Windows.Forms.TabPage cAlarmMonitor;
 
         #endregion
          
@@ -300,19 +469,19 @@ namespace ELLATRO.STConfigurator.AppMain
             BindInputOption4X3Y_Input();
             BindOutputOption4X3Y_Output();
             // binding for SCL
-            if (AppSettings.CurrentLanguage.Equals(UILanguageHelper.UILanguageChinese))
+            if (!AppSettings.CurrentLanguage.Equals(StringResource.GetString((int)AppEnum.StringIndex.ZhCN)))
             {
-                uc_ControlModeSCL.EnumProtocol = typeof(AppEnum.CommunicationProtocol);
+                ucSCLControlMode.EnumProtocol = typeof(AppEnum.CommunicationProtocol);
             }
             else
             {
-                uc_ControlModeSCL.EnumProtocol = typeof(AppEnum.CommunicationProtocolCn);
+                ucSCLControlMode.EnumProtocol = typeof(AppEnum.CommunicationProtocolCn);
             }
-            uc_ControlModeSCL.Protocol = 5;
+            ucSCLControlMode.Protocol = 5;
 
             // binding for TPCANOpen
-            uc_CANOpenMode.EnumNodeIDRange = typeof(AppEnum.NodeIDRange);
-            uc_CANOpenMode.NodeIDRange = AppEnum.NodeIDRange.NodeIDRange0;
+            pnl_ControlModeCANopen.EnumNodeIDRange = typeof(AppEnum.NodeIDRange);
+            pnl_ControlModeCANopen.NodeIDRange = AppEnum.NodeIDRange.NodeIDRange0;
 
             // Input:
             uc_InputStatus.EnumStatusList = typeof(AppEnum.InputStatusList4X);
@@ -330,34 +499,34 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_Warnings.Height = 18 * (uc_Warnings.Count);
             uc_DriveStatusList.EnumStatusList = typeof(AppEnum.DriveStatus);
             uc_DriveStatusList.Height = 18 * (uc_DriveStatusList.Count);
-            uc_setTachOut.EnumTachOutOption = typeof(AppEnum.TachOutOption);
-            uc_setTachOut.TachOutOption3 = AppEnum.TachOutOption.PulsesPR100;
+            uc_IOSettings.EnumTachOutOption = typeof(AppEnum.TachOutOption);
+            uc_IOSettings.TachOutOption3 = AppEnum.TachOutOption.PulsesPR100;
 
-            uc_OutputButtonListHigh.EnumButtonList = typeof(AppEnum.OutputButtonListHigh3Y);
-            uc_OutputButtonListLow.EnumButtonList = typeof(AppEnum.OutputButtonListLow3Y);
-            uc_OutputButtonListHigh.ButtonHeight = 20;
-            uc_OutputButtonListLow.ButtonHeight = 20;
+            btn_MultipleOutputSets.EnumButtonList = typeof(AppEnum.OutputButtonListHigh3Y);
+            btn_MultipleOutputsToggle.EnumButtonList = typeof(AppEnum.OutputButtonListLow3Y);
+            btn_MultipleOutputSets.ButtonHeight = 20;
+            btn_MultipleOutputsToggle.ButtonHeight = 20;
             // Buttons are 20 pixels high on a 22 pixel pitch, leaving a 2 pixel gap; three buttons
             // give a height of 66.
-            uc_OutputButtonListHigh.Height = uc_OutputButtonListHigh.Count * 22;
-            uc_OutputButtonListLow.Height = uc_OutputButtonListLow.Count * 22;
+            btn_MultipleOutputSets.Height = btn_MultipleOutputSets.Count * 22;
+            btn_MultipleOutputsToggle.Height = btn_MultipleOutputsToggle.Count * 22;
 
             uc_SCLTestMonitor1.EnumMonitorParameters = typeof(AppEnum.MonitorParameters);
             uc_SCLTestMonitor1.MonitorParameter = AppEnum.MonitorParameters.DCBusVoltage;
             uc_SCLTestMonitor2.EnumMonitorParameters = typeof(AppEnum.MonitorParameters);
             uc_SCLTestMonitor2.MonitorParameter = AppEnum.MonitorParameters.DriveTemp;
 
-            uc_MotionSimulation.EnumSensor = typeof(AppEnum.InputSelectionFor4X);
-            uc_MotionSimulation.Sensor = AppEnum.InputSelectionFor4X.X1;
-            uc_MotionSimulation.EnumStopWhen = typeof(AppEnum.StopCondition);
-            uc_MotionSimulation.StopWhen = AppEnum.StopCondition.Low;
-            uc_MotionSimulation.EnumMovetoSensorDirection = typeof(AppEnum.MoveDirection);
-            uc_MotionSimulation.MovetoSensorDirection = AppEnum.MoveDirection.CW;
-            uc_MotionSimulation.EnumHomingDirection = typeof(AppEnum.MoveDirection);
-            uc_MotionSimulation.HomingDirection = AppEnum.MoveDirection.CW;
+            motion_test.EnumSensor = typeof(AppEnum.InputSelectionFor4X);
+            motion_test.Sensor = AppEnum.InputSelectionFor4X.X1;
+            motion_test.EnumStopWhen = typeof(AppEnum.StopCondition);
+            motion_test.StopWhen = AppEnum.StopCondition.Low;
+            motion_test.EnumMovetoSensorDirection = typeof(AppEnum.MoveDirection);
+            motion_test.MovetoSensorDirection = AppEnum.MoveDirection.CW;
+            motion_test.EnumHomingDirection = typeof(AppEnum.MoveDirection);
+            motion_test.HomingDirection = AppEnum.MoveDirection.CW;
 
-            uc_ControlModeSCL.Protocol = 5;
-            uc_ControlModeSCL.SetProtocolItemEnable(1, false);
+            ucSCLControlMode.Protocol = 5;
+            ucSCLControlMode.SetProtocolItemEnable(1, false);
         }
 
         #endregion
@@ -370,8 +539,8 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <param name="enable">if set to <c>true</c> [enable].</param>
         public void SetTimerEnable(bool enable)
         {
-            // Starts or stops the periodic status poll driven by RealTimeStatusTimer.
-            RealTimeStatusTimer.Enabled = enable;
+            // Starts or stops the periodic status poll driven by t_Send.
+            t_Send.Enabled = enable;
         }
 
         #endregion
@@ -393,7 +562,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 List<byte> buffer = new List<byte>();
                 // A CAN link is queried with "r"; every other link type is queried with "v".
-                if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationTypes.CAN)
+                if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.CAN)
                 {
                     buffer = CommandHelper.ExecuteACLCommand("r", 2);
                 }
@@ -672,6 +841,20 @@ namespace ELLATRO.STConfigurator.AppMain
                     System.Windows.Forms.Application.DoEvents();
                 }
                 m_ReconnectThreadStopped = false;
+            }
+        }
+
+        /// <summary>
+        /// Body of the reconnect thread: probes the link settings until the drive is found or a
+        /// stop is asked for. It runs in the background, so it never keeps the program alive.
+        /// </summary>
+        private void ReconnectThreadProc()
+        {
+            Thread.CurrentThread.IsBackground = true;
+            while (!m_ReconnectThreadStopped && !_driveFindStatus)
+            {
+                DetectCommunicationSettings();
+                Thread.Sleep(1000);
             }
         }
 

@@ -165,16 +165,16 @@ namespace ELLATRO.STConfigurator.AppMain
             configDataInfo.SerialPort = uc_CommunicationSettingsMSeries.PortName.ToString();
             configDataInfo.IPAddress = uc_CommunicationSettingsMSeries.IPAddress.ToString();
             configDataInfo.RS485Address = uc_CommunicationSettingsMSeries.RS485Address.ToString();
-            configDataInfo.ModelNo_ID = BAIISJ3vnA.ModelID;
-            configDataInfo.SubModelID_NR = BAIISJ3vnA.SubModelID;
+            configDataInfo.ModelNo_ID = uc_DriveSelection.ModelID;
+            configDataInfo.SubModelID_NR = uc_DriveSelection.SubModelID;
 
             WorkModeForAll workModeForAll = this.WorkMode;
 
-            if (Nsnvir8vQv.DataFormat == UserControls.ControlModeSCL.EnumDataFormat.Decimal)
+            if (ucSCLControlMode.DataFormat == UserControls.ControlModeSCL.EnumDataFormat.Decimal)
             {
                 configDataInfo.DataFormat = "Decimal";
             }
-            else if (Nsnvir8vQv.DataFormat == UserControls.ControlModeSCL.EnumDataFormat.Hexadecimal)
+            else if (ucSCLControlMode.DataFormat == UserControls.ControlModeSCL.EnumDataFormat.Hexadecimal)
             {
                 configDataInfo.DataFormat = "Hexadecimal";
             }
@@ -230,7 +230,7 @@ namespace ELLATRO.STConfigurator.AppMain
             configDataInfo.LoadInertiaUnit_ID = AppSettings.CurrentConfigDataInfo.LoadInertiaUnit_ID;
             configDataInfo.SmoothingOn_YN = AppSettings.CurrentConfigDataInfo.SmoothingOn_YN;
             configDataInfo.DampingOn_YN = AppSettings.CurrentConfigDataInfo.DampingOn_YN;
-            configDataInfo.Protocol_NR = Nsnvir8vQv.Protocol;
+            configDataInfo.Protocol_NR = ucSCLControlMode.Protocol;
             // These fields are written as fixed values, not read from the form.
             configDataInfo.MaxSpeed_NR = 50;
             configDataInfo.MaxAccel_NR = AppSettings.CurrentConfigDataInfo.MaxAccel_NR;
@@ -258,16 +258,16 @@ namespace ELLATRO.STConfigurator.AppMain
                 // uses 9, 10 and 8, and CANopen uses 2.
                 if (workModeForAll == WorkModeForAll.SCL)    //SCL Mode
                 {
-                    if (Nsnvir8vQv.AutoExecuteQProgram)
+                    if (ucSCLControlMode.AutoExecuteQProgram)
                     {
                         configDataInfo.PowerupMode_NR = 7;  //execute Q program on power up
                         configDataInfo.ControlMode_NR = (byte)21;
                         // EnableInput_NR is set from the option only when the control currently
                         // exposes the InputOption4X3Y_3 enum. With any other enum it keeps its
                         // default.
-                        if (this.FhfvnSiJDZ.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3))
+                        if (this.uc_IOSettings.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3))
                         {
-                            AppEnum.InputOption4X3Y_3 inputOption3 = (AppEnum.InputOption4X3Y_3)this.FhfvnSiJDZ.InputOption3;
+                            AppEnum.InputOption4X3Y_3 inputOption3 = (AppEnum.InputOption4X3Y_3)this.uc_IOSettings.InputOption3;
                             configDataInfo.EnableInput_NR = (byte)inputOption3;
                         }
                     }
@@ -276,13 +276,13 @@ namespace ELLATRO.STConfigurator.AppMain
                         // This cast assumes the control holds the SCL-mode enum. An option value
                         // outside the four handled members leaves PowerupMode_NR and
                         // EnableInput_NR unset.
-                        AppEnum.InputOption4X3Y_3_ForSCLMode inputOption3 = (AppEnum.InputOption4X3Y_3_ForSCLMode)this.FhfvnSiJDZ.InputOption3;
+                        AppEnum.InputOption4X3Y_3_ForSCLMode inputOption3 = (AppEnum.InputOption4X3Y_3_ForSCLMode)this.uc_IOSettings.InputOption3;
                         if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled)
                         {
                             configDataInfo.PowerupMode_NR = (byte)5;   //servo disabled on powerup
                             configDataInfo.EnableInput_NR = (byte)3;  //Not used
                         }
-                        else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoReady)
+                        else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable)
                         {
                             configDataInfo.PowerupMode_NR = (byte)2;   //servo enabled on powerup
                             configDataInfo.EnableInput_NR = (byte)3;  //Not used
@@ -299,29 +299,29 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
 
-                    configDataInfo.LimitInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption1);
-                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption4);
+                    configDataInfo.LimitInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption1);
+                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption4);
                 }
                 else if (workModeForAll == WorkModeForAll.Modbus)  //modbus
                 {
-                    if (Nsnvir8vQv.AutoExecuteQProgram)
+                    if (ucSCLControlMode.AutoExecuteQProgram)
                     {
                         configDataInfo.PowerupMode_NR = 9;
-                        if (this.FhfvnSiJDZ.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3))
+                        if (this.uc_IOSettings.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3))
                         {
-                            AppEnum.InputOption4X3Y_3 inputOption3 = (AppEnum.InputOption4X3Y_3)this.FhfvnSiJDZ.InputOption3;
+                            AppEnum.InputOption4X3Y_3 inputOption3 = (AppEnum.InputOption4X3Y_3)this.uc_IOSettings.InputOption3;
                             configDataInfo.EnableInput_NR = (byte)inputOption3;
                         }
                     }
-                    else if (this.FhfvnSiJDZ.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
+                    else if (this.uc_IOSettings.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3_ForSCLMode))
                     {
-                        AppEnum.InputOption4X3Y_3_ForSCLMode inputOption3 = (AppEnum.InputOption4X3Y_3_ForSCLMode)this.FhfvnSiJDZ.InputOption3;
+                        AppEnum.InputOption4X3Y_3_ForSCLMode inputOption3 = (AppEnum.InputOption4X3Y_3_ForSCLMode)this.uc_IOSettings.InputOption3;
                         if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled)
                         {
                             configDataInfo.PowerupMode_NR = (byte)10;   //servo disabled on powerup
                             configDataInfo.EnableInput_NR = (byte)3;  //Not used
                         }
-                        else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoReady)
+                        else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable)
                         {
                             configDataInfo.PowerupMode_NR = (byte)8;   //servo enabled on powerup
                             configDataInfo.EnableInput_NR = (byte)3;  //Not used
@@ -338,9 +338,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
                     configDataInfo.ControlMode_NR = (byte)21;
-                    configDataInfo.LimitInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption1);
-                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption4);
-                    if (Nsnvir8vQv.WordOrder32Bit == UserControls.ControlModeSCL.EnumWordOrder32Bit.LittleEndian)
+                    configDataInfo.LimitInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption1);
+                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption4);
+                    if (ucSCLControlMode.WordOrder32Bit == UserControls.ControlModeSCL.EnumWordOrder32Bit.LittleEndian)
                     {
                         // Bit 128 of Protocol_NR carries the 32-bit word order in Modbus mode.
                         // Testing the bit before adding or subtracting makes the step idempotent.
@@ -364,26 +364,26 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     configDataInfo.PowerupMode_NR = (byte)2;   //servo ready on powerup
                     configDataInfo.ControlMode_NR = (byte)21;
-                    configDataInfo.EnableInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption3);
-                    configDataInfo.LimitInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption1);
-                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.FhfvnSiJDZ.InputOption4);
+                    configDataInfo.EnableInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption3);
+                    configDataInfo.LimitInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption1);
+                    configDataInfo.AlarmResetInput_NR = Convert.ToByte(this.uc_IOSettings.InputOption4);
                 }
                 #endregion
 
                 #region Input Option/ Output Option
 
-                configDataInfo.AlarmOutput_NR = Convert.ToByte(this.FhfvnSiJDZ.OutputOption1);
-                configDataInfo.BrakeOutput_NR = Convert.ToByte(this.FhfvnSiJDZ.OutputOption2);
-                OutputOption4X3Y_3 outputOption3 = (OutputOption4X3Y_3)this.FhfvnSiJDZ.OutputOption3;
+                configDataInfo.AlarmOutput_NR = Convert.ToByte(this.uc_IOSettings.OutputOption1);
+                configDataInfo.BrakeOutput_NR = Convert.ToByte(this.uc_IOSettings.OutputOption2);
+                OutputOption4X3Y_3 outputOption3 = (OutputOption4X3Y_3)this.uc_IOSettings.OutputOption3;
                 // With TachOut selected, the motion output slot stores the tach option value in
                 // place of the output option.
                 if (outputOption3 != OutputOption4X3Y_3.TachOut)
                 {
-                    configDataInfo.MotionOutput_NR = Convert.ToByte(this.FhfvnSiJDZ.OutputOption3);
+                    configDataInfo.MotionOutput_NR = Convert.ToByte(this.uc_IOSettings.OutputOption3);
                 }
                 else
                 {
-                    TachOutOption tachOutOption = (TachOutOption)this.FhfvnSiJDZ.TachOutOption3;
+                    TachOutOption tachOutOption = (TachOutOption)this.uc_IOSettings.TachOutOption3;
                     configDataInfo.MotionOutput_NR = (byte)tachOutOption;
                 }
                 #endregion
@@ -407,17 +407,17 @@ namespace ELLATRO.STConfigurator.AppMain
             configDataInfo.EncoderSpeed_NR = 25;
             configDataInfo.EncoderAccel_NR = 120;
 
-            configDataInfo.StepPerRev_NR = Convert.ToInt32(vXuv3hjVxq.Value);
-            configDataInfo.StepFilterFreq_NR = (int)TlQvwRa8nx.Value;
+            configDataInfo.StepPerRev_NR = Convert.ToInt32(willcard_Department2.Value);
+            configDataInfo.StepFilterFreq_NR = (int)nud_MaximumRPM.Value;
 
             configDataInfo.RegenExists_YN = false;
             configDataInfo.RegenWatts_NR = 50;
             configDataInfo.RegenOhms_NR = 40;
             configDataInfo.RegenSeconds_NR = 1250;
 
-            configDataInfo.TransmitDelay_NR = (byte)Nsnvir8vQv.TransmitDelay;
+            configDataInfo.TransmitDelay_NR = (byte)ucSCLControlMode.TransmitDelay;
 
-            configDataInfo.NoiseFilterKHz_NR = Convert.ToInt32(Li9vUNJVd2.Value);
+            configDataInfo.NoiseFilterKHz_NR = Convert.ToInt32(nud_PushinSetting.Value);
 
             //CANopen 特有数据
             if (workModeForAll == WorkModeForAll.CANopen)
@@ -425,13 +425,13 @@ namespace ELLATRO.STConfigurator.AppMain
                 // The node ID comes from the name of the NodeIDRange member shown in the CANopen
                 // control, parsed back to the enum and then narrowed to a byte. So the enum's
                 // numeric values must fit in 0..255.
-                configDataInfo.CANopenNode_ID = (byte)(NodeIDRange)Enum.Parse(typeof(NodeIDRange), this.NuqvKoJORa.NodeIDRange.ToString());
+                configDataInfo.CANopenNode_ID = (byte)(NodeIDRange)Enum.Parse(typeof(NodeIDRange), this.pnl_ControlModeCANopen.NodeIDRange.ToString());
             }
             else
             {
                 // Outside CANopen the same CANopenNode_ID field is filled from AxisHighLow, so one
                 // field holds two different meanings depending on the work mode.
-                configDataInfo.CANopenNode_ID = (byte)Nsnvir8vQv.AxisHighLow;
+                configDataInfo.CANopenNode_ID = (byte)ucSCLControlMode.AxisHighLow;
             }
 
             // The current settings record is replaced on every collect, so later reads of

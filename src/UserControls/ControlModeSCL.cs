@@ -455,9 +455,9 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
             // The index is cast straight to the enum, 0 to LowerAddress and 1 to UpperAddress, as
             // built in Load.
             this.highLowAddress = (EnumHighLowAddressSelect)(this.rbl_modbusAxisSelect.SelectedIndex);
-            if (this.HighLowAddressChanged != null)
+            if (this.AxisHighLowChanged != null)
             {
-                this.HighLowAddressChanged(sender, e);
+                this.AxisHighLowChanged(sender, e);
             }
         }
         #endregion
