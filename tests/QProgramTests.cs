@@ -76,10 +76,11 @@ namespace ELLATRO.STConfigurator.Tests
                 editor.ExecuteButtonClick += (s, e) => raised.Add("Execute" + e.Index);
                 editor.ClearButtonClick += (s, e) => raised.Add("Clear" + e.Index);
 
-                ((TabControl)editor.Controls.Find("tabSegments", true)[0]).SelectedIndex = 2;
+                TabControl tabs = (TabControl)editor.Controls.Find("tabSegments", true)[0];
+                tabs.SelectedIndex = 2;
                 foreach (string name in new[] { "Download", "Upload", "Execute", "Clear" })
                 {
-                    ((Button)editor.Controls.Find("btn" + name + "3", true)[0]).PerformClick();
+                    ((Button)tabs.TabPages[2].Controls.Find("btn_" + name, true)[0]).PerformClick();
                 }
 
                 Assert.Equal(3, editor.CurrentSelectSegment);

@@ -49,6 +49,7 @@ namespace ELLATRO.Communication
         private readonly CommunicationType m_CommunicationType;
         private readonly List<byte> m_ReceiveBuffer = new List<byte>();
         private readonly object m_BufferLock = new object();
+        private readonly object m_EventLock = new object();
         private SerialPort m_SerialPort;
         private UdpClient m_UdpClient;
         private Thread m_ReceiveThread;
@@ -74,7 +75,7 @@ namespace ELLATRO.Communication
         }
 
         /// <summary>
-        /// Raised on the receiving thread when bytes arrive while no command waits for a reply.
+        /// Raised (on a pool thread) when bytes arrive while no command is under way.
         /// </summary>
         public event ReceiveDataEventHandler OnReceiveData;
 
@@ -135,7 +136,7 @@ namespace ELLATRO.Communication
         }
 
         /// <summary>
-        /// True while a command waits for its reply.
+        /// True while a command is under way (sent, its reply not yet in).
         /// </summary>
         public bool Receiving
         {
@@ -151,7 +152,7 @@ namespace ELLATRO.Communication
         }
 
         /// <summary>
-        /// The bytes of the latest arrival.
+        /// The bytes that raised the current OnReceiveData.
         /// </summary>
         public List<byte> LatestReceivedBuf
         {
@@ -310,11 +311,19 @@ namespace ELLATRO.Communication
         /// </summary>
         public List<byte> ExecuteCommand(byte[] command, int requestLength, int timeOut)
         {
-            if (!Write(command) || requestLength <= 0)
+            m_Receiving = true;
+            try
             {
-                return new List<byte>();
+                if (!Write(command) || requestLength <= 0)
+                {
+                    return new List<byte>();
+                }
+                return ReadBytes(requestLength, timeOut);
             }
-            return ReadBytes(requestLength, timeOut);
+            finally
+            {
+                m_Receiving = false;
+            }
         }
 
         /// <summary>
@@ -381,12 +390,20 @@ namespace ELLATRO.Communication
         /// </summary>
         public string ExecuteSCLCommandWithResponse(string command, int timeOut, ref string commandWithCheckSum, ref string responseWithCheckSum)
         {
-            if (!Write(BuildSCLFrame(command, out commandWithCheckSum)))
+            m_Receiving = true;
+            try
             {
-                return string.Empty;
+                if (!Write(BuildSCLFrame(command, out commandWithCheckSum)))
+                {
+                    return string.Empty;
+                }
+                string reply = ReadSCLReply(DateTime.Now.AddMilliseconds(timeOut), ref responseWithCheckSum);
+                return reply ?? string.Empty;
             }
-            string reply = ReadSCLReply(DateTime.Now.AddMilliseconds(timeOut), ref responseWithCheckSum);
-            return reply ?? string.Empty;
+            finally
+            {
+                m_Receiving = false;
+            }
         }
 
         /// <summary>
@@ -423,31 +440,39 @@ namespace ELLATRO.Communication
         {
             lines = new List<string>();
             string framed;
-            if (!Write(BuildSCLFrame(string.Format("QU{0}", segment), out framed)))
+            m_Receiving = true;
+            try
             {
-                return QueryUploadResponse.SendError;
-            }
-
-            DateTime deadline = DateTime.Now.AddMilliseconds(timeOut);
-            string raw = string.Empty;
-            string reply;
-            while ((reply = ReadSCLReply(deadline, ref raw)) != null)
-            {
-                if (reply == "%")
-                {
-                    return QueryUploadResponse.Success;
-                }
-                if (reply == PasswordProtectedReply)
-                {
-                    return QueryUploadResponse.PasswordProtected;
-                }
-                if (reply.StartsWith("?"))
+                if (!Write(BuildSCLFrame(string.Format("QU{0}", segment), out framed)))
                 {
                     return QueryUploadResponse.SendError;
                 }
-                lines.Add(reply);
+
+                DateTime deadline = DateTime.Now.AddMilliseconds(timeOut);
+                string raw = string.Empty;
+                string reply;
+                while ((reply = ReadSCLReply(deadline, ref raw)) != null)
+                {
+                    if (reply == "%")
+                    {
+                        return QueryUploadResponse.Success;
+                    }
+                    if (reply == PasswordProtectedReply)
+                    {
+                        return QueryUploadResponse.PasswordProtected;
+                    }
+                    if (reply.StartsWith("?"))
+                    {
+                        return QueryUploadResponse.SendError;
+                    }
+                    lines.Add(reply);
+                }
+                return QueryUploadResponse.SendError;
             }
-            return QueryUploadResponse.SendError;
+            finally
+            {
+                m_Receiving = false;
+            }
         }
 
         /// <summary>
@@ -530,58 +555,46 @@ namespace ELLATRO.Communication
             bool checkSum = UseCheckSum && m_CommunicationType == CommunicationType.SerialPort;
             int checkSumLength = CheckSumFormat == CheckSumFormat.Binary ? 1 : (CheckSumFormat == CheckSumFormat.Hex ? 2 : 3);
 
-            m_Receiving = true;
-            try
+            lock (m_BufferLock)
             {
-                lock (m_BufferLock)
+                while (true)
                 {
-                    int searchFrom = 0;
-                    while (true)
+                    int start = 0;
+                    if (m_CommunicationType == CommunicationType.Ethernet && m_ReceiveBuffer.Count >= 2
+                        && m_ReceiveBuffer[0] == EthernetSCLHeader[0] && m_ReceiveBuffer[1] == EthernetSCLHeader[1])
                     {
-                        int start = 0;
-                        if (m_CommunicationType == CommunicationType.Ethernet && m_ReceiveBuffer.Count >= 2
-                            && m_ReceiveBuffer[0] == EthernetSCLHeader[0] && m_ReceiveBuffer[1] == EthernetSCLHeader[1])
-                        {
-                            start = 2;
-                        }
-
-                        int end = m_ReceiveBuffer.IndexOf(CR, Math.Max(start, searchFrom));
-                        while (end >= 0)
-                        {
-                            string text = ToText(m_ReceiveBuffer, start, end - start);
-                            // With a binary checksum the checksum byte itself may be a CR, so a
-                            // frame ends at the first CR after which the checksum holds.
-                            if (!checkSum || (text.Length >= checkSumLength
-                                && CheckSum(text.Substring(0, text.Length - checkSumLength)) == text.Substring(text.Length - checkSumLength)))
-                            {
-                                m_ReceiveBuffer.RemoveRange(0, end + 1);
-                                raw = text;
-                                if (checkSum)
-                                {
-                                    text = text.Substring(0, text.Length - checkSumLength);
-                                }
-                                if (RS485Address.Length > 0 && text.StartsWith(RS485Address))
-                                {
-                                    text = text.Substring(RS485Address.Length);
-                                }
-                                return text;
-                            }
-                            end = m_ReceiveBuffer.IndexOf(CR, end + 1);
-                        }
-                        searchFrom = m_ReceiveBuffer.Count;
-
-                        int left = (int)(deadline - DateTime.Now).TotalMilliseconds;
-                        if (left <= 0 || !m_IsOpen)
-                        {
-                            return null;
-                        }
-                        Monitor.Wait(m_BufferLock, left);
+                        start = 2;
                     }
+
+                    for (int end = m_ReceiveBuffer.IndexOf(CR, start); end >= 0; end = m_ReceiveBuffer.IndexOf(CR, end + 1))
+                    {
+                        string text = ToText(m_ReceiveBuffer, start, end - start);
+                        // With a binary checksum the checksum byte itself may be a CR, so a frame
+                        // ends at the first CR before which the checksum holds.
+                        if (!checkSum || (text.Length >= checkSumLength
+                            && CheckSum(text.Substring(0, text.Length - checkSumLength)) == text.Substring(text.Length - checkSumLength)))
+                        {
+                            m_ReceiveBuffer.RemoveRange(0, end + 1);
+                            raw = text;
+                            if (checkSum)
+                            {
+                                text = text.Substring(0, text.Length - checkSumLength);
+                            }
+                            if (RS485Address.Length > 0 && text.StartsWith(RS485Address))
+                            {
+                                text = text.Substring(RS485Address.Length);
+                            }
+                            return text;
+                        }
+                    }
+
+                    int left = (int)(deadline - DateTime.Now).TotalMilliseconds;
+                    if (left <= 0 || !m_IsOpen)
+                    {
+                        return null;
+                    }
+                    Monitor.Wait(m_BufferLock, left);
                 }
-            }
-            finally
-            {
-                m_Receiving = false;
             }
         }
 
@@ -591,25 +604,17 @@ namespace ELLATRO.Communication
         private List<byte> ReadBytes(int requestLength, int timeOut)
         {
             DateTime deadline = DateTime.Now.AddMilliseconds(timeOut);
-            m_Receiving = true;
-            try
+            lock (m_BufferLock)
             {
-                lock (m_BufferLock)
+                int left;
+                while (m_ReceiveBuffer.Count < requestLength && m_IsOpen
+                    && (left = (int)(deadline - DateTime.Now).TotalMilliseconds) > 0)
                 {
-                    int left;
-                    while (m_ReceiveBuffer.Count < requestLength && m_IsOpen
-                        && (left = (int)(deadline - DateTime.Now).TotalMilliseconds) > 0)
-                    {
-                        Monitor.Wait(m_BufferLock, left);
-                    }
-                    List<byte> reply = new List<byte>(m_ReceiveBuffer);
-                    m_ReceiveBuffer.Clear();
-                    return reply;
+                    Monitor.Wait(m_BufferLock, left);
                 }
-            }
-            finally
-            {
-                m_Receiving = false;
+                List<byte> reply = new List<byte>(m_ReceiveBuffer);
+                m_ReceiveBuffer.Clear();
+                return reply;
             }
         }
 
@@ -681,7 +686,7 @@ namespace ELLATRO.Communication
 
         /// <summary>
         /// Adds arrived bytes to the buffer, wakes a waiting exchange, and raises OnReceiveData when
-        /// none waits.
+        /// none is under way.
         /// </summary>
         private void Received(byte[] data)
         {
@@ -692,14 +697,27 @@ namespace ELLATRO.Communication
             lock (m_BufferLock)
             {
                 m_ReceiveBuffer.AddRange(data);
-                m_LatestReceivedBuf = new List<byte>(data);
                 Monitor.PulseAll(m_BufferLock);
             }
 
-            ReceiveDataEventHandler handler = OnReceiveData;
-            if (!m_Receiving && handler != null)
+            // Raised on a pool thread, so a handler that waits for the UI thread never holds up
+            // the reception a command on that thread waits for.
+            if (!m_Receiving && OnReceiveData != null)
             {
-                handler(this);
+                ThreadPool.QueueUserWorkItem(RaiseReceiveData, new List<byte>(data));
+            }
+        }
+
+        private void RaiseReceiveData(object data)
+        {
+            lock (m_EventLock)
+            {
+                m_LatestReceivedBuf = (List<byte>)data;
+                ReceiveDataEventHandler handler = OnReceiveData;
+                if (handler != null)
+                {
+                    handler(this);
+                }
             }
         }
 

@@ -27,7 +27,7 @@ namespace ELLATRO.QProgramPlatform
         /// <summary>Root element of program and segment files.</summary>
         private const string RootName = "Q_Characters";
 
-        /// <summary>Names of the four segment buttons, in the order of m_Buttons' second index.</summary>
+        /// <summary>Texts of the four segment buttons (named btn_<text> on each page), in the order of m_Buttons' second index.</summary>
         private static readonly string[] ButtonNames = { "Download", "Upload", "Execute", "Clear" };
 
         /// <summary>
@@ -81,18 +81,18 @@ namespace ELLATRO.QProgramPlatform
             {
                 TabPage page = new TabPage(string.Format("Q{0}", i + 1));
                 FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
-                bar.Controls.Add(new Label { Text = "Name:", AutoSize = true, Margin = new Padding(3, 8, 3, 0) });
-                m_NameBoxes[i] = new TextBox { Name = "txtName" + (i + 1), Width = 160 };
+                bar.Controls.Add(new Label { Name = "lbl_SegmentName", Text = "Name:", AutoSize = true, Margin = new Padding(3, 8, 3, 0) });
+                m_NameBoxes[i] = new TextBox { Name = "txt_SegmentName", Width = 160 };
                 bar.Controls.Add(m_NameBoxes[i]);
                 for (int k = 0; k < ButtonNames.Length; k++)
                 {
-                    m_Buttons[i, k] = new Button { Name = "btn" + ButtonNames[k] + (i + 1), Text = ButtonNames[k], Tag = i + 1 };
+                    m_Buttons[i, k] = new Button { Name = "btn_" + ButtonNames[k], Text = ButtonNames[k], Tag = i + 1 };
                     m_Buttons[i, k].Click += new EventHandler(this.SegmentButton_Click);
                     bar.Controls.Add(m_Buttons[i, k]);
                 }
                 m_ProgramBoxes[i] = new TextBox
                 {
-                    Name = "txtProgram" + (i + 1),
+                    Name = "txt_Program",
                     Multiline = true,
                     AcceptsReturn = true,
                     WordWrap = false,
