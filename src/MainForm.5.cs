@@ -392,20 +392,20 @@ namespace ELLATRO.STConfigurator.AppMain
                     case CommunicationSettingsLite.EnumCommunicationTypeEx.Ethernet:
                         this.btn_Ping_M.Enabled = true;
 
-                        this.btn_Ping_M.Enabled = true;
+                        this.btn_Ping_M.Visible = true;
                         if (AppSettings.CurrentCommunicationWrapper.CommunicationType != CommunicationType.Ethernet)
                         {
                             // A wrapper is only replaced when the transport kind changes. Staying
-                            // on Ethernet reuses the existing wrapper and keeps its earlier
-                            // Address, because the IP is assigned only here.
+                            // on Ethernet reuses the existing wrapper; the address entered is
+                            // applied on every open, below.
                             AppSettings.CurrentCommunicationWrapper = new CommunicationWrapper(CommunicationType.Ethernet);
-                            AppSettings.CurrentCommunicationWrapper.Address = uc_CommunicationSettingsMSeries.IPAddress;
                             // The wrapper was just created, so this removal has nothing to remove.
                             // The pair still guarantees exactly one subscription of the handler on
                             // the new wrapper.
                             AppSettings.CurrentCommunicationWrapper.OnReceiveData -= new ReceiveDataEventHandler(_receive_OnReceiveData);
                             AppSettings.CurrentCommunicationWrapper.OnReceiveData += new ReceiveDataEventHandler(_receive_OnReceiveData);
                         }
+                        AppSettings.CurrentCommunicationWrapper.Address = uc_CommunicationSettingsMSeries.IPAddress;
                         AppSettings.CurrentCommunicationWrapper.RS485Address = string.Empty;
                         AppSettings.CurrentCommunicationWrapper.ClearErrorMessage();
                         AppSettings.CurrentCommunicationWrapper.Open();

@@ -697,9 +697,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     // The fourth reply character is kept as the firmware type letter.
                     ACLFirmwareVersion = strTemp.Substring(3, 1);
 
-                    // The first four characters become the version, with "SCL: V" inserted after
-                    // the first character.
-                    version = strTemp.Substring(0, 4).Insert(1, "SCL: V");
+                    // The first four characters become the version, after "SCL: V".
+                    version = strTemp.Substring(0, 4).Insert(0, "SCL: V");
 
                     // Characters 4 to 6 must be decimal digits. Anything else throws, and the
                     // catch reports the drive as not SCL.
