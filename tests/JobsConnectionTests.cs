@@ -214,7 +214,10 @@ namespace ELLATRO.STConfigurator.Tests
         {
             Field<MyNumericUpDown>(m_Form, "nud_MaximumRPM").Value = 20;   // an unsaved change
             const string Preferences = @"Software\ELLATRO\STConfigurator";
-            Registry.CurrentUser.CreateSubKey(Preferences).DeleteValue("ShowDialogWhenReconnect", false);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Preferences))
+            {
+                key.DeleteValue("ShowDialogWhenReconnect", false);
+            }
 
             WithDialogs("No", () => Click("btn_FileExit_M"));
             Assert.Equal("MessageBoxForm:" + Globalization.Language.GetMessage("ExitConfirmWithConfigChanged") + ":True", m_Dialogs.Single());
