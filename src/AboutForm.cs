@@ -11,6 +11,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public AboutForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
             lbl_Product.Text = Application.ProductName;
             lbl_Version.Text = string.Format("Version {0}", Application.ProductVersion);
             lbl_Company.Text = Application.CompanyName;

@@ -12,6 +12,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public AskUploadWhenReconnectForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
         }
         #endregion
 

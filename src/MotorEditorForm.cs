@@ -1934,6 +1934,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
 			// The wizard receives the rotor-inertia control's value.
 			WaveformSmoothingWizardForm dlg = new WaveformSmoothingWizardForm(m_NumericUpDown_RotorInertia.Value);
+			Language.SetLanguage(dlg);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				m_NumericUpDown_WaveFormSmoothingGain.Value = dlg.HarmonicGain;

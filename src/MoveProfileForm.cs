@@ -19,6 +19,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public MoveProfileForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
         }
         #endregion
 

@@ -11,6 +11,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public NumberInputForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
         }
         #endregion
 

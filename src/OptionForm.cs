@@ -13,6 +13,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public OptionForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
         }
         #endregion
 

@@ -11,6 +11,7 @@ namespace ELLATRO.STConfigurator.AppMain
         public PasswordInputForm()
         {
             InitializeComponent();
+            ELLATRO.Globalization.Language.SetLanguage(this);
         }
         #endregion
 

@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ELLATRO.Globalization;
+using ELLATRO.STConfigurator.AppMain;
+using ELLATRO.STConfigurator.BLL;
+using ELLATRO.STConfigurator.Common;
+using Xunit;
+
+namespace ELLATRO.STConfigurator.Tests
+{
+    /// <summary>
+    /// Tests that switch the language run alone: the language is global, and the main window also
+    /// replaces the drive link.
+    /// </summary>
+    [CollectionDefinition("Language", DisableParallelization = true)]
+    public class LanguageCollection
+    {
+    }
+
+    /// <summary>
+    /// The language switch (J19): the main window's menu, every open window, and the preference the
+    /// next start reads.
+    /// </summary>
+    [Collection("Language")]
+    public class LanguageTests : IDisposable
+    {
+        private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
+
+        public LanguageTests()
+        {
+            m_Drive.Start();
+            AppSettings.IPAddress = "127.0.0.1:" + m_Drive.Port;
+        }
+
+        public void Dispose()
+        {
+            m_Drive.Stop();
+            Language.SetCurrentLanguage("en-US");
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, Members).GetValue(form);
+        }
+
+        [Fact]
+        public void MenuSwitchesEveryOpenWindowAndExitStoresTheChoice()
+        {
+            string key = StringResource.GetString((int)AppEnum.StringIndex.RegistryKeyNameLanguage);
+            object saved = AppSettings.Registery.ReadRegeditKey(key);
+            MainForm form = new MainForm();
+            Form profile = null;
+            try
+            {
+                form.Show();
+                form.GetType().GetMethod("PopVelocityAccelDecelForm_ClickHandler", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                profile = Application.OpenForms.OfType<MoveProfileForm>().Single();
+                ToolStripMenuItem chinese = Field<ToolStripMenuItem>(form, "LanguageMenuItem1");
+
+                chinese.PerformClick();
+                Assert.Equal("文件", Field<ToolStripDropDownButton>(form, "btn_File_M").Text);
+                Assert.Equal("使能", Field<Button>(form, "btn_ConfigEthernet").Text);
+                Assert.Equal("运动参数", profile.Text);
+
+                Field<ToolStripMenuItem>(form, "LanguageMenuItem2").PerformClick();
+                Assert.Equal("File", Field<ToolStripDropDownButton>(form, "btn_File_M").Text);
+                Assert.Equal("Enable", Field<Button>(form, "btn_ConfigEthernet").Text);
+                Assert.Equal("Move Profile", profile.Text);
+
+                // Exit asks for confirmation (closed by the timer), then stores the preferences.
+                chinese.PerformClick();
+                using (Timer closer = new Timer { Interval = 50 })
+                {
+                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && f != profile).ToList().ForEach(f => f.Close());
+                    closer.Start();
+                    form.Close();
+                }
+                Assert.Equal("zh-CN", AppSettings.Registery.ReadRegeditKey(key));
+            }
+            finally
+            {
+                form.m_ReconnectThreadStopped = true;
+                form.Dispose();
+                AppSettings.CurrentCommunicationWrapper.Close();
+                if (profile != null)
+                {
+                    profile.Close();
+                }
+                AppSettings.Registery.WriteRegeditKey(key, saved ?? "en-US");
+            }
+        }
+
+        /// <summary>
+        /// The script window renames its start button Start or Stop by its state; the caption is the
+        /// language's text for that name, in English as well.
+        /// </summary>
+        [Fact]
+        public void ScriptButtonCaptionFollowsItsNameInBothLanguages()
+        {
+            using (ScriptForm form = new ScriptForm())
+            {
+                MethodInfo enable = form.GetType().GetMethod("EnableControls", Members);
+                Button start = Field<Button>(form, "btn_Start");
+                form.Show();
+                enable.Invoke(form, new object[] { false });
+                Assert.Equal("Stop", start.Text);
+                Language.SetCurrentLanguage("zh-CN");
+                enable.Invoke(form, new object[] { true });
+                Assert.Equal("开始", start.Text);
+                enable.Invoke(form, new object[] { false });
+                Assert.Equal("停止", start.Text);
+            }
+        }
+    }
+}
