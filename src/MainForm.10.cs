@@ -101,9 +101,7 @@ namespace ELLATRO.STConfigurator.AppMain
             }
 
             EncoderFunctionInfo encoderFunctionInfo = new EncoderFunctionInfo();
-            // StallDetection_YN and Correct both read EncoderCorrect_YN. On return both are
-            // written back to it, and the later one, Correct, takes effect.
-            encoderFunctionInfo.StallDetection_YN = AppSettings.CurrentConfigDataInfo.EncoderCorrect_YN;
+            encoderFunctionInfo.StallDetection_YN = AppSettings.CurrentConfigDataInfo.EncoderDetect_YN;
             encoderFunctionInfo.Correct = AppSettings.CurrentConfigDataInfo.EncoderCorrect_YN;
             encoderFunctionInfo.MaxTorquePercent = AppSettings.CurrentConfigDataInfo.ErrorLimit_NR;
             encoderFunctionInfo.AttemptsFault = AppSettings.CurrentConfigDataInfo.EncoderAttemptsFault_YN;
@@ -218,7 +216,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.CurrentConfigDataInfo.LoadInertia_NR = totalLoadInertia;
                 AppSettings.CurrentConfigDataInfo.LoadInertiaUnit_ID = motorEditor.LoadInertiaUnit_ID;
                 encoderFunctionInfo = motorEditor.EncoderFunctionInfo;
-                AppSettings.CurrentConfigDataInfo.EncoderCorrect_YN = encoderFunctionInfo.StallDetection_YN;
+                AppSettings.CurrentConfigDataInfo.EncoderDetect_YN = encoderFunctionInfo.StallDetection_YN;
                 AppSettings.CurrentConfigDataInfo.EncoderCorrect_YN = encoderFunctionInfo.Correct;
                 AppSettings.CurrentConfigDataInfo.ErrorLimit_NR = encoderFunctionInfo.MaxTorquePercent;
                 AppSettings.CurrentConfigDataInfo.EncoderAttemptsFault_YN = encoderFunctionInfo.AttemptsFault;

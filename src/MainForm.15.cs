@@ -136,6 +136,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_SetPassword = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
 			this.btn_SaveLog = new System.Windows.Forms.ToolStripMenuItem();
+			this.btn_OptionForm = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolButtonDiverder = new System.Windows.Forms.ToolStripSeparator();
 			this.btn_Upgrade_M = new System.Windows.Forms.ToolStripButton();
 			this.btn_Ping_M = new System.Windows.Forms.ToolStripButton();
@@ -920,7 +921,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_IOSettings.TachOutOption1 = null;
 			this.uc_IOSettings.TachOutOption2 = null;
 			this.uc_IOSettings.TachOutOption3 = null;
-			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
+			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_4x3y_InputOptionChanged);
 			this.uc_IOSettings.InputOption2Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
 			this.uc_IOSettings.InputOption3Changed += new System.EventHandler(this.uc_InputOption3_ValueChangedEvent);
 			this.uc_IOSettings.InputOption4Changed += new System.EventHandler(this.uc_InputOption4_ValueChangedEvent);
@@ -1358,7 +1359,8 @@ namespace ELLATRO.STConfigurator.AppMain
             this.ToolStripSeparator10,
             this.btn_SetPassword,
             this.ToolStripSeparator8,
-            this.btn_SaveLog});
+            this.btn_SaveLog,
+            this.btn_OptionForm});
 			this.btn_Tools.Image = global::ELLATRO.STConfigurator.AppMain.Properties.Resources.ToolsImage;
 			this.btn_Tools.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btn_Tools.Name = "btn_Tools";
@@ -1442,6 +1444,13 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_SaveLog.Size = new System.Drawing.Size(191, 22);
 			this.btn_SaveLog.Text = "Save Communications Log";
 			this.btn_SaveLog.Click += new System.EventHandler(this.btn_SaveLog_Click);
+			// 
+			// btn_OptionForm
+			// 
+			this.btn_OptionForm.Name = "btn_OptionForm";
+			this.btn_OptionForm.Size = new System.Drawing.Size(191, 22);
+			this.btn_OptionForm.Text = "Options...";
+			this.btn_OptionForm.Click += new System.EventHandler(this.btn_OptionForm_Click);
 			// 
 			// ToolButtonDiverder
 			// 

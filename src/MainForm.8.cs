@@ -307,7 +307,8 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 int deviceIdDownload = GetCharacterClass(AppSettings.CurrentCommunicationWrapper.RS485Address, ref asciiVlaueCurrentDeviceRS485);
 
-                if (deviceIdDownload != configDataInfo.CANopenNode_ID)
+                // No address (e.g. an Ethernet link) has no bank to follow.
+                if (deviceIdDownload >= 0 && deviceIdDownload != configDataInfo.CANopenNode_ID)
                 {
                     if (deviceIdDownload == 0)
                     {

@@ -422,6 +422,7 @@ namespace ELLATRO.STConfigurator.AppMain
         private System.Windows.Forms.ToolStripMenuItem btn_SetPassword;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparator8;
         private System.Windows.Forms.ToolStripMenuItem btn_SaveLog;
+        private System.Windows.Forms.ToolStripMenuItem btn_OptionForm;
         private System.Windows.Forms.ToolStripSeparator ToolButtonDiverder;
         private System.Windows.Forms.ToolStripButton btn_Upgrade_M;
         private System.Windows.Forms.ToolStripButton btn_Ping_M;

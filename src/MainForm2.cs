@@ -30,19 +30,19 @@ namespace ELLATRO.STConfigurator.AppMain
             XmlElement root = doc.DocumentElement;
             XmlNode node = null;
 
-            node = root.SelectSingleNode("ModelNo_ID");
+            node = root.SelectSingleNode("Configuration/ModelNo_ID");
             configDataInfo.ModelNo_ID = Convert.ToInt32(node.InnerText);
 
-            node = root.SelectSingleNode("SubModelID_NR");
+            node = root.SelectSingleNode("Configuration/SubModelID_NR");
             configDataInfo.SubModelID_NR = Convert.ToInt32(node.InnerText);
 
-            node = root.SelectSingleNode("Communication");
+            node = root.SelectSingleNode("Configuration/Communication");
             configDataInfo.Communication = node.InnerText;
 
-            node = root.SelectSingleNode("SerialPort");
+            node = root.SelectSingleNode("Configuration/SerialPort");
             configDataInfo.SerialPort = node.InnerText;
 
-            node = root.SelectSingleNode("RS485Address");
+            node = root.SelectSingleNode("Configuration/RS485Address");
             configDataInfo.RS485Address = node.InnerText;
 
 
@@ -111,7 +111,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     cmdListOfList = new List<string>();
                     for (int j = 0; j < 62; j++)
                     {
-                        node = root.SelectSingleNode(string.Format("Config/Q{0}/PC{1}", i + 1, j + 1));
+                        node = root.SelectSingleNode(string.Format("Q_Characters/Q{0}/PC{1}", i + 1, j + 1));
                         // Empty PC elements are skipped rather than kept as blank lines, so the
                         // gaps in a segment close up on load.
                         if (node != null && node.InnerText.Length > 0)
@@ -120,7 +120,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
 
-                    node = root.SelectSingleNode(string.Format("Config/Q{0}/SegmentName", i + 1));
+                    node = root.SelectSingleNode(string.Format("Q_Characters/Q{0}/SegmentName", i + 1));
                     if (node != null)
                     {
                         // SegmentName is applied only when present. The command list is still set
@@ -152,7 +152,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             if (uc_CommunicationSettingsMSeries.CommunicationType == CommunicationSettingsLite.EnumCommunicationTypeEx.SerialPort)
             {
-                configDataInfo.Communication = "Serial Port";
+                configDataInfo.Communication = "SerialPort";
             }
             else if (uc_CommunicationSettingsMSeries.CommunicationType == CommunicationSettingsLite.EnumCommunicationTypeEx.Ethernet)
             {
@@ -160,11 +160,12 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                configDataInfo.Communication = "Auto Detect";
+                configDataInfo.Communication = "AllSupported";
             }
             configDataInfo.SerialPort = uc_CommunicationSettingsMSeries.PortName.ToString();
             configDataInfo.IPAddress = uc_CommunicationSettingsMSeries.IPAddress.ToString();
             configDataInfo.RS485Address = uc_CommunicationSettingsMSeries.RS485Address.ToString();
+            configDataInfo.RS485Address_TX = configDataInfo.RS485Address;
             configDataInfo.ModelNo_ID = uc_DriveSelection.ModelID;
             configDataInfo.SubModelID_NR = uc_DriveSelection.SubModelID;
 

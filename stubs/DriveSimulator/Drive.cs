@@ -560,6 +560,7 @@ namespace ELLATRO.DriveSimulator
             block[0] = 21;                  // control mode
             block[1] = 2;                   // power-up mode
             SetWord(block, 4, 20000);       // steps per revolution
+            SetWord(block, 8, 9);           // noise filter 40000 / (10 * 9 + 2) = 435 kHz
             SetWord(block, 18, 15000);      // max accel 1500 (ratio 0.1)
             SetWord(block, 20, 200);        // running current 2.00 A
             SetWord(block, 22, 100);        // idle current 1.00 A
@@ -573,6 +574,10 @@ namespace ELLATRO.DriveSimulator
             SetWord(block, 112, 4000);      // encoder counts
             SetWord(block, 114, 100);       // error limit
             SetWord(block, 116, 2);         // encoder attempts
+            for (int i = 122; i <= 127; i++)
+            {
+                block[i] = 3;               // inputs and outputs not used
+            }
             block[148] = (byte)'0';         // RS-485 address
             SetWord(block, 152, 1);         // protocol
             return block;
