@@ -236,8 +236,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 if (!ExecuteSCLCommand("")) return;
 
                 string msg;
-                //设置位置  PA  
-                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(motion_test.CommandDistance));
+                //设置位置  PR (counter-clockwise: the negative distance, relative)
+                msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", -Math.Abs(motion_test.CommandDistance));
                 if (!ExecuteSCLCommand(msg)) return;
 
                 //设置速度  VA
@@ -302,8 +302,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 uc_SCLTerminal.AppendHistory("");
                 if (!ExecuteSCLCommand("")) return;
 
-                // The direction chooses the command letter, PA or PR, and the value is always the
-                // magnitude.
+                // The direction gives the sign of the relative distance.
                 string msg = String.Empty;
                 //设置方向
                 if ((AppEnum.MoveDirection)motion_test.MovetoSensorDirection == AppEnum.MoveDirection.Negative)
@@ -311,7 +310,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     // Convert.ToInt32 rounds halves to even, so 2.5 becomes 2 and 3.5 becomes 4. A
                     // value outside the Int32 range throws OverflowException, which the catch
                     // below handles.
-                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PA{0}", Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
+                    msg = string.Format(CultureInfo.GetCultureInfo(1033), "PR{0}", -Math.Abs(Convert.ToInt32(motion_test.CommandDistance)));
                     if (!ExecuteSCLCommand(msg)) return;
                 }
                 else
