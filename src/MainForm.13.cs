@@ -518,17 +518,14 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_QProgramEditor.SaveQProgramFile();
         }
 
-        /// <summary>
-        /// This handler opens a segment file, and the next one saves it.
-        /// </summary>
         private void cmd_SaveQSegmentFile_OnClick(object sender, EventArgs e)
         {
-            uc_QProgramEditor.OpenQSegmentFile(uc_QProgramEditor.CurrentSelectSegment);
+            uc_QProgramEditor.SaveQSegmentFile(uc_QProgramEditor.CurrentSelectSegment);
         }
 
         private void cmd_OpenQSegmentFile_OnClick(object sender, EventArgs e)
         {
-            uc_QProgramEditor.SaveQSegmentFile(uc_QProgramEditor.CurrentSelectSegment);
+            uc_QProgramEditor.OpenQSegmentFile(uc_QProgramEditor.CurrentSelectSegment);
         }
 
         /// <summary>

@@ -327,6 +327,8 @@ namespace ELLATRO.STConfigurator.AppMain
             uc_QProgramEditor.UploadButtonClick += QProgramEditor_UploadButtonClick;
             uc_QProgramEditor.ExecuteButtonClick += QProgramEditor_ExecuteButtonClick;
             uc_QProgramEditor.ClearButtonClick += QProgramEditor_ClearButtonClick;
+            uc_QProgramEditor.OpenButtonClick += cmd_OpenQSegmentFile_OnClick;
+            uc_QProgramEditor.SaveButtonClick += cmd_SaveQSegmentFile_OnClick;
         }
 
         private void QProgramEditor_DownloadButtonClick(object sender, QProgramPlatform.ButtonEventArgs e)

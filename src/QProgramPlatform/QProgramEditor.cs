@@ -27,8 +27,8 @@ namespace ELLATRO.QProgramPlatform
         /// <summary>Root element of program and segment files.</summary>
         private const string RootName = "Q_Characters";
 
-        /// <summary>Texts of the four segment buttons (named btn_<text> on each page), in the order of m_Buttons' second index.</summary>
-        private static readonly string[] ButtonNames = { "Download", "Upload", "Execute", "Clear" };
+        /// <summary>Texts of the segment buttons (named btn_<text> on each page), in the order of m_Buttons' second index.</summary>
+        private static readonly string[] ButtonNames = { "Download", "Upload", "Execute", "Clear", "Open", "Save" };
 
         /// <summary>
         /// A valid program line, once its comment (from ';' or "##") and outer spaces are removed: a command
@@ -42,7 +42,7 @@ namespace ELLATRO.QProgramPlatform
         private Label lblRunning;
         private TextBox[] m_NameBoxes = new TextBox[SegmentCount];
         private TextBox[] m_ProgramBoxes = new TextBox[SegmentCount];
-        private Button[,] m_Buttons = new Button[SegmentCount, 4];
+        private Button[,] m_Buttons = new Button[SegmentCount, ButtonNames.Length];
         private string m_DatabasePath;
         private int m_ModelNo;
         private int m_SubModelNo;
@@ -61,6 +61,12 @@ namespace ELLATRO.QProgramPlatform
 
         /// <summary>Raised by a segment's Clear button.</summary>
         public event EventHandler<ButtonEventArgs> ClearButtonClick;
+
+        /// <summary>Raised by a segment's Open button (open a segment file).</summary>
+        public event EventHandler<ButtonEventArgs> OpenButtonClick;
+
+        /// <summary>Raised by a segment's Save button (save a segment file).</summary>
+        public event EventHandler<ButtonEventArgs> SaveButtonClick;
         #endregion
 
         #region Constructor
@@ -282,7 +288,7 @@ namespace ELLATRO.QProgramPlatform
         private void SegmentButton_Click(object sender, EventArgs e)
         {
             int segment = (int)((Control)sender).Tag;
-            EventHandler<ButtonEventArgs>[] handlers = { DownloadButtonClick, UploadButtonClick, ExecuteButtonClick, ClearButtonClick };
+            EventHandler<ButtonEventArgs>[] handlers = { DownloadButtonClick, UploadButtonClick, ExecuteButtonClick, ClearButtonClick, OpenButtonClick, SaveButtonClick };
             for (int k = 0; k < handlers.Length; k++)
             {
                 if (m_Buttons[segment - 1, k] == sender && handlers[k] != null)
