@@ -68,7 +68,7 @@ namespace ELLATRO.DriveSimulator
         private bool m_Loading;
         private int m_RunningSegment;
         private int m_Alarm;
-        private int m_Outputs;
+        private int m_Outputs = 0xFF;
         private string m_Password = string.Empty;
         private string m_PendingPassword = string.Empty;
         private bool m_LastDistanceRelative;
@@ -221,7 +221,7 @@ namespace ELLATRO.DriveSimulator
             List<string> replies = new List<string>();
             if (m_Loading && !command.StartsWith("QS") && !command.StartsWith("PROGRAM END") && command != "SK")
             {
-                // Queue load: store the line, or refuse one the queue cannot hold.
+                // Queue load: store the line, or refuse one the queue cannot hold and drop the load.
                 if (QueueLine.IsMatch(command))
                 {
                     m_QueueBuffer.Add(command);
@@ -229,6 +229,8 @@ namespace ELLATRO.DriveSimulator
                 }
                 else
                 {
+                    m_Loading = false;
+                    m_QueueBuffer.Clear();
                     replies.Add("?0");
                 }
                 return replies;
@@ -392,8 +394,9 @@ namespace ELLATRO.DriveSimulator
             }
             if ((match = Regex.Match(command, @"^SO(\d)([LH])$")).Success)
             {
+                // As the inputs: 1 = high (open, off), 0 = low (closed, on); all open at power-up.
                 int bit = 1 << (int.Parse(match.Groups[1].Value) - 1);
-                m_Outputs = match.Groups[2].Value == "L" ? m_Outputs | bit : m_Outputs & ~bit;
+                m_Outputs = match.Groups[2].Value == "L" ? m_Outputs & ~bit : m_Outputs | bit;
                 return "%";
             }
             if ((match = Regex.Match(command, @"^Z(.+)$")).Success)

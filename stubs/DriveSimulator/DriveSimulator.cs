@@ -109,6 +109,11 @@ namespace ELLATRO.DriveSimulator
                 {
                     return;
                 }
+                catch (NullReferenceException)
+                {
+                    // Mono's Receive on a client that Stop closed meanwhile.
+                    return;
+                }
             }
         }
 
