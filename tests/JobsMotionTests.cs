@@ -33,15 +33,7 @@ namespace ELLATRO.STConfigurator.Tests
 
         public void Dispose()
         {
-            // The link closes first, and the replies it reported reach the form before it goes.
-            m_Form.m_ReconnectThreadStopped = true;
-            AppSettings.CurrentCommunicationWrapper.Close();
-            for (int i = 0; i < 30; i++)
-            {
-                Thread.Sleep(10);
-                Application.DoEvents();
-            }
-            m_Form.Dispose();
+            MainFormTests.CloseLinkAndDispose(m_Form);
             m_Drive.Stop();
         }
 

@@ -82,9 +82,7 @@ namespace ELLATRO.STConfigurator.Tests
             }
             finally
             {
-                form.m_ReconnectThreadStopped = true;
-                form.Dispose();
-                AppSettings.CurrentCommunicationWrapper.Close();
+                MainFormTests.CloseLinkAndDispose(form);
                 if (profile != null)
                 {
                     profile.Close();

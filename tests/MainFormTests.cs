@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Threading;
+using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 using ELLATRO.Communication;
 using ELLATRO.STConfigurator.AppMain;
@@ -47,10 +49,24 @@ namespace ELLATRO.STConfigurator.Tests
             }
             finally
             {
-                form.m_ReconnectThreadStopped = true;
-                form.Dispose();
-                AppSettings.CurrentCommunicationWrapper.Close();
+                CloseLinkAndDispose(form);
             }
+        }
+
+        /// <summary>
+        /// Closes the link first and lets the replies it already reported reach the form, then
+        /// disposes the form, so no reply is handed to a form that is gone.
+        /// </summary>
+        internal static void CloseLinkAndDispose(MainForm form)
+        {
+            form.m_ReconnectThreadStopped = true;
+            AppSettings.CurrentCommunicationWrapper.Close();
+            for (int i = 0; i < 30; i++)
+            {
+                Thread.Sleep(10);
+                Application.DoEvents();
+            }
+            form.Dispose();
         }
     }
 }

@@ -714,7 +714,8 @@ namespace ELLATRO.Communication
             {
                 m_LatestReceivedBuf = (List<byte>)data;
                 ReceiveDataEventHandler handler = OnReceiveData;
-                if (handler != null)
+                // Nothing is reported once the link is closed.
+                if (handler != null && m_IsOpen)
                 {
                     handler(this);
                 }
