@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using ELLATRO.ControlHelper;
 
@@ -14,7 +12,6 @@ namespace ELLATRO.WinControl
     {
         #region Fields
         private Type m_EnumType;
-        private readonly List<object> m_Values = new List<object>();
         #endregion
 
         #region Constructor
@@ -35,15 +32,9 @@ namespace ELLATRO.WinControl
             {
                 m_EnumType = value;
                 Items.Clear();
-                m_Values.Clear();
-                if (value == null)
+                if (value != null)
                 {
-                    return;
-                }
-                foreach (DataRow row in EnumDescription.Enum2Datatable(value).Rows)
-                {
-                    Items.Add(row["EnumDescription"].ToString());
-                    m_Values.Add(Enum.ToObject(value, Convert.ToInt64(row["EnumValue"])));
+                    ComboBoxHelper.BindComboBox(this, value);
                 }
             }
         }
@@ -54,8 +45,8 @@ namespace ELLATRO.WinControl
         /// </summary>
         public object Value
         {
-            get { return SelectedIndex >= 0 ? m_Values[SelectedIndex] : null; }
-            set { SelectedIndex = value == null ? -1 : m_Values.FindIndex(v => Convert.ToInt64(v) == Convert.ToInt64(value)); }
+            get { return SelectedIndex >= 0 ? Enum.ToObject(m_EnumType, Convert.ToInt64(((ComboBoxItem)SelectedItem).Value)) : null; }
+            set { ComboBoxHelper.ShowDefaultValue(this, value == null ? null : Convert.ToInt64(value).ToString()); }
         }
         #endregion
     }
