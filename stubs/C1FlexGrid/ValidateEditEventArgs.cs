@@ -1,7 +1,5 @@
 // Stand-in for the commercial C1FlexGrid grid (not available from a package registry): the event data
 // of its edit validation, as the configurator uses it.
-using System;
-
 namespace C1.Win.C1FlexGrid
 {
     /// <summary>
@@ -10,23 +8,13 @@ namespace C1.Win.C1FlexGrid
     public delegate void ValidateEditEventHandler(object sender, ValidateEditEventArgs e);
 
     /// <summary>
-    /// Cell being validated; a handler sets Cancel to refuse the edited text.
+    /// Cell being validated; a handler sets Cancel to refuse the edited text (the editor stays open).
     /// </summary>
-    public class ValidateEditEventArgs : EventArgs
+    public class ValidateEditEventArgs : RowColEventArgs
     {
         public ValidateEditEventArgs(int row, int col)
+            : base(row, col)
         {
-            Row = row;
-            Col = col;
         }
-
-        /// <summary>Row of the cell.</summary>
-        public int Row { get; private set; }
-
-        /// <summary>Column of the cell.</summary>
-        public int Col { get; private set; }
-
-        /// <summary>Set true to refuse the edited text; the editor stays open.</summary>
-        public bool Cancel { get; set; }
     }
 }
