@@ -18,8 +18,6 @@ namespace ELLATRO.WinControl
         private Button btn_AbsoluteMove, btn_AbsoluteStop, btn_RelativeCWMove, btn_CWJog, btn_CCWJog;
         private Button btn_MovetoSensor, btn_StartHome, btn_StopHome;
         private ToolTip tip_Homing;
-        private string m_HomingHintName = string.Empty;
-        private string m_HomingHintText = string.Empty;
         #endregion
 
         #region Events
@@ -126,23 +124,15 @@ namespace ELLATRO.WinControl
         /// <summary>Name of the homing hint, shown as the title of the start button's tip.</summary>
         public string HomingHintName
         {
-            get { return m_HomingHintName; }
-            set
-            {
-                m_HomingHintName = value ?? string.Empty;
-                tip_Homing.ToolTipTitle = m_HomingHintName;
-            }
+            get { return tip_Homing.ToolTipTitle; }
+            set { tip_Homing.ToolTipTitle = value; }
         }
 
         /// <summary>Text of the homing hint, shown in the start button's tip.</summary>
         public string HomingHintText
         {
-            get { return m_HomingHintText; }
-            set
-            {
-                m_HomingHintText = value ?? string.Empty;
-                tip_Homing.SetToolTip(btn_StartHome, m_HomingHintText);
-            }
+            get { return tip_Homing.GetToolTip(btn_StartHome); }
+            set { tip_Homing.SetToolTip(btn_StartHome, value); }
         }
         #endregion
 
