@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ELLATRO.ControlHelper;
@@ -68,22 +67,12 @@ namespace ELLATRO.WinControl
         #region Methods
         private void ShowHistory()
         {
-            DataTable descriptions = m_EnumAlarmDescription == null ? null : EnumDescription.Enum2Datatable(m_EnumAlarmDescription);
             lvw_History.Items.Clear();
             foreach (byte code in m_AlarmCodeHistory)
             {
-                string text = string.Empty;
-                if (descriptions != null)
-                {
-                    foreach (DataRow row in descriptions.Rows)
-                    {
-                        if (Convert.ToInt32(row["EnumValue"]) == code)
-                        {
-                            text = row["EnumDescription"].ToString();
-                            break;
-                        }
-                    }
-                }
+                // A code that is no member of the enum gets no description.
+                object member = m_EnumAlarmDescription == null ? null : Enum.ToObject(m_EnumAlarmDescription, code);
+                string text = member != null && Enum.IsDefined(m_EnumAlarmDescription, member) ? EnumDescription.GetFieldText((Enum)member) : string.Empty;
                 lvw_History.Items.Add(new ListViewItem(new string[] { code.ToString("X2"), text }));
             }
         }
