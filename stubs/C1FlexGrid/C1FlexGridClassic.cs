@@ -196,13 +196,6 @@ namespace C1.Win.C1FlexGrid.Classic
         public override string Text
         {
             get { return m_Grid.CurrentCell == null ? string.Empty : get_Cell(CellPropertySettings.flexcpText, Row, Col).ToString(); }
-            set
-            {
-                if (m_Grid.CurrentCell != null)
-                {
-                    set_Cell(CellPropertySettings.flexcpText, Row, Col, value);
-                }
-            }
         }
 
         /// <summary>Text in the cell editor while a cell is edited, else the current cell's text.</summary>
