@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
@@ -13,25 +12,8 @@ namespace ELLATRO.STConfigurator.Tests
     /// CommandHelper over the Ethernet link to the drive stand-in, started here on a free port.
     /// </summary>
     [Collection("Drive link")]
-    public class CommunicationTests : IDisposable
+    public class CommunicationTests : LinkTestBase
     {
-        private readonly DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
-
-        public CommunicationTests()
-        {
-            m_Drive.Start();
-            AppSettings.CurrentCommunicationWrapper = new CommunicationWrapper(CommunicationType.Ethernet);
-            AppSettings.CurrentCommunicationWrapper.Address = "127.0.0.1:" + m_Drive.Port;
-            AppSettings.CurrentCommunicationWrapper.Open();
-            AppSettings.IsACLMode = false;
-        }
-
-        public void Dispose()
-        {
-            AppSettings.CurrentCommunicationWrapper.Close();
-            m_Drive.Stop();
-        }
-
         [Fact]
         public void SclCommandGetsItsReplyAndQueryItsData()
         {

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 using ELLATRO.STConfigurator.AppMain.ButtonList;
 using ELLATRO.STConfigurator.AppMain.UserControls;
 using ELLATRO.WinControl;
 using Xunit;
+using static ELLATRO.STConfigurator.Tests.TestHelper;
 
 namespace ELLATRO.STConfigurator.Tests
 {
@@ -18,14 +18,6 @@ namespace ELLATRO.STConfigurator.Tests
         private enum Bits { A = 0, B = 2, C = 5 }
 
         private enum Protocols { X = 2, Y = 4, Z = 8 }
-
-        /// <summary>
-        /// Calls a control's protected On... method, as a user action would.
-        /// </summary>
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
 
         private static T Find<T>(Control parent, string name) where T : Control
         {
@@ -51,7 +43,7 @@ namespace ELLATRO.STConfigurator.Tests
             TextBox address = Find<TextBox>(settings, "txt_IPAddress");
             address.Text = "127.0.0.2";
             address.Modified = true;
-            Raise(address, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Call(address, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal(2, portChanges);
             Assert.Equal("127.0.0.2:7776", settings.IPAddress);
 
@@ -77,9 +69,9 @@ namespace ELLATRO.STConfigurator.Tests
             };
             TextBox command = Find<TextBox>(terminal, "txt_Command");
             command.Text = "IP";
-            Raise(command, "OnKeyPress", new KeyPressEventArgs('I'));
+            Call(command, "OnKeyPress", new KeyPressEventArgs('I'));
             Assert.Null(sent);
-            Raise(command, "OnKeyPress", new KeyPressEventArgs('\r'));
+            Call(command, "OnKeyPress", new KeyPressEventArgs('\r'));
             Assert.Equal("IP", sent);
         }
 
@@ -113,13 +105,13 @@ namespace ELLATRO.STConfigurator.Tests
             motion.CCWJogMouseUp += delegate { raised += "k"; };
             foreach (string button in new[] { "btn_AbsoluteMove", "btn_AbsoluteStop", "btn_RelativeCWMove", "btn_MovetoSensor", "btn_StartHome", "btn_StopHome" })
             {
-                Raise(Find<Button>(motion, button), "OnClick", EventArgs.Empty);
+                Call(Find<Button>(motion, button), "OnClick", EventArgs.Empty);
             }
             MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
             foreach (string button in new[] { "btn_CWJog", "btn_CCWJog" })
             {
-                Raise(Find<Button>(motion, button), "OnMouseDown", press);
-                Raise(Find<Button>(motion, button), "OnMouseUp", press);
+                Call(Find<Button>(motion, button), "OnMouseDown", press);
+                Call(Find<Button>(motion, button), "OnMouseUp", press);
             }
             Assert.Equal("ASRMHhJjKk", raised);
         }
@@ -149,7 +141,7 @@ namespace ELLATRO.STConfigurator.Tests
             int clicked = -1;
             list.ButtonClick += delegate(int index, object sender, EventArgs e) { clicked = index; };
             Assert.Equal(3, list.Count);
-            Raise(list.Controls.OfType<Button>().ElementAt(2), "OnClick", EventArgs.Empty);
+            Call(list.Controls.OfType<Button>().ElementAt(2), "OnClick", EventArgs.Empty);
             Assert.Equal(2, clicked);
         }
 
@@ -171,7 +163,7 @@ namespace ELLATRO.STConfigurator.Tests
                 CheckedListBox protocols = Find<CheckedListBox>(scl, "chcbl_CPLProtocol");
                 Assert.Equal(new[] { true, false, true }, Enumerable.Range(0, 3).Select(protocols.GetItemChecked));
                 protocols.SetItemChecked(1, true);
-                Raise(protocols, "OnSelectedIndexChanged", EventArgs.Empty);
+                Call(protocols, "OnSelectedIndexChanged", EventArgs.Empty);
                 Assert.Equal(1 + 2 + 4 + 8, scl.Protocol);
 
                 scl.TransmitDelay = 35;

@@ -2,13 +2,12 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using ELLATRO.Communication;
 using ELLATRO.ControlHelper;
 using ELLATRO.STConfigurator.AppMain;
 using ELLATRO.STConfigurator.BLL;
 using Xunit;
+using static ELLATRO.STConfigurator.Tests.TestHelper;
 
 namespace ELLATRO.STConfigurator.Tests
 {
@@ -17,30 +16,8 @@ namespace ELLATRO.STConfigurator.Tests
     /// database and the drive stand-in.
     /// </summary>
     [Collection("Drive link")]
-    public class FormsTests : IDisposable
+    public class FormsTests : LinkTestBase
     {
-        private readonly DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
-
-        public FormsTests()
-        {
-            m_Drive.Start();
-            AppSettings.CurrentCommunicationWrapper = new CommunicationWrapper(CommunicationType.Ethernet);
-            AppSettings.CurrentCommunicationWrapper.Address = "127.0.0.1:" + m_Drive.Port;
-            AppSettings.CurrentCommunicationWrapper.Open();
-            AppSettings.IsACLMode = false;
-        }
-
-        public void Dispose()
-        {
-            AppSettings.CurrentCommunicationWrapper.Close();
-            m_Drive.Stop();
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         private static string[] Texts(IEnumerable items)
         {
             return items.Cast<ComboBoxItem>().Select(i => i.Text + "|" + i.Value).ToArray();
@@ -137,11 +114,8 @@ namespace ELLATRO.STConfigurator.Tests
         public void WaveformWizardReturnsTheValuesItsStepsSet()
         {
             using (WaveformSmoothingWizardForm form = new WaveformSmoothingWizardForm(2))
-            using (Timer closer = new Timer { Interval = 50 })
+            using (Answering(f => f.Close()))     // message boxes: the finish notice, or an error
             {
-                // Message boxes (the finish notice, or an error) are closed by the timer.
-                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
-                closer.Start();
                 form.Show();
                 NumericUpDown value = Field<NumericUpDown>(form, "valueNumericUpDown");
                 Button set = Field<Button>(form, "button1");

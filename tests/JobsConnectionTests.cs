@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ELLATRO.STConfigurator.AppMain;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.WinControl;
 using Microsoft.Win32;
 using Xunit;
+using static ELLATRO.STConfigurator.Tests.TestHelper;
 
 namespace ELLATRO.STConfigurator.Tests
 {
@@ -18,44 +18,16 @@ namespace ELLATRO.STConfigurator.Tests
     /// here through their Click event.
     /// </summary>
     [Collection("Drive link")]
-    public class JobsConnectionTests : IDisposable
+    public class JobsConnectionTests : MainFormTestBase
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        private DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
-        private readonly MainForm m_Form;
         private readonly List<string> m_Dialogs = new List<string>();
-
-        public JobsConnectionTests()
-        {
-            m_Drive.Start();
-            AppSettings.IPAddress = "127.0.0.1:" + m_Drive.Port;
-            m_Form = new MainForm();
-            m_Form.Show();
-        }
-
-        public void Dispose()
-        {
-            MainFormTests.CloseLinkAndDispose(m_Form);
-            m_Drive.Stop();
-        }
-
-        private T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Members).GetValue(owner);
-        }
-
-        private void Call(object owner, string name, params object[] args)
-        {
-            owner.GetType().GetMethod(name, Members).Invoke(owner, args);
-        }
 
         /// <summary>
         /// Raises a control's Click event as a click does (whether or not it is enabled).
         /// </summary>
         private void Click(string name)
         {
-            object item = Field<object>(m_Form, name);
-            Call(item, "OnClick", EventArgs.Empty);
+            Call(Control<object>(name), "OnClick", EventArgs.Empty);
         }
 
         private void Tick()
@@ -72,30 +44,24 @@ namespace ELLATRO.STConfigurator.Tests
         }
 
         /// <summary>
-        /// Runs action while a timer notes each dialog (type, text, poll timer running) and answers it.
+        /// Runs action while each dialog is noted (type, text, poll timer running) and answered.
         /// </summary>
         private void WithDialogs(string answer, Action action)
         {
-            using (Timer closer = new Timer { Interval = 50 })
+            using (Answering(dialog =>
             {
-                closer.Tick += delegate
+                m_Dialogs.Add(string.Format("{0}:{1}:{2}", dialog.GetType().Name, DialogText(dialog), Field<Timer>(m_Form, "t_Send").Enabled));
+                Button button = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                if (button != null)
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        FieldInfo text = dialog.GetType().GetField("msgbox_text", Members);
-                        m_Dialogs.Add(string.Format("{0}:{1}:{2}", dialog.GetType().Name, text == null ? dialog.Text : text.GetValue(dialog), Field<Timer>(m_Form, "t_Send").Enabled));
-                        Button button = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-                        if (button != null)
-                        {
-                            button.PerformClick();
-                        }
-                        else
-                        {
-                            dialog.Close();
-                        }
-                    }
-                };
-                closer.Start();
+                    button.PerformClick();
+                }
+                else
+                {
+                    dialog.Close();
+                }
+            }))
+            {
                 action();
             }
         }

@@ -2,15 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ELLATRO.QProgramPlatform;
 using ELLATRO.STConfigurator.AppMain;
-using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
 using ELLATRO.WinControl;
 using Xunit;
+using static ELLATRO.STConfigurator.Tests.TestHelper;
 
 namespace ELLATRO.STConfigurator.Tests
 {
@@ -18,42 +17,15 @@ namespace ELLATRO.STConfigurator.Tests
     /// Motion test, Q programmer and multiple outputs (J12, J17, J23) through the main window, against the drive stand-in.
     /// </summary>
     [Collection("Drive link")]
-    public class JobsMotionTests : IDisposable
+    public class JobsMotionTests : MainFormTestBase
     {
-        private readonly DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
-        private readonly MainForm m_Form;
-
-        public JobsMotionTests()
-        {
-            m_Drive.Start();
-            AppSettings.IPAddress = "127.0.0.1:" + m_Drive.Port;
-            m_Form = new MainForm();
-            m_Form.Show();
-        }
-
-        public void Dispose()
-        {
-            MainFormTests.CloseLinkAndDispose(m_Form);
-            m_Drive.Stop();
-        }
-
-        private T Field<T>(string name)
-        {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_Form);
-        }
-
         /// <summary>
-        /// Raises a control's event as the user's action does. (The status tick, which cannot identify the
-        /// drive's data format, keeps the drive buttons disabled, and nothing re-enables the motion buttons.)
+        /// Clicks a control (or its child of that name) as the user does. (The status tick, which cannot identify
+        /// the drive's data format, keeps the drive buttons disabled, and nothing re-enables the motion buttons.)
         /// </summary>
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
         private static void Click(Control control, string child = null)
         {
-            Raise(child == null ? control : control.Controls.Find(child, true)[0], "OnClick", EventArgs.Empty);
+            Call(child == null ? control : control.Controls.Find(child, true)[0], "OnClick", EventArgs.Empty);
         }
 
         private static string Ask(string query)
@@ -72,26 +44,18 @@ namespace ELLATRO.STConfigurator.Tests
         /// </summary>
         private static void Answering(string file, Action action)
         {
-            List<Form> answered = new List<Form>();
-            using (System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (TestHelper.Answering(box =>
             {
-                answerer.Tick += delegate
+                ComboBox name = All(box).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
+                if (name == null)
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
-                    {
-                        ComboBox name = All(box).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*."));
-                        if (name == null || answered.Contains(box))
-                        {
-                            box.DialogResult = name != null ? DialogResult.Cancel : DialogResult.Yes;
-                            continue;
-                        }
-                        answered.Add(box);
-                        name.Text = file;
-                        Button ok = All(box).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open");
-                        box.BeginInvoke(new Action(ok.PerformClick));
-                    }
-                };
-                answerer.Start();
+                    box.DialogResult = DialogResult.Yes;
+                    return;
+                }
+                name.Text = file;
+                All(box).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            }))
+            {
                 action();
             }
         }
@@ -99,8 +63,8 @@ namespace ELLATRO.STConfigurator.Tests
         [Fact]
         public void MovesJogsAndMoveToSensorMoveTheDriveEachWay()
         {
-            Field<TabControl>("tabControl1").SelectedIndex = 2;
-            MotionSimulation motion = Field<MotionSimulation>("motion_test");
+            Control<TabControl>("tabControl1").SelectedIndex = 2;
+            MotionSimulation motion = Control<MotionSimulation>("motion_test");
             motion.Velocity = motion.JogSpeed = 20;
             motion.CommandDistance = 4000;
             Click(motion, "btn_AbsoluteMove");
@@ -114,8 +78,8 @@ namespace ELLATRO.STConfigurator.Tests
             motion.CommandDistance = 1000;
             foreach (string jog in new[] { "btn_CWJog", "btn_CCWJog", "btn_CCWJog" })
             {
-                Raise(motion.Controls.Find(jog, true)[0], "OnMouseDown", press);
-                Raise(motion.Controls.Find(jog, true)[0], "OnMouseUp", press);
+                Call(motion.Controls.Find(jog, true)[0], "OnMouseDown", press);
+                Call(motion.Controls.Find(jog, true)[0], "OnMouseUp", press);
             }
             Assert.Equal("1500", Ask("IP"));
 
@@ -131,28 +95,28 @@ namespace ELLATRO.STConfigurator.Tests
         [Fact]
         public void DownloadedProgramUploadsUnchangedAndExecutes()
         {
-            QProgramEditor editor = Field<QProgramEditor>("uc_QProgramEditor");
+            QProgramEditor editor = Control<QProgramEditor>("uc_QProgramEditor");
             List<string>[] programs = { new List<string> { "VE 5", "FL 20000", "WT 0.5" }, new List<string> { "SO1L", "FL-2000" } };
             editor.SetCommandList(1, programs[0]);
             editor.SetCommandList(3, programs[1]);
-            Click(Field<Button>("btn_QProgram_Download"));
+            Click(Control<Button>("btn_QProgram_Download"));
             editor.SetCommandList(1, new List<string>());
             editor.SetCommandList(3, new List<string> { "old" });
-            Click(Field<Button>("btn_QProgram_Upload"));
+            Click(Control<Button>("btn_QProgram_Upload"));
 
             string text = null;
             Assert.Equal(programs[0], editor.GetCommandList(1, ref text));
             Assert.Equal(programs[1], editor.GetCommandList(3, ref text));
-            Click(Field<Button>("btn_QProgram_Execute"));
+            Click(Control<Button>("btn_QProgram_Execute"));
             Assert.Equal(0x4000, Convert.ToInt32(Ask("SC"), 16) & 0x4000);
-            Click(Field<Button>("btn_QProgram_Stop"));
+            Click(Control<Button>("btn_QProgram_Stop"));
             Assert.Equal(0, Convert.ToInt32(Ask("SC"), 16) & 0x4000);
         }
 
         [Fact]
         public void SegmentButtonsRefuseABadLineStoreTheirSegmentAndSaveAndOpenItsFile()
         {
-            QProgramEditor editor = Field<QProgramEditor>("uc_QProgramEditor");
+            QProgramEditor editor = Control<QProgramEditor>("uc_QProgramEditor");
             TabControl pages = (TabControl)editor.Controls.Find("tabSegments", true)[0];
             pages.SelectedIndex = 1;
             editor.SetCommandList(2, new List<string> { "SO1L ; on", "move fast" });
@@ -179,9 +143,9 @@ namespace ELLATRO.STConfigurator.Tests
         public void OutputButtonsSetTheDrivesOutputsLowAndHigh()
         {
             Assert.Equal("11111111", Ask("IO"));
-            Click(Field<Control>("btn_MultipleOutputsToggle").Controls[1]);
+            Click(Control<Control>("btn_MultipleOutputsToggle").Controls[1]);
             Assert.Equal("11111101", Ask("IO"));
-            Click(Field<Control>("btn_MultipleOutputSets").Controls[1]);
+            Click(Control<Control>("btn_MultipleOutputSets").Controls[1]);
             Assert.Equal("11111111", Ask("IO"));
         }
     }

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ELLATRO.Globalization;
 using ELLATRO.STConfigurator.AppMain;
 using ELLATRO.STConfigurator.BLL;
 using ELLATRO.STConfigurator.Common;
 using Xunit;
+using static ELLATRO.STConfigurator.Tests.TestHelper;
 
 namespace ELLATRO.STConfigurator.Tests
 {
@@ -26,7 +26,6 @@ namespace ELLATRO.STConfigurator.Tests
     [Collection("Language")]
     public class LanguageTests : IDisposable
     {
-        private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly DriveSimulator.DriveSimulator m_Drive = new DriveSimulator.DriveSimulator(0);
 
         public LanguageTests()
@@ -41,11 +40,6 @@ namespace ELLATRO.STConfigurator.Tests
             Language.SetCurrentLanguage("en-US");
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, Members).GetValue(form);
-        }
-
         [Fact]
         public void MenuSwitchesEveryOpenWindowAndExitStoresTheChoice()
         {
@@ -56,7 +50,7 @@ namespace ELLATRO.STConfigurator.Tests
             try
             {
                 form.Show();
-                form.GetType().GetMethod("PopVelocityAccelDecelForm_ClickHandler", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                Call(form, "PopVelocityAccelDecelForm_ClickHandler", null, EventArgs.Empty);
                 profile = Application.OpenForms.OfType<MoveProfileForm>().Single();
                 ToolStripMenuItem chinese = Field<ToolStripMenuItem>(form, "LanguageMenuItem1");
 
@@ -70,19 +64,17 @@ namespace ELLATRO.STConfigurator.Tests
                 Assert.Equal("Enable", Field<Button>(form, "btn_ConfigEthernet").Text);
                 Assert.Equal("Move Profile", profile.Text);
 
-                // Exit asks for confirmation (closed by the timer), then stores the preferences.
+                // Exit asks for confirmation (closed), then stores the preferences.
                 chinese.PerformClick();
-                using (Timer closer = new Timer { Interval = 50 })
+                using (Answering(f => f.Close()))
                 {
-                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && f != profile).ToList().ForEach(f => f.Close());
-                    closer.Start();
                     form.Close();
                 }
                 Assert.Equal("zh-CN", AppSettings.Registery.ReadRegeditKey(key));
             }
             finally
             {
-                MainFormTests.CloseLinkAndDispose(form);
+                MainFormTestBase.CloseLinkAndDispose(form);
                 if (profile != null)
                 {
                     profile.Close();
@@ -100,15 +92,14 @@ namespace ELLATRO.STConfigurator.Tests
         {
             using (ScriptForm form = new ScriptForm())
             {
-                MethodInfo enable = form.GetType().GetMethod("EnableControls", Members);
                 Button start = Field<Button>(form, "btn_Start");
                 form.Show();
-                enable.Invoke(form, new object[] { false });
+                Call(form, "EnableControls", false);
                 Assert.Equal("Stop", start.Text);
                 Language.SetCurrentLanguage("zh-CN");
-                enable.Invoke(form, new object[] { true });
+                Call(form, "EnableControls", true);
                 Assert.Equal("开始", start.Text);
-                enable.Invoke(form, new object[] { false });
+                Call(form, "EnableControls", false);
                 Assert.Equal("停止", start.Text);
             }
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using ELLATRO.STConfigurator.AppMain;
 using ELLATRO.STConfigurator.BLL;
@@ -30,8 +29,7 @@ namespace ELLATRO.STConfigurator.Tests
         /// </summary>
         private static object CallMainForm(string method, object argument)
         {
-            object form = FormatterServices.GetUninitializedObject(typeof(MainForm));
-            return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { argument });
+            return TestHelper.Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), method, argument);
         }
 
         private static void Put(List<byte> block, int index, params byte[] bytes)
