@@ -11,7 +11,6 @@ namespace ELLATRO.STConfigurator.AppMain
     public partial class MoveProfileForm : Form
     {
         #region Fields
-        private string m_RS485Address = string.Empty;
         private int m_StepsPerRev = 20000;
         #endregion
 
@@ -29,12 +28,8 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         public string RS485Address
         {
-            get { return m_RS485Address; }
-            set
-            {
-                m_RS485Address = value;
-                lbl_AddressValue.Text = value;
-            }
+            get { return lbl_AddressValue.Text; }
+            set { lbl_AddressValue.Text = value; }
         }
 
         /// <summary>
