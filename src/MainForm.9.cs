@@ -74,7 +74,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 return;
                             }
 
-                            RefreshConnectionInfo();
+                            CheckRealtimeData();
                             System.Threading.Thread.Sleep(1);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
@@ -105,7 +105,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             // tick and resumes on the next one.
                             if (UploadAfterReconnect())
                             {
-                                RefreshConnectionInfo();
+                                CheckRealtimeData();
                                 t_Send.Start();
                                 return;
                             }
@@ -124,7 +124,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 return;
                             }
 
-                            RefreshConnectionInfo();
+                            CheckRealtimeData();
                             System.Threading.Thread.Sleep(1);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
@@ -147,11 +147,11 @@ namespace ELLATRO.STConfigurator.AppMain
                             System.Threading.Thread.Sleep(10);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
-                            RefreshConnectionInfo();
+                            CheckRealtimeData();
 
                             if (UploadAfterReconnect())
                             {
-                                RefreshConnectionInfo();
+                                CheckRealtimeData();
                                 t_Send.Start();
                                 return;
                             }
@@ -634,7 +634,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// Identifies the drive on the link. _driveFindStatus tells whether it answered; the
-        /// revision, model and sub-model it reported are kept for RefreshConnectionInfo.
+        /// revision, model and sub-model it reported are kept for CheckRealtimeData.
         /// </summary>
         private void CheckConnection()
         {
@@ -647,30 +647,6 @@ namespace ELLATRO.STConfigurator.AppMain
                 m_DriveVersion = revision;
                 _modelNoIDForFind = modelNo;
                 _subModelNoIDForFind = subModelNo;
-            }
-        }
-
-        /// <summary>
-        /// Shows the found drive's revision and selects its model. A model unknown for this
-        /// company counts as not connected.
-        /// </summary>
-        private void RefreshConnectionInfo()
-        {
-            uc_DriveSelection.Revision = m_DriveVersion;
-            string strError = string.Empty;
-            DriveModelsInfo modelInfo = new DriveModels().GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref strError);
-            if (modelInfo == null)
-            {
-                _driveFindStatus = false;
-                return;
-            }
-            if (modelInfo.HasSubModelNo_YN)
-            {
-                uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
-            }
-            else
-            {
-                uc_DriveSelection.SetModelID(_modelNoIDForFind);
             }
         }
 
