@@ -373,8 +373,8 @@ namespace ELLATRO.STConfigurator.AppMain
 
         private void uc_CommunicationSettingsMSeries_CommunicationSettingsChanged(object sender, EventArgs e)
         {
-            // Changing the communication settings reloads the data through the same handler the
-            // Refresh button uses.
+            // Changing the communication settings reopens the link through the same handler a
+            // serial port change uses.
             cmb_ComPort_SelectedIndexChanged(null, null);
         }
 

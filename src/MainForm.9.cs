@@ -252,8 +252,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
 
-                // The second call always runs right after the first, so the indicator ends up
-                // showing _workState, not the alarm state.
+                // The second call passes the state the first has just stored, so it changes
+                // nothing and the indicator shows the alarm state.
                 SetWorkIndicator(nAlarmCode != 0);
                 SetWorkIndicator(_workState);
 
