@@ -567,9 +567,9 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
         /// <summary>
-        ///     Check Drive Realtime Data
+        ///     Shows the revision and selects the model of the drive CheckConnection found
         /// </summary>
-        private void CheckRealtimeData()
+        private void RefreshConnectionInfo()
         {
             // The realtime timer is stopped here and not restarted in this method.
             t_Send.Stop();

@@ -74,7 +74,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 return;
                             }
 
-                            CheckRealtimeData();
+                            RefreshConnectionInfo();
                             System.Threading.Thread.Sleep(1);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
@@ -105,7 +105,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             // tick and resumes on the next one.
                             if (UploadAfterReconnect())
                             {
-                                CheckRealtimeData();
+                                RefreshConnectionInfo();
                                 t_Send.Start();
                                 return;
                             }
@@ -124,7 +124,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 return;
                             }
 
-                            CheckRealtimeData();
+                            RefreshConnectionInfo();
                             System.Threading.Thread.Sleep(1);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
@@ -147,11 +147,11 @@ namespace ELLATRO.STConfigurator.AppMain
                             System.Threading.Thread.Sleep(10);
                             AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
-                            CheckRealtimeData();
+                            RefreshConnectionInfo();
 
                             if (UploadAfterReconnect())
                             {
-                                CheckRealtimeData();
+                                RefreshConnectionInfo();
                                 t_Send.Start();
                                 return;
                             }
@@ -634,7 +634,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// Identifies the drive on the link. _driveFindStatus tells whether it answered; the
-        /// revision, model and sub-model it reported are kept for CheckRealtimeData.
+        /// revision, model and sub-model it reported are kept for RefreshConnectionInfo.
         /// </summary>
         private void CheckConnection()
         {
