@@ -252,8 +252,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
 
-                // The second call always runs right after the first, so the indicator ends up
-                // showing _workState, not the alarm state.
+                // The second call passes the state the first has just stored, so it changes
+                // nothing and the indicator shows the alarm state.
                 SetWorkIndicator(nAlarmCode != 0);
                 SetWorkIndicator(_workState);
 
@@ -647,30 +647,6 @@ namespace ELLATRO.STConfigurator.AppMain
                 m_DriveVersion = revision;
                 _modelNoIDForFind = modelNo;
                 _subModelNoIDForFind = subModelNo;
-            }
-        }
-
-        /// <summary>
-        /// Shows the found drive's revision and selects its model. A model unknown for this
-        /// company counts as not connected.
-        /// </summary>
-        private void RefreshConnectionInfo()
-        {
-            uc_DriveSelection.Revision = m_DriveVersion;
-            string strError = string.Empty;
-            DriveModelsInfo modelInfo = new DriveModels().GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref strError);
-            if (modelInfo == null)
-            {
-                _driveFindStatus = false;
-                return;
-            }
-            if (modelInfo.HasSubModelNo_YN)
-            {
-                uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
-            }
-            else
-            {
-                uc_DriveSelection.SetModelID(_modelNoIDForFind);
             }
         }
 
