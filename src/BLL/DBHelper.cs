@@ -21,21 +21,29 @@ namespace ELLATRO.STConfigurator.BLL
         #region Methods
 
         /// <summary>
-        /// Runs a query and returns its rows. Errors are thrown to the caller.
+        /// Runs a query and returns its rows; on an error null, with the error text in err.
         /// </summary>
-        internal static DataTable GetDataTable(string sql, params SqliteParameter[] parameters)
+        internal static DataTable GetDataTable(string sql, ref string err, params SqliteParameter[] parameters)
         {
-            DataTable table = new DataTable();
-            using (SqliteConnection connection = new SqliteConnection(GetConnectionString()))
-            using (SqliteCommand command = new SqliteCommand(sql, connection))
+            try
             {
-                command.Parameters.AddRange(parameters);
-                using (SqliteDataAdapter adapter = new SqliteDataAdapter(command))
+                DataTable table = new DataTable();
+                using (SqliteConnection connection = new SqliteConnection(GetConnectionString()))
+                using (SqliteCommand command = new SqliteCommand(sql, connection))
                 {
-                    adapter.Fill(table);
+                    command.Parameters.AddRange(parameters);
+                    using (SqliteDataAdapter adapter = new SqliteDataAdapter(command))
+                    {
+                        adapter.Fill(table);
+                    }
                 }
+                return table;
             }
-            return table;
+            catch (Exception ex)
+            {
+                err = ex.Message;
+                return null;
+            }
         }
 
         /// <summary>

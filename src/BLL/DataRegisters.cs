@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace ELLATRO.STConfigurator.BLL
@@ -23,15 +22,7 @@ namespace ELLATRO.STConfigurator.BLL
         public DataTable GetDataRegistersList(string whereSql, out string errMsg)
         {
             errMsg = string.Empty;
-            try
-            {
-                return DBHelper.GetDataTable("select * from vDataRegister" + (whereSql == null ? string.Empty : " where " + whereSql));
-            }
-            catch (Exception ex)
-            {
-                errMsg = ex.Message;
-                return null;
-            }
+            return DBHelper.GetDataTable("select * from vDataRegister" + (whereSql == null ? string.Empty : " where " + whereSql), ref errMsg);
         }
     }
 }

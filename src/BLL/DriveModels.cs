@@ -19,21 +19,13 @@ namespace ELLATRO.STConfigurator.BLL
         public DataTable GetTopDriveModelsList(string company, bool hasSubModelID_Only_YN, bool hasSubModelID_YN,
             bool changableName_Only_YN, ref string err)
         {
-            try
-            {
-                return DBHelper.GetDataTable("select ModelNo_ID, PartialNo_TX from ProductModel where Name_TX = @Company"
-                    + " and (@HasSubModelOnly = 0 or HasSubModelNo_YN = @HasSubModel)"
-                    + " and (@ChangableNameOnly = 0 or ChangableName_YN = 1) order by ModelNo_ID",
-                    new SqliteParameter("@Company", company),
-                    new SqliteParameter("@HasSubModelOnly", hasSubModelID_Only_YN ? 1 : 0),
-                    new SqliteParameter("@HasSubModel", hasSubModelID_YN ? 1 : 0),
-                    new SqliteParameter("@ChangableNameOnly", changableName_Only_YN ? 1 : 0));
-            }
-            catch (Exception ex)
-            {
-                err = ex.Message;
-                return null;
-            }
+            return DBHelper.GetDataTable("select ModelNo_ID, PartialNo_TX from ProductModel where Name_TX = @Company"
+                + " and (@HasSubModelOnly = 0 or HasSubModelNo_YN = @HasSubModel)"
+                + " and (@ChangableNameOnly = 0 or ChangableName_YN = 1) order by ModelNo_ID", ref err,
+                new SqliteParameter("@Company", company),
+                new SqliteParameter("@HasSubModelOnly", hasSubModelID_Only_YN ? 1 : 0),
+                new SqliteParameter("@HasSubModel", hasSubModelID_YN ? 1 : 0),
+                new SqliteParameter("@ChangableNameOnly", changableName_Only_YN ? 1 : 0));
         }
 
         /// <summary>
@@ -41,15 +33,7 @@ namespace ELLATRO.STConfigurator.BLL
         /// </summary>
         public DataTable GetDriveModelsList(string selectSql, ref string err)
         {
-            try
-            {
-                return DBHelper.GetDataTable(selectSql);
-            }
-            catch (Exception ex)
-            {
-                err = ex.Message;
-                return null;
-            }
+            return DBHelper.GetDataTable(selectSql, ref err);
         }
 
         /// <summary>
@@ -58,21 +42,12 @@ namespace ELLATRO.STConfigurator.BLL
         /// </summary>
         public DriveModelsInfo GetDriveModelsInfo(string company, int modelNo_ID, int subModelNo_ID, ref string err)
         {
-            DataTable table = null;
-            try
-            {
-                table = DBHelper.GetDataTable("select * from vSTWebConfiguratorProductModelSubModel where Name_TX = @Company"
-                    + " and ModelNo_ID = @ModelNo and (@SubModelNo = 0 or SubModelID_NR = @SubModelNo) order by SubModelID_NR",
-                    new SqliteParameter("@Company", company),
-                    new SqliteParameter("@ModelNo", modelNo_ID),
-                    new SqliteParameter("@SubModelNo", subModelNo_ID));
-            }
-            catch (Exception ex)
-            {
-                err = ex.Message;
-                return null;
-            }
-            if (table.Rows.Count == 0)
+            DataTable table = DBHelper.GetDataTable("select * from vSTWebConfiguratorProductModelSubModel where Name_TX = @Company"
+                + " and ModelNo_ID = @ModelNo and (@SubModelNo = 0 or SubModelID_NR = @SubModelNo) order by SubModelID_NR", ref err,
+                new SqliteParameter("@Company", company),
+                new SqliteParameter("@ModelNo", modelNo_ID),
+                new SqliteParameter("@SubModelNo", subModelNo_ID));
+            if (table == null || table.Rows.Count == 0)
             {
                 return null;
             }

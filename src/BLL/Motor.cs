@@ -16,15 +16,7 @@ namespace ELLATRO.STConfigurator.BLL
         /// </summary>
         public DataTable GetMotorList(string whereSql, ref string exception)
         {
-            try
-            {
-                return DBHelper.GetDataTable("select * from Motor where " + whereSql);
-            }
-            catch (Exception ex)
-            {
-                exception = ex.Message;
-                return null;
-            }
+            return DBHelper.GetDataTable("select * from Motor where " + whereSql, ref exception);
         }
 
         /// <summary>
@@ -32,18 +24,9 @@ namespace ELLATRO.STConfigurator.BLL
         /// </summary>
         public MotorInfo GetMotorInfo(string company, string model, ref string exception)
         {
-            DataTable table = null;
-            try
-            {
-                table = DBHelper.GetDataTable("select * from Motor where Company_TX = @Company and Model_TX = @Model",
-                    new SqliteParameter("@Company", company), new SqliteParameter("@Model", model));
-            }
-            catch (Exception ex)
-            {
-                exception = ex.Message;
-                return null;
-            }
-            if (table.Rows.Count == 0)
+            DataTable table = DBHelper.GetDataTable("select * from Motor where Company_TX = @Company and Model_TX = @Model",
+                ref exception, new SqliteParameter("@Company", company), new SqliteParameter("@Model", model));
+            if (table == null || table.Rows.Count == 0)
             {
                 return null;
             }
