@@ -383,12 +383,12 @@ namespace ELLATRO.DriveSimulator
             }
 
             Match match;
-            if ((match = Regex.Match(command, @"^E(\d)([LH])$")).Success)
+            if (Regex.IsMatch(command, @"^E\d[LHRF]$"))
             {
                 // Feed to sensor: no sensor changes here, so the whole distance is travelled.
                 return Execute("FP");
             }
-            if ((match = Regex.Match(command, @"^(IMP|IMT)\d+$")).Success)
+            if (Regex.IsMatch(command, @"^(IMP|IMT)\d+$"))
             {
                 return "OK>";
             }
