@@ -39,13 +39,13 @@ namespace ELLATRO.STConfigurator.BLL
         }
 
         /// <summary>
-        /// Stores the value (as text for anything but numbers and strings).
+        /// Stores the value as text.
         /// </summary>
         public void WriteRegeditKey(string name, object value)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
             {
-                key.SetValue(name, value is int || value is string ? value : value.ToString());
+                key.SetValue(name, value.ToString());
             }
         }
 
