@@ -1,6 +1,4 @@
-using System;
 using System.Globalization;
-using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -15,7 +13,7 @@ namespace ELLATRO.Globalization
     public static class Language
     {
         #region Fields
-        private static readonly ResourceManager m_Resources = CreateResourceManager();
+        private static readonly ResourceManager m_Resources = new ResourceManager("ELLATRO.STConfigurator.AppMain.Globalization.Language", typeof(Language).Assembly);
         private static readonly ConditionalWeakTable<object, string> m_OriginalTexts = new ConditionalWeakTable<object, string>();
         private static CultureInfo m_Culture = CultureInfo.InvariantCulture;
         #endregion
@@ -53,16 +51,6 @@ namespace ELLATRO.Globalization
         #endregion
 
         #region Private methods
-
-        /// <summary>
-        /// The resource manager of Language.resx, whatever root namespace the build gave it.
-        /// </summary>
-        private static ResourceManager CreateResourceManager()
-        {
-            Assembly assembly = typeof(Language).Assembly;
-            string name = Array.Find(assembly.GetManifestResourceNames(), n => n.EndsWith(".Language.resources"));
-            return new ResourceManager(name.Substring(0, name.Length - ".resources".Length), assembly);
-        }
 
         /// <summary>
         /// Applies the language to a control and, recursively, to its children and tool strip items.
