@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ELLATRO.STConfigurator.AppMain;
@@ -12,7 +13,7 @@ using static ELLATRO.STConfigurator.Tests.TestHelper;
 namespace ELLATRO.STConfigurator.Tests
 {
     /// <summary>
-    /// Connection, drive model, drive buttons, terminal, script, firmware, about, ping and exit, through
+    /// Connection, drive model, drive buttons, terminal, script, firmware, about, ping, help and exit, through
     /// the main window against the drive stand-in. The status tick's format query is a hidden string
     /// (""), so no tick keeps the drive marked found: the drive buttons stay disabled and are clicked
     /// here through their Click event.
@@ -171,6 +172,7 @@ namespace ELLATRO.STConfigurator.Tests
             Assert.StartsWith("MessageBoxForm:Checksum: ", m_Dialogs[2]);
             Assert.EndsWith("Part number: 4D 32 33 2D 31 32:False", m_Dialogs[2]);
             Assert.True(poll.Enabled);
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Help", "helpfile_" + AppSettings.CurrentLanguage + ".chm")));
         }
 
         [Fact]
