@@ -480,6 +480,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_IOSettings.EnumInputOption3 = typeof(AppEnum.InputOption4X3Y_3);
                 }
                 uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3.NotUsed;
+                ucSCLControlMode.ModbusWordOrderVisible = false;
             }
         }
 

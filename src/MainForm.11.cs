@@ -295,6 +295,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.BrakeDelay = newForm.BrakeDelay;
                 AppSettings.BrakeEngage = newForm.BrakeEngage;
             }
+            newForm.Dispose();
 
             DisplayBrakeSettings();
         }
@@ -442,6 +443,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 UnitModeHelper.SetVelocityAccelDecelUnitMode(this, AppSettings.RPSUnitMode);
             }
+            newForm.Dispose();
         }
 
         /// <summary>

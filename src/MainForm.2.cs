@@ -340,7 +340,7 @@ namespace ELLATRO.STConfigurator.AppMain
             QProgramPlatform.Enums.ProgramLineValidation programLineValidation = uc_QProgramEditor.CheckProgram(uc_QProgramEditor.CurrentSelectSegment, ref problemLineNo);
             if (programLineValidation != 0)
             {
-                commandList = $"Segment({uc_QProgramEditor.CurrentSelectSegment})\nLine({problemLineNo})\nThere is error in command({commandList}).";
+                commandList = $"Segment({uc_QProgramEditor.CurrentSelectSegment})\nLine({problemLineNo})\nThere is error in command({uc_QProgramEditor.GetCommandList(uc_QProgramEditor.CurrentSelectSegment, ref commandList)[problemLineNo - 1]}).";
                 if (MessageBox.Show(commandList + "\n\nDo you want to continue to download to drive?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No)
                 {
                     return;
@@ -511,6 +511,10 @@ namespace ELLATRO.STConfigurator.AppMain
                     string caption = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
                     MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
+                else if (queryUploadResponse != QueryUploadResponse.Success)
+                {
+                    MessageBox.Show(Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString()), Language.GetMessage(AppEnum.DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 else if (CommandList.Count == 0)
                 {
                     string message2 = Language.GetMessage(AppEnum.DefinedMessage.NoProgram.ToString());
@@ -522,8 +526,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_QProgramEditor.SetCommandList(e.Index, CommandList);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Language.GetMessage(AppEnum.DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -363,9 +363,11 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     line = i + 1;
                     e.HasMorePages = true;
+                    printFont.Dispose();
                     return;
                 }
             }
+            printFont.Dispose();
         }
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)

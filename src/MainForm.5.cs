@@ -660,7 +660,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
                 this.Text = string.Format(
-                    StringResource.GetString((int)AppEnum.StringIndex.MainFormTittle),
+                    Language.GetMessage("window-title") + "[{0}] - {1} ver-{2}",
                     Path.GetFileName(configfd.FileName),
                     Application.ProductName,
                     Application.ProductVersion);

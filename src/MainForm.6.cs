@@ -51,7 +51,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // The title is set before the write, so it shows the new name even if the save below
             // fails.
             this.Text = string.Format(Language.GetMessage("window-title") + "[{0}] - {1} ver-{2}",
-                 System.IO.Path.GetFileName(saveFileDialog.FileName), Application.ProductName, Application.ProductVersion);
+                 _l_strConfigFileName, Application.ProductName, Application.ProductVersion);
 
             //Called if user saves configuration
             try
@@ -420,6 +420,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 strListPrintInfo.Add(indentSpace1 + string.Format("Damping = disabled", new object[] { }));
             }
 
+            drawFontTextNormal.Dispose();
             return strListPrintInfo;
 
         }

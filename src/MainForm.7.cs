@@ -358,6 +358,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             AboutForm form = new AboutForm();
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>

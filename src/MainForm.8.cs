@@ -265,7 +265,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 message = Language.GetMessage(DefinedMessage.DownloadDataFailed.ToString());
                 caption = Language.GetMessage(DefinedMessage.Error.ToString());
-                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -275,7 +275,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 message = Language.GetMessage(DefinedMessage.DownloadDataCheckSumFailed.ToString());
                 caption = Language.GetMessage(DefinedMessage.Error.ToString());
-                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 

@@ -15,7 +15,7 @@ namespace ELLATRO.STConfigurator.Common
             "Q Program files (*.qpg)|*.qpg|All files (*.*)|*.*",
             // DefaultFontName
             "Arial",
-            // MainFormTittle: {0} product name or file name, {1} product name or version.
+            // MainFormTittle: {0} product name, {1} version.
             "{0} - {1}",
             // Registry values of the preferences.
             "Language",
