@@ -65,8 +65,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 return;
             }
 
-            // This handler checks option 4 for null, not option 3, before casting option 3.
-            if (uc_IOSettings.InputOption4 == null)
+            // Option 3 is cast below, so a null option 3 ends the handler here.
+            if (uc_IOSettings.InputOption3 == null)
             {
                 return;
             }
@@ -242,15 +242,15 @@ namespace ELLATRO.STConfigurator.AppMain
 
         void ntb_PulseEncoderFilter_TextChanged(object sender, EventArgs e)
         {
-            if (modeUserChanged)
+            // An emptied box reads 0, which has no filter index, so it is left as it is.
+            if (modeUserChanged || nud_PushinSetting.Value == 0)
             {
                 return;
             }
 
             // Rounds the entered frequency to the nearest value of the form 40000 / (10 * n + 2)
             // and snaps the box to it. For example, 1000 gives (40 - 2) / 10 = 3.8, which rounds
-            // to 4, so the box becomes 40000 / 42, about 952.4. A value of 0 divides to infinity
-            // and Convert.ToInt32 throws.
+            // to 4, so the box becomes 40000 / 42, about 952.4.
             int filterIndex = Convert.ToInt32((40000d / nud_PushinSetting.Value - 2d) / 10d);
             // The write-back raises TextChanged again; the flag makes that nested call return at
             // its first check instead of recursing.
