@@ -94,8 +94,9 @@ namespace ELLATRO.STConfigurator.AppMain
                                     AppSettings.CurrentCommunicationWrapper.CheckSumFormat = CheckSumFormat.Hex;
                                     break;
                             }
+                            // Only a revision reply such as "V107030A#" counts as an answer.
                             value2 = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(ComProtocalM.CmdM22, 50);
-                            if (Regex.IsMatch(value2, ".*"))
+                            if (Regex.IsMatch(value2, @"[vV].+#"))
                             {
                                 STneGxsmpR = true;
                                 ShceHCfOAd = false;
@@ -106,7 +107,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         // One more query is sent with the mode the inner loop left set, before the
                         // next baud rate is tried.
                         value2 = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(ComProtocalM.CmdM22, 50);
-                        if (Regex.IsMatch(value2, ".*"))
+                        if (Regex.IsMatch(value2, @"[vV].+#"))
                         {
                             STneGxsmpR = true;
                             ShceHCfOAd = false;
@@ -123,7 +124,8 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
                 // For non-serial links only the checksum mode is cycled, in the order off, Normal,
-                // Binary, Hex, and no command is sent. The mode left set afterwards is Hex.
+                // Binary, Hex, and no command is sent, so no reply marks the link found. The mode
+                // left set afterwards is Hex.
                 for (int j = 0; j < 4; j++)
                 {
                     if (m_ReconnectThreadStopped || _driveFindStatus || !AppSettings.CurrentCommunicationWrapper.IsOpen)
@@ -150,7 +152,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     }
                     System.Threading.Thread.Sleep(1);
                 }
-                if (Regex.IsMatch(value2, ".*"))
+                if (Regex.IsMatch(value2, @"[vV].+#"))
                 {
                     STneGxsmpR = true;
                     ShceHCfOAd = false;

@@ -118,6 +118,9 @@ namespace ELLATRO.STConfigurator.Tests
             Call(address, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.True(AppSettings.CurrentCommunicationWrapper.IsOpen);
             Assert.Equal("107A030A", Terminal("VER"));
+            // The link search sends no probe on Ethernet, so it finds nothing there.
+            Call(m_Form, "DetectCommunicationSettings");
+            Assert.False(Field<bool>(m_Form, "STneGxsmpR"));
 
             // The revision the identification shows (the tick clears it again).
             Call(m_Form, "CheckConnection");
