@@ -279,9 +279,9 @@ namespace ELLATRO.STConfigurator.AppMain
             foreach (var propertyInfo in propertys)
             {
                 DataDifinitionAttribute[] dataDifinitionAttribute = (DataDifinitionAttribute[])propertyInfo.GetCustomAttributes(typeof(DataDifinitionAttribute), false);
-                // The attribute array is indexed before its length is checked, so a property with
-                // no DataDifinitionAttribute throws IndexOutOfRangeException here.
-                if (dataDifinitionAttribute[0].ByteCounts == 0|| dataDifinitionAttribute.Length != 1)
+                // The length is checked first, so a property with no DataDifinitionAttribute is
+                // skipped before the array is indexed.
+                if (dataDifinitionAttribute.Length != 1 || dataDifinitionAttribute[0].ByteCounts == 0)
                 {
                     continue;
                 }
