@@ -91,14 +91,14 @@ namespace ELLATRO.STConfigurator.AppMain
                 DriveModels driveModels = new DriveModels();
                 message = string.Empty;
                 DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref message);
-                // When the model lookup fails, the controls are re-enabled but t_Send is not
-                // restarted on this path.
+                // When the model lookup fails, the controls are re-enabled and polling resumes.
                 if (info == null)
                 {
                     _driveFindStatus = false;
                     m_TuneDriveValid = false;
                     btn_DownLoad_M.Enabled = true;
                     btn_Upload_M.Enabled = true;
+                    t_Send.Start();
                     return;
                 }
                 // Models with sub-models are looked up again with the same IDs. The model ID is
@@ -113,6 +113,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         m_TuneDriveValid = false;
                         btn_DownLoad_M.Enabled = true;
                         btn_Upload_M.Enabled = true;
+                        t_Send.Start();
                         return;
                     }
                     AppSettings.CurrentSelectedDriveModelInfo = info2;
@@ -477,7 +478,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         m_TuneDriveValid = false;
                         btn_DownLoad_M.Enabled = true;
                         btn_Upload_M.Enabled = true;
-
+                        t_Send.Start();
                     }
                     else
                     {
@@ -490,6 +491,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 m_TuneDriveValid = false;
                                 btn_DownLoad_M.Enabled = true;
                                 btn_Upload_M.Enabled = true;
+                                t_Send.Start();
                                 return;
                             }
                             else
