@@ -242,14 +242,15 @@ namespace ELLATRO.STConfigurator.AppMain
                             _subModelNoIDForFind = subModelID;
                             uc_DriveSelection.Revision = revision;
                             bool downloaded = this.InternalDownload(false);
-                            // Even after a failed write, the code below still runs, so the timer
-                            // is started a second time and the progress and mode steps repeat.
+                            // After a failed write the UI is restored and the handler ends, so the
+                            // settings stay marked as changed.
                             if (!downloaded)
                             {
                                 prb_DriveFirmwareInstallProcess.Value = 0;
                                 btn_DownLoad_M.Enabled = true;
                                 btn_Upload_M.Enabled = true;
                                 t_Send.Start();
+                                return;
                             }
                             this.SetProgress(100, 200);
                             // This wait gives the drive time to finish applying the written

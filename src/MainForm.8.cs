@@ -137,14 +137,15 @@ namespace ELLATRO.STConfigurator.AppMain
             // The drive was just found, so InternalDownload prepares it for download first.
             bool downloadRes = InternalDownload(true);
 
-            // After a failed download, the steps below still run, so the UI is always restored on
-            // both paths.
+            // After a failed download the UI is restored and the handler ends, so the settings
+            // stay marked as changed.
             if (!downloadRes)
             {
                 prb_DriveFirmwareInstallProcess.Value = 0;
                 btn_DownLoad_M.Enabled = true;
                 btn_Upload_M.Enabled = true;
                 t_Send.Start();
+                return;
             }
 
             SetProgress(100, 200);
