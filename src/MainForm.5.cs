@@ -113,6 +113,8 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 if (!_workState)
                 {
+                    // The stream is read from its start again on every switch.
+                    _ledIconMemoryStream.Position = 0;
                     pictureBox2.Image = Image.FromStream(_ledIconMemoryStream);
                 }
             }
