@@ -336,7 +336,8 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             pfPrintText.Y = pfPrintText.Y + lineHeight;
 
-            strListPrintInfo.Add(indentSpace1 + string.Format("Encoder detection = enabled", new object[] { }));
+            // Enabled as in the encoder section above: detection or correction is on.
+            strListPrintInfo.Add(indentSpace1 + string.Format("Encoder detection = {0}", (configDataInfo.EncoderDetect_YN || configDataInfo.EncoderCorrect_YN) ? "enabled" : "disabled"));
             pfPrintText.Y = pfPrintText.Y + lineHeight;
             pfPrintText.Y = pfPrintText.Y + lineHeight;
 
@@ -355,7 +356,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             strListPrintInfo.Add(indentSpace1 + string.Format("Noise filter frequency = {0} kHz", new object[] { configDataInfo.NoiseFilterKHz_NR }));
             pfPrintText.Y = pfPrintText.Y + lineHeight;
-            strListPrintInfo.Add(indentSpace1 + string.Format("Encoder detection = enabled", new object[] { }));
+            strListPrintInfo.Add(indentSpace1 + string.Format("Encoder detection = {0}", (configDataInfo.EncoderDetect_YN || configDataInfo.EncoderCorrect_YN) ? "enabled" : "disabled"));
             #endregion
 
             pfPrintText.Y = pfPrintText.Y + lineHeight;
