@@ -416,13 +416,17 @@ namespace ELLATRO.STConfigurator.AppMain
                     }
                     else
                     {
-                        // A failed read gets one retry after CommandDelay. The list is shown
-                        // whatever the retry returns, so a segment that failed twice can show up
-                        // partly filled or empty.
+                        // A failed read gets one retry after CommandDelay. A second failure is
+                        // reported and ends the upload, so that segment keeps its editor lines.
                         if (resp != QueryUploadResponse.Success)
                         {
                             System.Threading.Thread.Sleep(STConfigurator.BLL.AppSettings.CommandDelay);
                             resp = STConfigurator.BLL.AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(queueNumber, ref cmdlist, 1500);
+                        }
+                        if (resp != QueryUploadResponse.Success)
+                        {
+                            MessageBox.Show(Language.GetMessage(DefinedMessage.DriveDidNotRespond.ToString()), strErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
                     }
 
@@ -434,8 +438,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     prb_DriveFirmwareInstallProcess.Refresh();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, strErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -568,6 +573,11 @@ namespace ELLATRO.STConfigurator.AppMain
                         MessageBox.Show(strMsg, strErr, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
+                    if (resp != QueryUploadResponse.Success)
+                    {
+                        MessageBox.Show(Language.GetMessage(DefinedMessage.DriveDidNotRespond.ToString()), strErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     //  Show commands in this Q segment
                     this.uc_QProgramEditor.SetCommandList(queueNumber, cmdlist);
@@ -577,8 +587,9 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, strErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -596,7 +607,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         /// <summary>
         /// The panels and the SCL terminal are disabled so that no commands are sent during the
-        /// download. Exceptions are swallowed, and QSTOP is always sent after polling restarts.
+        /// download. An exception is shown, and QSTOP is always sent after polling restarts.
         /// </summary>
         private void cmd_QuickDownload_OnClick(object sender, EventArgs e)
         {
@@ -614,8 +625,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 CheckQProgram();
                 SetProgress(70, 200);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Language.GetMessage(DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

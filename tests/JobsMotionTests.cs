@@ -111,6 +111,11 @@ namespace ELLATRO.STConfigurator.Tests
             Assert.Equal(0x4000, Convert.ToInt32(Ask("SC"), 16) & 0x4000);
             Click(Control<Button>("btn_QProgram_Stop"));
             Assert.Equal(0, Convert.ToInt32(Ask("SC"), 16) & 0x4000);
+
+            // The drive stops answering: the upload is refused and the editor keeps its program.
+            m_Drive.Stop();
+            Answering(null, () => Click(Control<Button>("btn_QProgram_Upload")));
+            Assert.Equal(programs[0], editor.GetCommandList(1, ref text));
         }
 
         [Fact]
