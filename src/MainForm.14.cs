@@ -164,7 +164,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// All twelve slots are first cleared with "DP{n} 0", so a slot left empty in the list ends
         /// up empty on the drive. List index i is written to program number i + 1. Returns false
         /// and sets emsg on the first program whose upload fails or whose line count differs; any
-        /// exception also returns false, with emsg left unchanged.
+        /// exception also returns false, with its message in emsg.
         /// </summary>
         public bool DownloadQProgramAndCheck(List<List<string>> program, ref string emsg)
         {
@@ -262,7 +262,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         // Read-back lines can start with the drive's RS485 address character; it
                         // is stripped so the lines hold only the command text. One-character lines
                         // are left as they are. An empty line would throw here and end up in the
-                        // catch, which returns false.
+                        // catch, which returns false with the exception's message.
                         for (int j = 0; j < result1.Count; j++)
                         {
                             char address = result1[j][0];
@@ -293,8 +293,9 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                emsg = ex.Message;
                 return false;
             }
             finally

@@ -514,7 +514,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 // The reply is read up to index 11 below, so the count checked here must cover
                 // that whole range for the part number to print without an index exception.
-                if (bufIn.Count < 9)
+                if (bufIn.Count < 12)
                 {
                     msg = Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString());
                     caption = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());

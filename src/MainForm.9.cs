@@ -710,6 +710,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 AppSettings.ShowDialogWhenReconnect = frmAskUpload.ShowDialogNextTime;
                 AppSettings.AutomaticalUploadWhenReconnect = frmAskUpload.AutomaticalUpload;
                 AppSettings.UploadQProgramWhenReconnect = frmAskUpload.UploadQProgramChecked;
+                frmAskUpload.Dispose();
 
                 return bUpload;
             }
