@@ -91,14 +91,14 @@ namespace ELLATRO.STConfigurator.AppMain
                 DriveModels driveModels = new DriveModels();
                 message = string.Empty;
                 DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref message);
-                // When the model lookup fails, the controls are re-enabled but t_Send is not
-                // restarted on this path.
+                // When the model lookup fails, the controls are re-enabled and polling resumes.
                 if (info == null)
                 {
                     _driveFindStatus = false;
                     m_TuneDriveValid = false;
                     btn_DownLoad_M.Enabled = true;
                     btn_Upload_M.Enabled = true;
+                    t_Send.Start();
                     return;
                 }
                 // Models with sub-models are looked up again with the same IDs. The model ID is
@@ -113,6 +113,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         m_TuneDriveValid = false;
                         btn_DownLoad_M.Enabled = true;
                         btn_Upload_M.Enabled = true;
+                        t_Send.Start();
                         return;
                     }
                     AppSettings.CurrentSelectedDriveModelInfo = info2;
@@ -241,14 +242,15 @@ namespace ELLATRO.STConfigurator.AppMain
                             _subModelNoIDForFind = subModelID;
                             uc_DriveSelection.Revision = revision;
                             bool downloaded = this.InternalDownload(false);
-                            // Even after a failed write, the code below still runs, so the timer
-                            // is started a second time and the progress and mode steps repeat.
+                            // After a failed write the UI is restored and the handler ends, so the
+                            // settings stay marked as changed.
                             if (!downloaded)
                             {
                                 prb_DriveFirmwareInstallProcess.Value = 0;
                                 btn_DownLoad_M.Enabled = true;
                                 btn_Upload_M.Enabled = true;
                                 t_Send.Start();
+                                return;
                             }
                             this.SetProgress(100, 200);
                             // This wait gives the drive time to finish applying the written
@@ -478,7 +480,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         m_TuneDriveValid = false;
                         btn_DownLoad_M.Enabled = true;
                         btn_Upload_M.Enabled = true;
-
+                        t_Send.Start();
                     }
                     else
                     {
@@ -491,6 +493,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 m_TuneDriveValid = false;
                                 btn_DownLoad_M.Enabled = true;
                                 btn_Upload_M.Enabled = true;
+                                t_Send.Start();
                                 return;
                             }
                             else
