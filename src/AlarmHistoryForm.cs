@@ -339,7 +339,7 @@ namespace ELLATRO.STConfigurator.AppMain
             this.RefreshBtn.TabIndex = 4;
             this.RefreshBtn.Text = "&Refresh";
             this.RefreshBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.RefreshBtn.Click += new System.EventHandler(this.btnCancel_Click);
+            this.RefreshBtn.Click += new System.EventHandler(this.AlarmHistoryForm_Load);
             // 
             // ClearBtn
             // 

@@ -67,6 +67,14 @@ namespace ELLATRO.STConfigurator.Tests
                 Field<Button>(form, "ClearBtn").PerformClick();
 
                 Assert.All(boxes, b => Assert.Equal(SystemColors.Control, b.BackColor));
+
+                // A new alarm shows on Refresh, and the window stays open.
+                CommandHelper.ForceToSCLMode();
+                CommandHelper.ExecuteSCLCommand("FP");
+                CommandHelper.ForceToACLMode();
+                Field<Button>(form, "RefreshBtn").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal(Color.Orange, grid[12, 0].BackColor);
                 form.Close();
             }
             Assert.False(AppSettings.IsACLMode);
