@@ -96,10 +96,8 @@ namespace ELLATRO.STConfigurator.AppMain
 				string currentStr = allStrArray[3];
 				subStrArray = currentStr.Split(new char[] { ',' });
 				configInfo.Current_NR = Convert.ToDouble(subStrArray[0], currentCulture);
-				// The file field is multiplied by the current from row 3 and divided by 100. For
-				// example, 50 with 2.0 A gives 1.0. This runs before Current_NR is replaced from
-				// row 10, so it uses row 3's value.
-				configInfo.IdleCurrentPercent_NR = Convert.ToDouble(subStrArray[1], currentCulture) * configInfo.Current_NR / 100;
+				// The file holds the idle current as a percent of the running current.
+				configInfo.IdleCurrentPercent_NR = Convert.ToDouble(subStrArray[1], currentCulture);
 				configInfo.IdleDelay_NR = Convert.ToDouble(subStrArray[2], currentCulture);
 				//第五行為型號選型情況
 				string modelSelectionStr = allStrArray[4];
