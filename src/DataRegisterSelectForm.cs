@@ -33,9 +33,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 _registerCode = value;
 
                 // Single quotes are doubled so the code stays one literal in the DataTable filter.
-                // The lookup uses "Pd[" where the code has "P[", but the list items below are
-                // matched against the unmapped code.
-                string searchText = string.Format("RegisterCode = '{0}'", _registerCode.Replace("P[", "Pd[").Replace("'", "''"));
+                // The lookup and the list items below use "Pd[" where the code has "P[".
+                string code = _registerCode.Replace("P[", "Pd[");
+                string searchText = string.Format("RegisterCode = '{0}'", code.Replace("'", "''"));
                 DataRow[] rows = AppSettings.DataRegistersTable.Select(searchText);
                 // Only an exact single match selects anything. With zero or several matches, or an
                 // unknown DataClass, the lists stay as they were, yet _registerCode still holds
@@ -65,7 +65,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     for (int i = 0; i < box.Items.Count; i++)
                     {
                         ComboBoxItem item = (ComboBoxItem)box.Items[i];
-                        if (item != null && item.Value.ToString() == _registerCode)
+                        if (item != null && item.Value.ToString() == code)
                         {
                             box.SelectedIndex = i;
                             // Called directly so the other two lists are cleared even when the box

@@ -100,13 +100,14 @@ namespace ELLATRO.STConfigurator.Tests
         {
             string err;
             AppSettings.DataRegistersTable = new DataRegisters().GetDataRegistersList(out err);
+            AppSettings.DataRegistersTable.Rows.Add("Pd[1]", "Position error", "Integer");
             using (DataRegisterSelectForm form = new DataRegisterSelectForm())
             {
                 form.Show();
                 ListBox integer = Field<ListBox>(form, "lbDataInteger");
                 ListBox floats = Field<ListBox>(form, "lbDataFloat");
                 Assert.Equal(new[] { "Digital inputs|R1", "Digital outputs|R2" }, Texts(Field<ListBox>(form, "lbDataBinary").Items));
-                Assert.Equal(new[] { "Encoder position|R3", "Commanded position|R4" }, Texts(integer.Items));
+                Assert.Equal(new[] { "Encoder position|R3", "Commanded position|R4", "Position error|Pd[1]" }, Texts(integer.Items));
                 Assert.Equal(new[] { "Bus voltage|R5", "Drive temperature|R6" }, Texts(floats.Items));
 
                 form.RegisterCode = "R4";
@@ -115,6 +116,9 @@ namespace ELLATRO.STConfigurator.Tests
                 floats.SelectedIndex = 1;
                 Assert.Equal(-1, integer.SelectedIndex);
                 Assert.Equal("R6", form.RegisterCode);
+
+                form.RegisterCode = "P[1]";     // the short prefix of "Pd[1]"
+                Assert.Equal(2, integer.SelectedIndex);
             }
         }
 
