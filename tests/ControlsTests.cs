@@ -152,14 +152,17 @@ namespace ELLATRO.STConfigurator.Tests
             {
                 ControlModeSCL scl = new ControlModeSCL();
                 form.Controls.Add(scl);
-                form.Show();   // Load fills the word-order and axis lists
+                scl.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.LittleEndian;
+                string raised = string.Empty;
+                scl.WordOrder32BitChanged += delegate { raised += "W"; };
+                form.Show();   // Load fills the word-order and axis lists, keeping the word order set
+                Assert.Equal(ControlModeSCL.EnumWordOrder32Bit.LittleEndian, scl.WordOrder32Bit);
+                Assert.Equal(string.Empty, raised);
                 scl.EnumProtocol = typeof(Protocols);
                 scl.Protocol = 1 + 2 + 8;
-                string raised = string.Empty;
                 scl.CommunicationProtocolChanged += delegate { raised += "P"; };
                 scl.TransmitDelayChanged += delegate { raised += "T"; };
                 scl.AxisHighLowChanged += delegate { raised += "A"; };
-                scl.WordOrder32BitChanged += delegate { raised += "W"; };
                 CheckedListBox protocols = Find<CheckedListBox>(scl, "chcbl_CPLProtocol");
                 Assert.Equal(new[] { true, false, true }, Enumerable.Range(0, 3).Select(protocols.GetItemChecked));
                 protocols.SetItemChecked(1, true);
@@ -169,9 +172,9 @@ namespace ELLATRO.STConfigurator.Tests
                 scl.TransmitDelay = 35;
                 Assert.Equal(20, scl.TransmitDelay);
                 scl.AxisHighLow = ControlModeSCL.EnumHighLowAddressSelect.UpperAddress;
-                scl.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.LittleEndian;
+                scl.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.BigEndian;
                 Assert.Equal(ControlModeSCL.EnumHighLowAddressSelect.UpperAddress, scl.AxisHighLow);
-                Assert.Equal(ControlModeSCL.EnumWordOrder32Bit.LittleEndian, scl.WordOrder32Bit);
+                Assert.Equal(ControlModeSCL.EnumWordOrder32Bit.BigEndian, scl.WordOrder32Bit);
                 Assert.Equal("PTAW", raised);
             }
         }

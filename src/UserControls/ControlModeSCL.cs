@@ -407,7 +407,8 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
 
         /// <summary>
         /// The word-order and axis lists are filled at Load, not in the constructor. So
-        /// WordOrder32Bit or AxisHighLow set before Load acts on lists that are still empty.
+        /// WordOrder32Bit or AxisHighLow set before Load acts on lists that are still empty; the
+        /// word order is shown here.
         /// </summary>
         private void ControlModeSCL_Load(object sender, EventArgs e)
         {
@@ -416,9 +417,10 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
             this.rbl_modbusAxisSelect.DataSource = EnumDescription.Enum2Datatable(typeof(EnumHighLowAddressSelect));
             this.rbl_modbusAxisSelect.DataBind();
             this.rbl_ModbusWO.DataBind();
-            // Selecting index 0 raises SelectedIndexChanged, which resets _wordOrder32Bit to
-            // BigEndian and raises WordOrder32BitChanged.
-            this.rbl_ModbusWO.SelectedIndex = 0;
+            // Shows the word order already set, without raising WordOrder32BitChanged.
+            this.rbl_ModbusWO.SelectedIndexChanged -= new System.EventHandler(this.rbl_ModbusWO_SelectedIndexChanged);
+            this.rbl_ModbusWO.SelectedIndex = (int)this._wordOrder32Bit;
+            this.rbl_ModbusWO.SelectedIndexChanged += new System.EventHandler(this.rbl_ModbusWO_SelectedIndexChanged);
         }
 
         private void rbl_modbusDataFormat_SelectedIndexChanged(object sender, EventArgs e)
