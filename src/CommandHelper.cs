@@ -56,9 +56,9 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // Clears stale bytes so a later reply read does not pick up leftovers from an
                 // earlier command.
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     AppSettings.CurrentCommunicationWrapper.SendSCLCommand(str);
                 }
                 catch (Exception ex)
@@ -79,9 +79,9 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     AppSettings.CurrentCommunicationWrapper.SendCommand(str);
                 }
                 catch (Exception ex)
@@ -101,9 +101,9 @@ namespace ELLATRO.STConfigurator.AppMain
             // Same lock, buffer and error rules as SendSCLCommand.
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     AppSettings.CurrentCommunicationWrapper.SendACLCommand(str);
                 }
                 catch (Exception ex)
@@ -126,9 +126,9 @@ namespace ELLATRO.STConfigurator.AppMain
 
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     result = AppSettings.CurrentCommunicationWrapper.ExecuteACLCommand(buf, requestLength, timeOut);
 
                 }
@@ -161,9 +161,9 @@ namespace ELLATRO.STConfigurator.AppMain
 
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     result = AppSettings.CurrentCommunicationWrapper.ExecuteACLCommand(command, requestLength, timeOut);
 
                 }
@@ -201,9 +201,9 @@ namespace ELLATRO.STConfigurator.AppMain
             List<byte> result = null;
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     result = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommand(str, timeOut);
                     
                 }
@@ -228,9 +228,9 @@ namespace ELLATRO.STConfigurator.AppMain
             // finally block still releases the lock after the early return.
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     string result = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(str, prefix, timeOut);
                     return result;
                 }
@@ -277,9 +277,9 @@ namespace ELLATRO.STConfigurator.AppMain
             // taken or the call throws.
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     string result = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(str, timeOut, ref commandWithCheckSum, ref responseWithCheckSum);
                     return result;
                 }
@@ -309,11 +309,11 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             if (Monitor.TryEnter(StateObject, 200))
             {
-                AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
-                // Short yields before and after the save exchange, both inside the lock.
-                Thread.Sleep(1);
                 try
                 {
+                    AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
+                    // Short yields before and after the save exchange, both inside the lock.
+                    Thread.Sleep(1);
                     QueryUploadResponse response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueSave(segment, timeOut);
                     return response;
                 }
