@@ -158,7 +158,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				string motorDetailStr = allStrArray[14];
 				subStrArray = motorDetailStr.Split(new char[] { ',' });
 				configInfo.LoadInertia_NR = Convert.ToDouble(subStrArray[0]);
-				configInfo.InertiaUnit_ID = Convert.ToInt32(subStrArray[1]);
+				configInfo.LoadInertiaUnit_ID = Convert.ToInt32(subStrArray[1]);
 				configInfo.InertiaByRatio_YN = Convert.ToBoolean(subStrArray[2].Replace("\"", string.Empty));
 				configInfo.InertiaRatio_NR = Convert.ToDouble(subStrArray[1]);
 				string motorDetail2Str = allStrArray[15];
