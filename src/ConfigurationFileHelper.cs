@@ -160,7 +160,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				configInfo.LoadInertia_NR = Convert.ToDouble(subStrArray[0]);
 				configInfo.LoadInertiaUnit_ID = Convert.ToInt32(subStrArray[1]);
 				configInfo.InertiaByRatio_YN = Convert.ToBoolean(subStrArray[2].Replace("\"", string.Empty));
-				configInfo.InertiaRatio_NR = Convert.ToDouble(subStrArray[1]);
+				configInfo.InertiaRatio_NR = Convert.ToDouble(subStrArray[3]);
 				string motorDetail2Str = allStrArray[15];
 				subStrArray = motorDetail2Str.Split(new char[] { ',' });
 				configInfo.MaxSpeed_NR = Convert.ToDouble(subStrArray[0]);
