@@ -125,8 +125,8 @@ namespace ELLATRO.STConfigurator.AppMain
 
 				string customMotorExtra3Str = allStrArray[8];
 				subStrArray = customMotorExtra3Str.Split(new char[] { ',' });
-				// From here on, conversions without a culture argument use the current thread
-				// culture, not en-US.
+				// From here on, whole numbers are read without a culture argument (the current
+				// thread culture reads their digits alike); decimals are read in en-US.
 				configInfo.CustomLeadAngleRps_NR = Convert.ToInt32(subStrArray[0]);
 				configInfo.CustomLeadAngleDeg_NR = Convert.ToInt32(subStrArray[1]);
 				string customMotorExtra4Str = allStrArray[9];
@@ -157,14 +157,14 @@ namespace ELLATRO.STConfigurator.AppMain
 				configInfo.PWMMaxPct_NR = Convert.ToInt32(subStrArray[0]);
 				string motorDetailStr = allStrArray[14];
 				subStrArray = motorDetailStr.Split(new char[] { ',' });
-				configInfo.LoadInertia_NR = Convert.ToDouble(subStrArray[0]);
+				configInfo.LoadInertia_NR = Convert.ToDouble(subStrArray[0], currentCulture);
 				configInfo.LoadInertiaUnit_ID = Convert.ToInt32(subStrArray[1]);
 				configInfo.InertiaByRatio_YN = Convert.ToBoolean(subStrArray[2].Replace("\"", string.Empty));
-				configInfo.InertiaRatio_NR = Convert.ToDouble(subStrArray[3]);
+				configInfo.InertiaRatio_NR = Convert.ToDouble(subStrArray[3], currentCulture);
 				string motorDetail2Str = allStrArray[15];
 				subStrArray = motorDetail2Str.Split(new char[] { ',' });
-				configInfo.MaxSpeed_NR = Convert.ToDouble(subStrArray[0]);
-				configInfo.MaxAccel_NR = Convert.ToDouble(subStrArray[1]);
+				configInfo.MaxSpeed_NR = Convert.ToDouble(subStrArray[0], currentCulture);
+				configInfo.MaxAccel_NR = Convert.ToDouble(subStrArray[1], currentCulture);
 				configInfo.SmoothingOn_YN = Convert.ToBoolean(subStrArray[2].Replace("\"", string.Empty));
 				configInfo.DampingOn_YN = Convert.ToBoolean(subStrArray[3].Replace("\"", string.Empty));
 				string motorDetail3Str = allStrArray[16];
@@ -179,8 +179,8 @@ namespace ELLATRO.STConfigurator.AppMain
 				configInfo.EncoderCorrect_YN = Convert.ToBoolean(subStrArray[1].Replace("\"", string.Empty));
 				configInfo.EncoderAttemptsFault_YN = Convert.ToBoolean(subStrArray[2].Replace("\"", string.Empty));
 				configInfo.EncoderAttempts_NR = Convert.ToInt32(subStrArray[3]);
-				configInfo.EncoderSpeed_NR = Convert.ToDouble(subStrArray[4]);
-				configInfo.EncoderAccel_NR = Convert.ToDouble(subStrArray[5]);
+				configInfo.EncoderSpeed_NR = Convert.ToDouble(subStrArray[4], currentCulture);
+				configInfo.EncoderAccel_NR = Convert.ToDouble(subStrArray[5], currentCulture);
 				string motionStuff2Str = allStrArray[18];
 				subStrArray = motionStuff2Str.Split(new char[] { ',' });
 				configInfo.BrakeDelay_NR = Convert.ToInt32(subStrArray[0]);
@@ -218,15 +218,15 @@ namespace ELLATRO.STConfigurator.AppMain
 				configInfo.AnalogDeadband_NR = Convert.ToByte(subStrArray[2]);
 				string analogSetup2Str = allStrArray[24];
 				subStrArray = analogSetup2Str.Split(new char[] { ',' });
-				configInfo.AnalogFilter_NR = Convert.ToDouble(subStrArray[0]);
-				configInfo.PositionCommandGain_NR = Convert.ToDouble(subStrArray[1]);
-				configInfo.VelocityCommandGain_NR = Convert.ToDouble(subStrArray[2]);
+				configInfo.AnalogFilter_NR = Convert.ToDouble(subStrArray[0], currentCulture);
+				configInfo.PositionCommandGain_NR = Convert.ToDouble(subStrArray[1], currentCulture);
+				configInfo.VelocityCommandGain_NR = Convert.ToDouble(subStrArray[2], currentCulture);
 				configInfo.CommandOffset_NR = Convert.ToInt32(subStrArray[3]);
 				string regenResStr = allStrArray[25];
 				subStrArray = regenResStr.Split(new char[] { ',' });
-				configInfo.RegenOhms_NR = Convert.ToDouble(subStrArray[0]);
-				configInfo.RegenWatts_NR = Convert.ToDouble(subStrArray[1]);
-				configInfo.RegenSeconds_NR = Convert.ToDouble(subStrArray[2]);
+				configInfo.RegenOhms_NR = Convert.ToDouble(subStrArray[0], currentCulture);
+				configInfo.RegenWatts_NR = Convert.ToDouble(subStrArray[1], currentCulture);
+				configInfo.RegenSeconds_NR = Convert.ToDouble(subStrArray[2], currentCulture);
 				configInfo.RegenExists_YN = Convert.ToBoolean(subStrArray[3].Replace("\"", string.Empty));
 				string RS485Str = allStrArray[26];
 				subStrArray = RS485Str.Split(new char[] { ',' });
@@ -235,7 +235,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				configInfo.BitRate_NR = Convert.ToInt32(subStrArray[2]);
 				configInfo.Protocol_NR = Convert.ToInt32(subStrArray[3]);
 				configInfo.PowerUpControlMode_NR = Convert.ToByte(subStrArray[4]);
-				configInfo.NoiseFilterKHz_NR = Convert.ToDouble(subStrArray[5]);
+				configInfo.NoiseFilterKHz_NR = Convert.ToDouble(subStrArray[5], currentCulture);
 
 			}
 			catch(Exception ex)
