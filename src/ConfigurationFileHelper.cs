@@ -95,7 +95,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				//第四行:數據=代表電流設置的組
 				string currentStr = allStrArray[3];
 				subStrArray = currentStr.Split(new char[] { ',' });
-				configInfo.Current_NR = Convert.ToDouble(subStrArray[0], currentCulture);
+				configInfo.RunningCurrent_NR = Convert.ToDouble(subStrArray[0], currentCulture);
 				// The file holds the idle current as a percent of the running current.
 				configInfo.IdleCurrentPercent_NR = Convert.ToDouble(subStrArray[1], currentCulture);
 				configInfo.IdleDelay_NR = Convert.ToDouble(subStrArray[2], currentCulture);
