@@ -85,8 +85,9 @@ namespace ELLATRO.STConfigurator.AppMain
         private void btn_Start_Click(object sender, EventArgs e)
         {
             // With Show Text checked, the MainForm timer is paused for the run and resumed at the
-            // end of ExecuteScript; without a MainForm nothing starts.
-            if (cb_ShowText.Checked)
+            // end of ExecuteScript; without a MainForm nothing starts. When the port or script
+            // checks below refuse the run, the timer is left running.
+            if (cb_ShowText.Checked && AppSettings.CurrentCommunicationWrapper.IsOpen && txt_ScriptCommand.TextLength > 0)
             {
                 MainForm frm = null;
                 foreach (Form form in Application.OpenForms)
@@ -99,8 +100,6 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
                 if (frm == null)
                     return;
-                // This happens before the port and script checks, so if either check fails the
-                // timer stays off.
                 frm.SetTimerEnable(false);
             }
 
