@@ -250,13 +250,11 @@ namespace ELLATRO.STConfigurator.AppMain
                                         strRecv = AppConst.CommandErrorCode[0] + "\r\n";
                                     else if (Regex.IsMatch(strResult, @"\d"))
                                     {
-                                        // Convert.ToInt32 throws on text such as "3a", which
-                                        // passes the digit test but is not a number; here nothing
-                                        // catches it, and the exception leaves the script loop.
-                                        int iCode = Convert.ToInt32(strResult);
-                                        // A code outside the table leaves strRecv as the raw reply
+                                        // A code that is not a whole number, such as "3a", or
+                                        // one outside the table leaves strRecv as the raw reply
                                         // text.
-                                        if (iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
+                                        int iCode;
+                                        if (int.TryParse(strResult, out iCode) && iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
                                             strRecv = AppConst.CommandErrorCode[iCode] + "\r\n";
                                     }
                                     else
@@ -420,10 +418,10 @@ namespace ELLATRO.STConfigurator.AppMain
                         txt_Response.AppendText(AppConst.CommandErrorCode[0] + "\r\n");
                     else if (Regex.IsMatch(strResult, @"\d"))
                     {
-                        // Text that holds a digit but is not a whole number throws here and is
-                        // caught below, which appends only the exception message.
-                        int iCode = Convert.ToInt32(strResult);
-                        if (iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
+                        // Text that holds a digit but is not a whole number adds no error text,
+                        // as a code outside the table.
+                        int iCode;
+                        if (int.TryParse(strResult, out iCode) && iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
                             txt_Response.AppendText(AppConst.CommandErrorCode[iCode] + "\r\n");
                     }
                     else
