@@ -11,6 +11,7 @@ namespace ELLATRO.STConfigurator.AppMain
 		private int INPUT_PULSE_COUNT;
 		private int HARMONICS_ACTIVE_PROFILE;
 		private int HARMONICS_ACTIVE_ADJUSTMENT;
+		private int INPUT_SUBDIVISION;
 		private int harmonicGainValue;
 		private int harmonicPhaseValue;
 		private double m_motorCurrent;
@@ -119,6 +120,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				Close();
 				return;
 			}
+			INPUT_SUBDIVISION = num;
 			// Bit 1 of the subdivision value is forced on by adding 2, which is only correct
 			// because that bit was just seen clear; for example, 4 becomes 6. The new value is
 			// then pre-flashed and saved on the drive.
@@ -227,9 +229,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			// This is shared by Exit and Finish; it returns the drive to torque control and sets
 			// the OK result, which closes the dialog.
 			CommandHelper.ExecuteSCLCommand(Message.SCL_INFORM_CONTROLMODE_TORQUE);
-			// The subdivision is restored from the input pulse count read at load, not from the
-			// subdivision value queried later in load.
-			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_PULSE_COUNT));
+			// The subdivision read at load is restored.
+			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_SUBDIVISION));
 			DialogResult = DialogResult.OK;
 		}
 
