@@ -620,6 +620,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			//EncoderAttempts_NR    
 			upDownloadDataInfo.EncoderAttempts_NR = (uint)configDataInfo.EncoderAttempts_NR;
 
+			upDownloadDataInfo.PositionCommandGain_NR = configDataInfo.PositionCommandGain_NR;
 			upDownloadDataInfo.VelocityCommandGain_NR = configDataInfo.VelocityCommandGain_NR;
 			upDownloadDataInfo.CommandOffset_NR = configDataInfo.CommandOffset_NR;
             

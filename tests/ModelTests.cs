@@ -110,11 +110,13 @@ namespace ELLATRO.STConfigurator.Tests
             config.CustomInertiaUnit_ID = 2;
             config.InertiaRatio_NR = 3;
             config.RS485Address_TX = "A";
+            config.PositionCommandGain_NR = 2.5;
 
             UpDownloadDataInfo up = ConfigurationFileHelper.ConvertConfigDataInfoToUpDownloadDataInfo(config, false, 0);
             List<byte> block = (List<byte>)CallMainForm("SetParameters", up);
 
             Assert.IsType<STSDataInfo>(up);
+            Assert.Equal(2.5, up.PositionCommandGain_NR);
             Assert.Equal(170, block.Count);
             Assert.Equal(new byte[] { 5, 64 }, block.GetRange(2, 2));
             Assert.Equal(new byte[] { 0, 16 }, block.GetRange(8, 2));
