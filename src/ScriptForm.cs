@@ -21,6 +21,10 @@ namespace ELLATRO.STConfigurator.AppMain
     {
         #region Fields
         private static bool HasWindowDeactivated = false;
+        /// <summary>
+        /// True while ExecuteScript runs, also while it waits in DoEvents.
+        /// </summary>
+        private bool m_IsExecutingScript = false;
         #endregion
 
         #region Constructor
@@ -114,7 +118,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         AppSettings.IsRunningScript = true;
                         this.EnableControls(false);
-                        this.ExecuteScript();
+                        // A run still waiting in DoEvents goes on instead of a second one starting.
+                        if (!m_IsExecutingScript)
+                            this.ExecuteScript();
                     }
                     else
                     {
@@ -185,6 +191,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // Runs on the UI thread; the DoEvents calls keep the window responsive so Start (now
             // Stop), Deactivate or FormClosing can clear IsRunningScript, which ends the repeat
             // loop after the current pass.
+            m_IsExecutingScript = true;
             do
             {
                 // 遍历获取脚本中的每行的命令
@@ -271,6 +278,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 Application.DoEvents();
             }
             while (cb_repeated.Checked && AppSettings.IsRunningScript); // 如果选择了重复运行并且脚本正在运行
+            m_IsExecutingScript = false;
             // Reached after one pass when Repeat is off, or once the flag has been cleared from
             // elsewhere; the controls and the MainForm timer are restored here.
             AppSettings.IsRunningScript = false;
@@ -533,7 +541,8 @@ namespace ELLATRO.STConfigurator.AppMain
             if (AppSettings.IsRunningScript)
             {
                 // Losing focus stops a running script and marks the window; when it is activated
-                // again the script restarts from its first line.
+                // again the script restarts from its first line, or goes on if its pass has not
+                // ended yet.
                 AppSettings.IsRunningScript = false;
                 HasWindowDeactivated = true;
                 EnableControls(true);
@@ -554,8 +563,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 HasWindowDeactivated = false;
                 EnableControls(false);
                 // ExecuteScript runs inside the Activated handler and only returns once the script
-                // stops.
-                ExecuteScript();
+                // stops. A run still waiting in DoEvents goes on instead of a second one starting.
+                if (!m_IsExecutingScript)
+                    ExecuteScript();
             }
         }
 

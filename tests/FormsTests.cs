@@ -87,7 +87,18 @@ namespace ELLATRO.STConfigurator.Tests
             {
                 form.Show();
                 Field<TextBox>(form, "txt_ScriptCommand").Text = "VA5\r\n%100\r\nVA";
-                Field<Button>(form, "btn_Start").PerformClick();
+                using (Timer focus = new Timer { Interval = 20 })
+                {
+                    // The window loses and regains the focus during the run: no second run starts.
+                    focus.Tick += delegate
+                    {
+                        focus.Stop();
+                        Call(form, "ScriptForm_Deactivate", form, EventArgs.Empty);
+                        Call(form, "ScriptForm_Activated", form, EventArgs.Empty);
+                    };
+                    focus.Start();
+                    Field<Button>(form, "btn_Start").PerformClick();
+                }
 
                 string response = Field<TextBox>(form, "txt_Response").Text;
                 Assert.Equal(new[] { "VA5", "%", "VA", "VA=5" }, response.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
