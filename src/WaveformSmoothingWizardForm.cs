@@ -227,11 +227,12 @@ namespace ELLATRO.STConfigurator.AppMain
 		private void btn_exit_Click(object e, EventArgs o)
 		{
 			// This is shared by Exit and Finish; it returns the drive to torque control and sets
-			// the OK result, which closes the dialog.
+			// the result, which closes the dialog: OK on Finish, Cancel on Exit, whose values are
+			// not all set.
 			CommandHelper.ExecuteSCLCommand(Message.SCL_INFORM_CONTROLMODE_TORQUE);
 			// The subdivision read at load is restored.
 			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_SUBDIVISION));
-			DialogResult = DialogResult.OK;
+			DialogResult = e == btn_exit ? DialogResult.Cancel : DialogResult.OK;
 		}
 
 		/// <summary>

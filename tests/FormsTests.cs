@@ -156,6 +156,14 @@ namespace ELLATRO.STConfigurator.Tests
                 Assert.Equal(-20, form.HarmonicPhase);
                 Assert.Equal("1200", CommandHelper.ExecuteSCLCommandWithData(AppMain.Message.SCL_CLEAN_CURRENT_HARMONICS, AppMain.Message.SCL_HARMONICS_ACTIVE_PROFILE));
             }
+
+            // Exit before Finish returns no values.
+            using (WaveformSmoothingWizardForm form = new WaveformSmoothingWizardForm(2))
+            {
+                form.Show();
+                Field<Button>(form, "btn_exit").PerformClick();
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            }
         }
     }
 }
