@@ -471,7 +471,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     AppSettings.CurrentCommunicationWrapper.UseCheckSum = false;
                 }
-                else if (command.Length >= 3 && command.Substring(1, 2).Equals("!"))
+                else if (command.Length >= 3 && command.Substring(1, 1).Equals("!"))
                 {
                     CommandHelper.ExecuteSCLCommand("!");
                     txt_Response.AppendText("<!>\r\n");
