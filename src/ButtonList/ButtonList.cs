@@ -61,8 +61,9 @@ namespace ELLATRO.STConfigurator.AppMain.ButtonList
                     return;
                 }
                 // Both collections are emptied so the list order matches the rows. That list
-                // position is the index reported by ButtonClick.
+                // position is the index reported by ButtonClick. The old buttons are disposed.
                 Controls.Clear();
+                buttons.ForEach(delegate(Button old) { old.Dispose(); });
                 buttons.Clear();
                 // Buttons are spaced by the control's height divided by the row count, but each
                 // keeps ButtonHeight as its own height. For example, a height of 100 with 4 rows
