@@ -1942,6 +1942,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
 				this.ConfigChanged = true;//auto
 			}
+			dlg.Dispose();
 
 			if (acl)
 			{
