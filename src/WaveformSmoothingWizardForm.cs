@@ -196,6 +196,9 @@ namespace ELLATRO.STConfigurator.AppMain
 				// When leaving the phase step, this records the track bar value into the gain
 				// property exposed to callers.
 				harmonicGainValue = valueTrackBar.Value;
+				// Keeps the value-changed handler from sending an H2 gain while the ranges clamp
+				// the value, as bt_next_Click does.
+				internalUpdate = true;
 				state = 3;
 				gb_adjust.Text = Message.STR_ADJUSTMENT_H2_GAIN;
 				button1.Text = Message.STR_BUTTON_FINISH;
@@ -213,6 +216,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				valueTrackBar.SmallChange = 1;
 				valueNumericUpDown.Value = (decimal)HARMONICS_ACTIVE_ADJUSTMENT;
 				valueTrackBar.Value = HARMONICS_ACTIVE_ADJUSTMENT;
+				internalUpdate = false;
 			}
 			else if(state == 3)
 			{
