@@ -375,7 +375,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // A first character from '!' to '@' (which includes digits) is treated as an address
             // prefix and skipped. For example, "1MGI5" has '1', length 5 > 3+1, and Substring(1,3)
             // is "MGI", so it is a write.
-            if ((cmdMV[0] >= 0x21) && (cmdMV[0] <= 0x40))
+            if ((cmdMV.Length > 0) && (cmdMV[0] >= 0x21) && (cmdMV[0] <= 0x40))
             {
                 for (int i = 0; i < cannotWriteCommands.Count; i++)
                 {
