@@ -72,10 +72,8 @@ namespace ELLATRO.STConfigurator.AppMain
             FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read);
             byte[] buffer = new byte[fs.Length];
             fs.Read(buffer, 0, buffer.Length);
-            // Encoding.Default is the system ANSI code page, and Save writes through
-            // StreamWriter's default UTF-8, so non-ASCII text may read back differently after a
-            // save and reopen.
-            string str = Encoding.Default.GetString(buffer, 0, buffer.Length);
+            // Read as UTF-8, the encoding Save writes through StreamWriter's default.
+            string str = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
             this.txt_ScriptCommand.Text = string.Empty;
             this.txt_ScriptCommand.Text = str;
             fs.Close();
