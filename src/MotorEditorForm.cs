@@ -1613,12 +1613,13 @@ namespace ELLATRO.STConfigurator.AppMain
 			// Required for Windows Form Designer support.
 			//
 			this.InitializeComponent();
-
-			// Clears the flag that handlers fired during InitializeComponent set.
-			this.ConfigChanged = false;//auto
 			   
 			//Get Integarted Motor Information
 			this.GetIntegratedMotor();
+
+			// Clears the flag that handlers fired during InitializeComponent and the first
+			// motor's selection set.
+			this.ConfigChanged = false;//auto
 		}
 
 		/// <summary>
