@@ -232,8 +232,10 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // The reply holds eight 16-bit words, high byte first. Word j fills column j and bit i
             // fills row i. For example, bytes 0x01, 0x02 give 258, which sets bits 1 and 8, so
-            // rows 1 and 8 of column 0 light up. A reply shorter than 16 bytes makes the indexing
-            // below throw.
+            // rows 1 and 8 of column 0 light up. A shorter reply (none at the timeout) changes
+            // nothing.
+            if (replyByte.Count < 16)
+                return;
             for (int j = 0; j < 8; j++)
             {
                 int iFlag = 1;

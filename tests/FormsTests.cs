@@ -75,6 +75,9 @@ namespace ELLATRO.STConfigurator.Tests
                 Field<Button>(form, "RefreshBtn").PerformClick();
                 Assert.True(form.Visible);
                 Assert.Equal(Color.Orange, grid[12, 0].BackColor);
+                m_Drive.Stop();         // no reply: the history shown stays
+                Field<Button>(form, "RefreshBtn").PerformClick();
+                Assert.Equal(Color.Orange, grid[12, 0].BackColor);
                 form.Close();
             }
             Assert.False(AppSettings.IsACLMode);
