@@ -21,6 +21,10 @@ namespace ELLATRO.STConfigurator.AppMain
     {
         #region Fields
         private static bool HasWindowDeactivated = false;
+        /// <summary>
+        /// True while ExecuteScript runs, also while it waits in DoEvents.
+        /// </summary>
+        private bool m_IsExecutingScript = false;
         #endregion
 
         #region Constructor
@@ -68,10 +72,8 @@ namespace ELLATRO.STConfigurator.AppMain
             FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read);
             byte[] buffer = new byte[fs.Length];
             fs.Read(buffer, 0, buffer.Length);
-            // Encoding.Default is the system ANSI code page, and Save writes through
-            // StreamWriter's default UTF-8, so non-ASCII text may read back differently after a
-            // save and reopen.
-            string str = Encoding.Default.GetString(buffer, 0, buffer.Length);
+            // Read as UTF-8, the encoding Save writes through StreamWriter's default.
+            string str = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
             this.txt_ScriptCommand.Text = string.Empty;
             this.txt_ScriptCommand.Text = str;
             fs.Close();
@@ -85,8 +87,9 @@ namespace ELLATRO.STConfigurator.AppMain
         private void btn_Start_Click(object sender, EventArgs e)
         {
             // With Show Text checked, the MainForm timer is paused for the run and resumed at the
-            // end of ExecuteScript; without a MainForm nothing starts.
-            if (cb_ShowText.Checked)
+            // end of ExecuteScript; without a MainForm nothing starts. When the port or script
+            // checks below refuse the run, the timer is left running.
+            if (cb_ShowText.Checked && AppSettings.CurrentCommunicationWrapper.IsOpen && txt_ScriptCommand.TextLength > 0)
             {
                 MainForm frm = null;
                 foreach (Form form in Application.OpenForms)
@@ -99,8 +102,6 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
                 if (frm == null)
                     return;
-                // This happens before the port and script checks, so if either check fails the
-                // timer stays off.
                 frm.SetTimerEnable(false);
             }
 
@@ -115,7 +116,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         AppSettings.IsRunningScript = true;
                         this.EnableControls(false);
-                        this.ExecuteScript();
+                        // A run still waiting in DoEvents goes on instead of a second one starting.
+                        if (!m_IsExecutingScript)
+                            this.ExecuteScript();
                     }
                     else
                     {
@@ -186,6 +189,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // Runs on the UI thread; the DoEvents calls keep the window responsive so Start (now
             // Stop), Deactivate or FormClosing can clear IsRunningScript, which ends the repeat
             // loop after the current pass.
+            m_IsExecutingScript = true;
             do
             {
                 // 遍历获取脚本中的每行的命令
@@ -251,13 +255,11 @@ namespace ELLATRO.STConfigurator.AppMain
                                         strRecv = AppConst.CommandErrorCode[0] + "\r\n";
                                     else if (Regex.IsMatch(strResult, @"\d"))
                                     {
-                                        // Convert.ToInt32 throws on text such as "3a", which
-                                        // passes the digit test but is not a number; here nothing
-                                        // catches it, and the exception leaves the script loop.
-                                        int iCode = Convert.ToInt32(strResult);
-                                        // A code outside the table leaves strRecv as the raw reply
+                                        // A code that is not a whole number, such as "3a", or
+                                        // one outside the table leaves strRecv as the raw reply
                                         // text.
-                                        if (iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
+                                        int iCode;
+                                        if (int.TryParse(strResult, out iCode) && iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
                                             strRecv = AppConst.CommandErrorCode[iCode] + "\r\n";
                                     }
                                     else
@@ -274,6 +276,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 Application.DoEvents();
             }
             while (cb_repeated.Checked && AppSettings.IsRunningScript); // 如果选择了重复运行并且脚本正在运行
+            m_IsExecutingScript = false;
             // Reached after one pass when Repeat is off, or once the flag has been cleared from
             // elsewhere; the controls and the MainForm timer are restored here.
             AppSettings.IsRunningScript = false;
@@ -421,10 +424,10 @@ namespace ELLATRO.STConfigurator.AppMain
                         txt_Response.AppendText(AppConst.CommandErrorCode[0] + "\r\n");
                     else if (Regex.IsMatch(strResult, @"\d"))
                     {
-                        // Text that holds a digit but is not a whole number throws here and is
-                        // caught below, which appends only the exception message.
-                        int iCode = Convert.ToInt32(strResult);
-                        if (iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
+                        // Text that holds a digit but is not a whole number adds no error text,
+                        // as a code outside the table.
+                        int iCode;
+                        if (int.TryParse(strResult, out iCode) && iCode >= 0 && iCode < AppConst.CommandErrorCode.Length)
                             txt_Response.AppendText(AppConst.CommandErrorCode[iCode] + "\r\n");
                     }
                     else
@@ -466,7 +469,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     AppSettings.CurrentCommunicationWrapper.UseCheckSum = false;
                 }
-                else if (command.Length >= 3 && command.Substring(1, 2).Equals("!"))
+                else if (command.Length >= 3 && command.Substring(1, 1).Equals("!"))
                 {
                     CommandHelper.ExecuteSCLCommand("!");
                     txt_Response.AppendText("<!>\r\n");
@@ -536,7 +539,8 @@ namespace ELLATRO.STConfigurator.AppMain
             if (AppSettings.IsRunningScript)
             {
                 // Losing focus stops a running script and marks the window; when it is activated
-                // again the script restarts from its first line.
+                // again the script restarts from its first line, or goes on if its pass has not
+                // ended yet.
                 AppSettings.IsRunningScript = false;
                 HasWindowDeactivated = true;
                 EnableControls(true);
@@ -557,8 +561,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 HasWindowDeactivated = false;
                 EnableControls(false);
                 // ExecuteScript runs inside the Activated handler and only returns once the script
-                // stops.
-                ExecuteScript();
+                // stops. A run still waiting in DoEvents goes on instead of a second one starting.
+                if (!m_IsExecutingScript)
+                    ExecuteScript();
             }
         }
 

@@ -11,6 +11,7 @@ namespace ELLATRO.STConfigurator.AppMain
 		private int INPUT_PULSE_COUNT;
 		private int HARMONICS_ACTIVE_PROFILE;
 		private int HARMONICS_ACTIVE_ADJUSTMENT;
+		private int INPUT_SUBDIVISION;
 		private int harmonicGainValue;
 		private int harmonicPhaseValue;
 		private double m_motorCurrent;
@@ -119,6 +120,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				Close();
 				return;
 			}
+			INPUT_SUBDIVISION = num;
 			// Bit 1 of the subdivision value is forced on by adding 2, which is only correct
 			// because that bit was just seen clear; for example, 4 becomes 6. The new value is
 			// then pre-flashed and saved on the drive.
@@ -194,6 +196,9 @@ namespace ELLATRO.STConfigurator.AppMain
 				// When leaving the phase step, this records the track bar value into the gain
 				// property exposed to callers.
 				harmonicGainValue = valueTrackBar.Value;
+				// Keeps the value-changed handler from sending an H2 gain while the ranges clamp
+				// the value, as bt_next_Click does.
+				internalUpdate = true;
 				state = 3;
 				gb_adjust.Text = Message.STR_ADJUSTMENT_H2_GAIN;
 				button1.Text = Message.STR_BUTTON_FINISH;
@@ -211,6 +216,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				valueTrackBar.SmallChange = 1;
 				valueNumericUpDown.Value = (decimal)HARMONICS_ACTIVE_ADJUSTMENT;
 				valueTrackBar.Value = HARMONICS_ACTIVE_ADJUSTMENT;
+				internalUpdate = false;
 			}
 			else if(state == 3)
 			{
@@ -225,12 +231,12 @@ namespace ELLATRO.STConfigurator.AppMain
 		private void btn_exit_Click(object e, EventArgs o)
 		{
 			// This is shared by Exit and Finish; it returns the drive to torque control and sets
-			// the OK result, which closes the dialog.
+			// the result, which closes the dialog: OK on Finish, Cancel on Exit, whose values are
+			// not all set.
 			CommandHelper.ExecuteSCLCommand(Message.SCL_INFORM_CONTROLMODE_TORQUE);
-			// The subdivision is restored from the input pulse count read at load, not from the
-			// subdivision value queried later in load.
-			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_PULSE_COUNT));
-			DialogResult = DialogResult.OK;
+			// The subdivision read at load is restored.
+			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_SUBDIVISION));
+			DialogResult = e == btn_exit ? DialogResult.Cancel : DialogResult.OK;
 		}
 
 		/// <summary>

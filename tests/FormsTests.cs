@@ -67,6 +67,17 @@ namespace ELLATRO.STConfigurator.Tests
                 Field<Button>(form, "ClearBtn").PerformClick();
 
                 Assert.All(boxes, b => Assert.Equal(SystemColors.Control, b.BackColor));
+
+                // A new alarm shows on Refresh, and the window stays open.
+                CommandHelper.ForceToSCLMode();
+                CommandHelper.ExecuteSCLCommand("FP");
+                CommandHelper.ForceToACLMode();
+                Field<Button>(form, "RefreshBtn").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal(Color.Orange, grid[12, 0].BackColor);
+                m_Drive.Stop();         // no reply: the history shown stays
+                Field<Button>(form, "RefreshBtn").PerformClick();
+                Assert.Equal(Color.Orange, grid[12, 0].BackColor);
                 form.Close();
             }
             Assert.False(AppSettings.IsACLMode);
@@ -79,7 +90,18 @@ namespace ELLATRO.STConfigurator.Tests
             {
                 form.Show();
                 Field<TextBox>(form, "txt_ScriptCommand").Text = "VA5\r\n%100\r\nVA";
-                Field<Button>(form, "btn_Start").PerformClick();
+                using (Timer focus = new Timer { Interval = 20 })
+                {
+                    // The window loses and regains the focus during the run: no second run starts.
+                    focus.Tick += delegate
+                    {
+                        focus.Stop();
+                        Call(form, "ScriptForm_Deactivate", form, EventArgs.Empty);
+                        Call(form, "ScriptForm_Activated", form, EventArgs.Empty);
+                    };
+                    focus.Start();
+                    Field<Button>(form, "btn_Start").PerformClick();
+                }
 
                 string response = Field<TextBox>(form, "txt_Response").Text;
                 Assert.Equal(new[] { "VA5", "%", "VA", "VA=5" }, response.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
@@ -92,13 +114,14 @@ namespace ELLATRO.STConfigurator.Tests
         {
             string err;
             AppSettings.DataRegistersTable = new DataRegisters().GetDataRegistersList(out err);
+            AppSettings.DataRegistersTable.Rows.Add("Pd[1]", "Position error", "Integer");
             using (DataRegisterSelectForm form = new DataRegisterSelectForm())
             {
                 form.Show();
                 ListBox integer = Field<ListBox>(form, "lbDataInteger");
                 ListBox floats = Field<ListBox>(form, "lbDataFloat");
                 Assert.Equal(new[] { "Digital inputs|R1", "Digital outputs|R2" }, Texts(Field<ListBox>(form, "lbDataBinary").Items));
-                Assert.Equal(new[] { "Encoder position|R3", "Commanded position|R4" }, Texts(integer.Items));
+                Assert.Equal(new[] { "Encoder position|R3", "Commanded position|R4", "Position error|Pd[1]" }, Texts(integer.Items));
                 Assert.Equal(new[] { "Bus voltage|R5", "Drive temperature|R6" }, Texts(floats.Items));
 
                 form.RegisterCode = "R4";
@@ -107,6 +130,9 @@ namespace ELLATRO.STConfigurator.Tests
                 floats.SelectedIndex = 1;
                 Assert.Equal(-1, integer.SelectedIndex);
                 Assert.Equal("R6", form.RegisterCode);
+
+                form.RegisterCode = "P[1]";     // the short prefix of "Pd[1]"
+                Assert.Equal(2, integer.SelectedIndex);
             }
         }
 
@@ -132,6 +158,14 @@ namespace ELLATRO.STConfigurator.Tests
                 Assert.Equal(1200, form.HarmonicGain);
                 Assert.Equal(-20, form.HarmonicPhase);
                 Assert.Equal("1200", CommandHelper.ExecuteSCLCommandWithData(AppMain.Message.SCL_CLEAN_CURRENT_HARMONICS, AppMain.Message.SCL_HARMONICS_ACTIVE_PROFILE));
+            }
+
+            // Exit before Finish returns no values.
+            using (WaveformSmoothingWizardForm form = new WaveformSmoothingWizardForm(2))
+            {
+                form.Show();
+                Field<Button>(form, "btn_exit").PerformClick();
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
             }
         }
     }
