@@ -164,6 +164,12 @@ namespace ELLATRO.STConfigurator.Tests
                 }
                 Assert.False(pollingWhileRunning);
                 Assert.True(poll.Enabled);
+
+                // An empty script is refused and polling goes on.
+                Field<TextBox>(script, "txt_ScriptCommand").Text = string.Empty;
+                WithDialogs("OK", () => Field<Button>(script, "btn_Start").PerformClick());
+                Assert.True(poll.Enabled);
+                m_Dialogs.Clear();
             }
 
             WithDialogs("Close", () => Click("btn_Upgrade_M"));
