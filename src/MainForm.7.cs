@@ -607,12 +607,17 @@ namespace ELLATRO.STConfigurator.AppMain
                         else
                         {
                             // Any response other than the default value is retried once after the
-                            // command delay. The lines from the second try are kept whatever its
-                            // result.
+                            // command delay. A second failure is reported and ends the upload, so
+                            // that slot keeps its editor lines.
                             if (response != default(QueryUploadResponse))
                             {
                                 Thread.Sleep(AppSettings.CommandDelay);
                                 response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(i, ref temporarylines, 1500);
+                            }
+                            if (response != QueryUploadResponse.Success)
+                            {
+                                MessageBox.Show(Language.GetMessage(AppEnum.DefinedMessage.DriveDidNotRespond.ToString()), Language.GetMessage(AppEnum.DefinedMessage.Error.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
                             }
                             this.uc_QProgramEditor.SetCommandList(i, temporarylines);
                         }
