@@ -78,7 +78,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // with the previous settings.
                 if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
-                C8vemN1Vkh = true;
+                _motionRunning = true;
 
                 // Only the stop button stays enabled while the move runs. The inputs that shape a
                 // move are locked as well.
@@ -336,7 +336,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // No FP or FL follows here; the E command is the last one sent for this move.
                 if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
-                C8vemN1Vkh = true;
+                _motionRunning = true;
 
                 motion_test.StopHomeButtonEnable = false;
                 motion_test.StartHomeButtonEnable = false;
@@ -395,7 +395,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 // The parameters are sent before the motion command, so the move uses them.
                 if (!ExecuteSCLCommand(msg)) return;
                 //设置门状态
-                C8vemN1Vkh = true;
+                _motionRunning = true;
 
                 // The enable pattern is the same as for the absolute move, so the same stop
                 // handler can undo it.

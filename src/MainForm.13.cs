@@ -120,7 +120,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
             // The flag is set, and the motion controls are locked, only after the final home
             // command was accepted.
-            C8vemN1Vkh = true;
+            _motionRunning = true;
 
             motion_test.StopHomeButtonEnable = true;
             motion_test.StartHomeButtonEnable = false;
@@ -196,10 +196,10 @@ namespace ELLATRO.STConfigurator.AppMain
         private void FirmwareDownload_ClickHandler(object sender, EventArgs e)
         {
             t_Send.Stop();
-            fb8exPnfEG = true;
+            _skipStatusTick = true;
             FirmwareDownloaderForm formFirmwareDownloader = new FirmwareDownloaderForm();
             formFirmwareDownloader.ShowDialog();
-            fb8exPnfEG = false;
+            _skipStatusTick = false;
             t_Send.Start();
         }
 
@@ -262,18 +262,18 @@ namespace ELLATRO.STConfigurator.AppMain
         private void chkAutoExecuteQProgram_Click(object sender, EventArgs e)
         {
             // Multiple call of this CheckBox.Click event handler
-            if (this.V7teT3lFrC)
+            if (this._autoExecuteClickBusy)
             {
                 return;
             }
-            this.V7teT3lFrC = true;
+            this._autoExecuteClickBusy = true;
 
             if (ucSCLControlMode.AutoExecuteQProgram != cb_AutoExecuteQProgram.Checked)
             {
                 ucSCLControlMode.AutoExecuteQProgram = cb_AutoExecuteQProgram.Checked;
             }
 
-            this.V7teT3lFrC = false;
+            this._autoExecuteClickBusy = false;
         }
 
      

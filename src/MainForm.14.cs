@@ -390,7 +390,7 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
         /// <summary>
-        /// Grid index 1..4 maps to A1He5R672Z[0..3]. Any other index opens the dialog at 0 and
+        /// Grid index 1..4 maps to _inputFilters[0..3]. Any other index opens the dialog at 0 and
         /// stores nothing.
         /// </summary>
         private void txtInput_Click(object sender, IndexEventArgs e)
@@ -398,19 +398,19 @@ namespace ELLATRO.STConfigurator.AppMain
             int parameter = 0;
             if (e.Index == 1)
             {
-                parameter = A1He5R672Z[0];
+                parameter = _inputFilters[0];
             }
             else if (e.Index == 2)
             {
-                parameter = A1He5R672Z[1];
+                parameter = _inputFilters[1];
             }
             else if (e.Index == 3)
             {
-                parameter = A1He5R672Z[2];
+                parameter = _inputFilters[2];
             }
             else if (e.Index == 4)
             {
-                parameter = A1He5R672Z[3];
+                parameter = _inputFilters[3];
             }
 
             NumberInputForm frmInput = new NumberInputForm();
@@ -425,20 +425,20 @@ namespace ELLATRO.STConfigurator.AppMain
                 parameter = frmInput.Value;
                 if (e.Index == 1)
                 {
-                    A1He5R672Z[0] = parameter;
+                    _inputFilters[0] = parameter;
                 }
                 else if (e.Index == 2)
                 {
-                    A1He5R672Z[1] = parameter;
+                    _inputFilters[1] = parameter;
                 }
 
                 if (e.Index == 3)
                 {
-                    A1He5R672Z[2] = parameter;
+                    _inputFilters[2] = parameter;
                 }
                 else if (e.Index == 4)
                 {
-                    A1He5R672Z[3] = parameter;
+                    _inputFilters[3] = parameter;
                 }
             }
         }

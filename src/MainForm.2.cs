@@ -98,8 +98,8 @@ namespace ELLATRO.STConfigurator.AppMain
                             value2 = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(ComProtocalM.CmdM22, 50);
                             if (Regex.IsMatch(value2, @"[vV].+#"))
                             {
-                                STneGxsmpR = true;
-                                ShceHCfOAd = false;
+                                _linkSettingsDetected = true;
+                                _identificationFrameReceived = false;
                                 break;
                             }
                             System.Threading.Thread.Sleep(1);
@@ -109,8 +109,8 @@ namespace ELLATRO.STConfigurator.AppMain
                         value2 = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(ComProtocalM.CmdM22, 50);
                         if (Regex.IsMatch(value2, @"[vV].+#"))
                         {
-                            STneGxsmpR = true;
-                            ShceHCfOAd = false;
+                            _linkSettingsDetected = true;
+                            _identificationFrameReceived = false;
                             break;
                         }
                         System.Threading.Thread.Sleep(10);
@@ -154,8 +154,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
                 if (Regex.IsMatch(value2, @"[vV].+#"))
                 {
-                    STneGxsmpR = true;
-                    ShceHCfOAd = false;
+                    _linkSettingsDetected = true;
+                    _identificationFrameReceived = false;
                 }
             }
             catch
@@ -254,20 +254,20 @@ namespace ELLATRO.STConfigurator.AppMain
             // A frame is 10 bytes: 255 and 200 as a header, then 7 data bytes, with byte 9 holding
             // the CRC8 of bytes 0 to 8. Leading bytes are dropped one at a time until the buffer
             // starts with a header whose CRC matches, or until fewer than 10 bytes remain. The
-            // method works on kDoeSr2ESN directly and does not read its argument.
-            while (kDoeSr2ESN.Count >= 10)
+            // method works on _receiveFrameBuffer directly and does not read its argument.
+            while (_receiveFrameBuffer.Count >= 10)
             {
-                if (kDoeSr2ESN[0] == 255 && kDoeSr2ESN[1] == 200)
+                if (_receiveFrameBuffer[0] == 255 && _receiveFrameBuffer[1] == 200)
                 {
-                    b = CRC8.CalculateCRC(kDoeSr2ESN.ToArray(), 0, 9);
-                    if (kDoeSr2ESN[9] != b)
+                    b = CRC8.CalculateCRC(_receiveFrameBuffer.ToArray(), 0, 9);
+                    if (_receiveFrameBuffer[9] != b)
                     {
-                        kDoeSr2ESN.RemoveAt(0);
+                        _receiveFrameBuffer.RemoveAt(0);
                         continue;
                     }
                     break;
                 }
-                kDoeSr2ESN.RemoveAt(0);
+                _receiveFrameBuffer.RemoveAt(0);
             }
         }
 
@@ -279,36 +279,36 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 return;
             }
-            kDoeSr2ESN.AddRange(buf);
-            SynchronizeReceiveBuffer(kDoeSr2ESN);
+            _receiveFrameBuffer.AddRange(buf);
+            SynchronizeReceiveBuffer(_receiveFrameBuffer);
             // The header is checked again because the sync loop can exit with fewer than 10 bytes
             // left, which means no complete frame has arrived yet.
-            if (kDoeSr2ESN.Count >= 10 && kDoeSr2ESN[0] == 255 && kDoeSr2ESN[1] == 200)
+            if (_receiveFrameBuffer.Count >= 10 && _receiveFrameBuffer[0] == 255 && _receiveFrameBuffer[1] == 200)
             {
                 // The timer stays stopped while the frame is handled, and restarts only after
                 // CmdM2 is sent and a 200 ms wait.
                 t_Send.Stop();
-                fb8exPnfEG = true;
+                _skipStatusTick = true;
                 TimeHelper.Delay(400, false);
                 // Bytes 2 and 3 form a big-endian 16-bit value. For example, 0x01 and 0x2C give
                 // 1*256+44 = 300.
-                _modelNoIDForFind = kDoeSr2ESN[2] * 256 + kDoeSr2ESN[3];
-                _subModelNoIDForFind = kDoeSr2ESN[4];
-                DGteK85r5S = ByteHelper.Bytes2String(kDoeSr2ESN.ToArray(), 5, 1);
+                _modelNoIDForFind = _receiveFrameBuffer[2] * 256 + _receiveFrameBuffer[3];
+                _subModelNoIDForFind = _receiveFrameBuffer[4];
+                _rs485AddressForFind = ByteHelper.Bytes2String(_receiveFrameBuffer.ToArray(), 5, 1);
                 // The drive's address is adopted only when the user left the RS485 address blank
                 // and byte 4 is 1 or 2. An address the user entered is never overwritten.
                 if (uc_CommunicationSettingsMSeries.RS485Address.Trim().Length == 0 && (_subModelNoIDForFind == 1 || _subModelNoIDForFind == 2))
                 {
-                    AppSettings.CurrentCommunicationWrapper.RS485Address = DGteK85r5S;
+                    AppSettings.CurrentCommunicationWrapper.RS485Address = _rs485AddressForFind;
                 }
                 m_DriveVersion = string.Empty;
                 AppSettings.CurrentCommunicationWrapper.SendACLCommand(ComProtocalM.CmdM2);
-                ShceHCfOAd = true;
+                _identificationFrameReceived = true;
                 System.Threading.Thread.Sleep(200);
                 t_Send.Start();
                 // The handled frame is removed, so the next call starts at whatever bytes followed
                 // it.
-                kDoeSr2ESN.RemoveRange(0, 10);
+                _receiveFrameBuffer.RemoveRange(0, 10);
             }
         }
 

@@ -92,10 +92,10 @@ namespace ELLATRO.STConfigurator.AppMain
             AppSettings.CurrentConfigDataInfo.LoadInertia_NR = configData.LoadInertia_NR;
             AppSettings.CurrentConfigDataInfo.LoadInertiaUnit_ID = configData.LoadInertiaUnit_ID;
             AppSettings.CurrentConfigDataInfo.InertiaRatio_NR = configData.InertiaRatio_NR;
-            A1He5R672Z[0] = configData.InputFilter1;
-            A1He5R672Z[1] = configData.InputFilter2;
-            A1He5R672Z[2] = configData.InputFilter3;
-            A1He5R672Z[3] = configData.InputFilter4;
+            _inputFilters[0] = configData.InputFilter1;
+            _inputFilters[1] = configData.InputFilter2;
+            _inputFilters[2] = configData.InputFilter3;
+            _inputFilters[3] = configData.InputFilter4;
             nud_MaxAccelViewer.Value = configData.MaxAccel_NR;
             
             // The assignment expression stores RunningCurrent_NR in the settings and puts the same
@@ -449,18 +449,18 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // The combo box is rebound only when the enum type changes. Rebinding to the same
                 // type would throw away the user's selection.
-                if (qhXe7m4VFG != typeof(AppEnum.WorkModeForC))
+                if (_boundWorkModeType != typeof(AppEnum.WorkModeForC))
                 {
-                    qhXe7m4VFG = typeof(AppEnum.WorkModeForC);
+                    _boundWorkModeType = typeof(AppEnum.WorkModeForC);
                     ComboBoxHelper.BindComboBox(this.cmb_ControlMode, typeof(AppEnum.WorkModeForC));
                     isResetComboboxItem = true;
                 }
             }
             else
             {
-                if (qhXe7m4VFG != typeof(AppEnum.WorkModeForModbus))
+                if (_boundWorkModeType != typeof(AppEnum.WorkModeForModbus))
                 {
-                    qhXe7m4VFG = typeof(AppEnum.WorkModeForModbus);
+                    _boundWorkModeType = typeof(AppEnum.WorkModeForModbus);
                     ComboBoxHelper.BindComboBox(this.cmb_ControlMode, typeof(AppEnum.WorkModeForModbus));
                     isResetComboboxItem = true;
                 }

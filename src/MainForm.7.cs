@@ -40,7 +40,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 btn_Upload_M.Enabled = false;
                 t_Send.Stop();
 
-                fb8exPnfEG = true;
+                _skipStatusTick = true;
                 string message = string.Empty;
                 string caption = string.Empty;
                 string revision = string.Empty;
@@ -177,7 +177,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 prb_DriveFirmwareInstallProcess.Minimum = 0;
                 prb_DriveFirmwareInstallProcess.Maximum = 100;
                 t_Send.Stop();
-                fb8exPnfEG = true;
+                _skipStatusTick = true;
 
                 Thread.Sleep(50);
 
@@ -287,7 +287,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 t_Send.Stop();
 
-                fb8exPnfEG = true;
+                _skipStatusTick = true;
 
                 // The factory-default load is an ACL command, so ACL mode is forced before it is
                 // sent.
@@ -325,7 +325,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             t_Send.Stop();
 
-            fb8exPnfEG = true;
+            _skipStatusTick = true;
 
             if (!AppSettings.IsACLMode)
             {
@@ -432,7 +432,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
 
                 t_Send.Stop();
-                fb8exPnfEG = true;
+                _skipStatusTick = true;
 
                 string revision = string.Empty;
                 Thread.Sleep(50);
@@ -547,16 +547,16 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     CommandHelper.ForceToSCLMode();
                 }
-                I0OeJIdEuO = ConstStrings.CmdStoGetIOState;
-                yYOeEssfYo = ConstStrings.CmdStoIOState_In1;
+                _statusCommand = ConstStrings.CmdStoGetIOState;
+                _statusReplyPrefix = ConstStrings.CmdStoIOState_In1;
                 // The state query is tried at most twice. A reply of "1" selects decimal format
                 // and "-1" selects hex, and any other reply leaves AppSettings.m_IsHexFormat
                 // unchanged.
                 for (int i = 0; i < 2; i++)
                 {
-                    string str = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                    string str = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                     Thread.Sleep(1);
-                    Yfve4P6vm1 = str;
+                    _statusReply = str;
                     if (str.Length >= 1)
                     {
                         if (str.Equals("1") || str.Equals("-1"))

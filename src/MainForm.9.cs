@@ -29,20 +29,20 @@ namespace ELLATRO.STConfigurator.AppMain
 
             try
             {
-                // E0WelR4b0y stays true while this tick runs and is cleared again in finally,
-                // whichever way the method exits.
-                E0WelR4b0y = true;
+                // _statusTickRunning stays true while this tick runs and is cleared again in
+                // finally, whichever way the method exits.
+                _statusTickRunning = true;
 
                 if (!_driveFindStatus)
                 {
                     if (AppSettings.CurrentCommunicationWrapper.CommunicationType == CommunicationType.SerialPort)
                     {
-                        // ShceHCfOAd and STneGxsmpR choose between two serial reconnect paths.
-                        // Each flag is cleared first, so the path runs once per setting even when
-                        // it returns early.
-                        if (ShceHCfOAd)
+                        // _identificationFrameReceived and _linkSettingsDetected choose between two
+                        // serial reconnect paths. Each flag is cleared first, so the path runs once
+                        // per setting even when it returns early.
+                        if (_identificationFrameReceived)
                         {
-                            ShceHCfOAd = false;
+                            _identificationFrameReceived = false;
                             // Waits before stopping m_ReconnectThread so that work it already has in
                             // progress can end by itself.
                             ELLATRO.Utility.TimeHelper.Delay(1000, false);
@@ -87,7 +87,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 if (!_driveFindStatus)
                                 {
                                     ShowConnectionFailed();
-                                    E0WelR4b0y = false;
+                                    _statusTickRunning = false;
                                     t_Send.Start();
                                     return;
                                 }
@@ -110,9 +110,9 @@ namespace ELLATRO.STConfigurator.AppMain
                                 return;
                             }
                         }
-                        else if (STneGxsmpR)
+                        else if (_linkSettingsDetected)
                         {
-                            STneGxsmpR = false;
+                            _linkSettingsDetected = false;
 
                             CheckConnection();
                             // This path makes no wait and does not abort a thread before checking;
@@ -120,7 +120,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             if (!_driveFindStatus)
                             {
                                 t_Send.Start();
-                                E0WelR4b0y = false;
+                                _statusTickRunning = false;
                                 return;
                             }
 
@@ -135,7 +135,7 @@ namespace ELLATRO.STConfigurator.AppMain
                                 if (!_driveFindStatus)
                                 {
                                     ShowConnectionFailed();
-                                    E0WelR4b0y = false;
+                                    _statusTickRunning = false;
                                     t_Send.Start();
                                     return;
                                 }
@@ -204,11 +204,11 @@ namespace ELLATRO.STConfigurator.AppMain
                     }
                 }
 
-                // fb8exPnfEG is checked between steps. When it is set, the rest of this tick is
+                // _skipStatusTick is checked between steps. When it is set, the rest of this tick is
                 // skipped once and the flag is cleared.
-                if (fb8exPnfEG)
+                if (_skipStatusTick)
                 {
-                    fb8exPnfEG = false;
+                    _skipStatusTick = false;
                     return;
                 }
 
@@ -220,19 +220,19 @@ namespace ELLATRO.STConfigurator.AppMain
                 #region Alarm
 
                 int nAlarmCode = 0;
-                I0OeJIdEuO = StringTable.Get(8840);
-                yYOeEssfYo = StringTable.Get(8848);
+                _statusCommand = StringTable.Get(8840);
+                _statusReplyPrefix = StringTable.Get(8848);
 
-                string strAlarm = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                string strAlarm = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                 System.Threading.Thread.Sleep(1);
-                Yfve4P6vm1 = strAlarm;
+                _statusReply = strAlarm;
 
                 // An empty reply is retried once. A second empty reply is treated as a lost
                 // connection.
                 if (strAlarm.Length == 0)
                 {
-                    strAlarm = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
-                    Yfve4P6vm1 = strAlarm;
+                    strAlarm = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
+                    _statusReply = strAlarm;
 
                     if (strAlarm.Length == 0)
                     {
@@ -246,9 +246,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 // fault and warning shows as clear.
                 int.TryParse(strAlarm, NumberStyles.HexNumber, null, out nAlarmCode);
 
-                if (fb8exPnfEG)
+                if (_skipStatusTick)
                 {
-                    fb8exPnfEG = false;
+                    _skipStatusTick = false;
                     return;
                 }
 
@@ -299,9 +299,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     }
                 }
 
-                if (fb8exPnfEG)
+                if (_skipStatusTick)
                 {
-                    fb8exPnfEG = false;
+                    _skipStatusTick = false;
                     return;
                 }
 
@@ -313,8 +313,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 // replies are read.
                 AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
-                I0OeJIdEuO = StringTable.Get(8724);
-                yYOeEssfYo = StringTable.Get(8732);
+                _statusCommand = StringTable.Get(8724);
+                _statusReplyPrefix = StringTable.Get(8732);
 
                 bool bFormatReceived = false;
 
@@ -322,9 +322,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 // retried and then treated as a lost connection.
                 for (int i = 0; i < 2; i++)
                 {
-                    string strFormat = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                    string strFormat = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                     System.Threading.Thread.Sleep(1);
-                    Yfve4P6vm1 = strFormat;
+                    _statusReply = strFormat;
 
                     if (strFormat.Length >= 1
                         && (strFormat.Equals(StringTable.Get(966)) || strFormat.Equals(StringTable.Get(972))))
@@ -344,9 +344,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     return;
                 }
 
-                if (fb8exPnfEG)
+                if (_skipStatusTick)
                 {
-                    fb8exPnfEG = false;
+                    _skipStatusTick = false;
                     return;
                 }
 
@@ -354,12 +354,12 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 #region Drive Status
 
-                I0OeJIdEuO = StringTable.Get(8918);
-                yYOeEssfYo = StringTable.Get(8926);
+                _statusCommand = StringTable.Get(8918);
+                _statusReplyPrefix = StringTable.Get(8926);
 
-                string strStatus = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                string strStatus = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                 System.Threading.Thread.Sleep(1);
-                Yfve4P6vm1 = strStatus;
+                _statusReply = strStatus;
 
                 // A reply shorter than four characters, or one that holds the marker text, leaves
                 // the status display as it was for this tick.
@@ -407,10 +407,10 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
 
-                    // Runs once, when bit 4 (16) is clear and C8vemN1Vkh is set. It renames row 4
-                    // and re-enables the motion buttons, then clears C8vemN1Vkh so the block does
+                    // Runs once, when bit 4 (16) is clear and _motionRunning is set. It renames row 4
+                    // and re-enables the motion buttons, then clears _motionRunning so the block does
                     // not repeat.
-                    if ((nStatusCode & 16) != 16 && C8vemN1Vkh)
+                    if ((nStatusCode & 16) != 16 && _motionRunning)
                     {
                         uc_DriveStatusList.SetItemName(4, StringTable.Get(8942));
                         Language.SetLanguage(uc_DriveStatusList);
@@ -426,7 +426,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         motion_test.CWJogButtonEnable = true;
                         motion_test.CCWJogButtonEnable = true;
 
-                        C8vemN1Vkh = false;
+                        _motionRunning = false;
                     }
                 }
 
@@ -474,9 +474,9 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_QProgramEditor.SetCurrentQueueNumber(uc_QProgramEditor.CurrentSegment, 0);
                 }
 
-                if (fb8exPnfEG)
+                if (_skipStatusTick)
                 {
-                    fb8exPnfEG = false;
+                    _skipStatusTick = false;
                     return;
                 }
 
@@ -489,12 +489,12 @@ namespace ELLATRO.STConfigurator.AppMain
                 if (tab_Alarm.SelectedIndex == 0)
                 {
                     int nInputCode = 0;
-                    I0OeJIdEuO = StringTable.Get(9020);
-                    yYOeEssfYo = StringTable.Get(9028);
+                    _statusCommand = StringTable.Get(9020);
+                    _statusReplyPrefix = StringTable.Get(9028);
 
-                    string strInput = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                    string strInput = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                     System.Threading.Thread.Sleep(1);
-                    Yfve4P6vm1 = strInput;
+                    _statusReply = strInput;
 
                     // The reply is a binary string of at least eight characters. Convert.ToInt32
                     // throws on any other digit, and the catch below logs it.
@@ -503,9 +503,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         nInputCode = Convert.ToInt32(strInput, 2);
                     }
 
-                    if (fb8exPnfEG)
+                    if (_skipStatusTick)
                     {
-                        fb8exPnfEG = false;
+                        _skipStatusTick = false;
                         return;
                     }
 
@@ -526,19 +526,19 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
 
-                    if (fb8exPnfEG)
+                    if (_skipStatusTick)
                     {
-                        fb8exPnfEG = false;
+                        _skipStatusTick = false;
                         return;
                     }
 
                     int nOutputCode = 0;
-                    I0OeJIdEuO = StringTable.Get(9038);
-                    yYOeEssfYo = StringTable.Get(9046);
+                    _statusCommand = StringTable.Get(9038);
+                    _statusReplyPrefix = StringTable.Get(9046);
 
-                    string strOutput = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(I0OeJIdEuO, yYOeEssfYo);
+                    string strOutput = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(_statusCommand, _statusReplyPrefix);
                     System.Threading.Thread.Sleep(1);
-                    Yfve4P6vm1 = strOutput;
+                    _statusReply = strOutput;
 
                     if (strOutput.Length >= 8 && !strOutput.Contains(StringTable.Get(8936)))
                     {
@@ -561,9 +561,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
                     }
 
-                    if (fb8exPnfEG)
+                    if (_skipStatusTick)
                     {
-                        fb8exPnfEG = false;
+                        _skipStatusTick = false;
                         return;
                     }
                 }
@@ -589,7 +589,7 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // Logs the last command and the last reply that were sent or received before the
                 // failure. Finally clears both afterwards.
-                AppSettings.Log.Error(string.Format(StringTable.Get(9056), I0OeJIdEuO, Yfve4P6vm1, ex.Message));
+                AppSettings.Log.Error(string.Format(StringTable.Get(9056), _statusCommand, _statusReply, ex.Message));
             }
             finally
             {
@@ -623,10 +623,10 @@ namespace ELLATRO.STConfigurator.AppMain
                     t_Send.Interval = 200;
                 }
 
-                E0WelR4b0y = false;
-                I0OeJIdEuO = string.Empty;
-                yYOeEssfYo = string.Empty;
-                Yfve4P6vm1 = string.Empty;
+                _statusTickRunning = false;
+                _statusCommand = string.Empty;
+                _statusReplyPrefix = string.Empty;
+                _statusReply = string.Empty;
 
                 t_Send.Start();
             }

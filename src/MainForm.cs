@@ -133,28 +133,28 @@ namespace ELLATRO.STConfigurator.AppMain
         private int _previousModelNo = 0;
         private int _previusSubModelNo = 0;
         // RS-485 address character of the drive's identification frame
-        private string DGteK85r5S = string.Empty;
+        private string _rs485AddressForFind = string.Empty;
         // bytes received and not yet taken as an identification frame
-        private List<byte> kDoeSr2ESN = new List<byte>();
+        private List<byte> _receiveFrameBuffer = new List<byte>();
         // a foreground exchange with the drive ends the status tick that is running
-        private bool fb8exPnfEG = false;
+        private bool _skipStatusTick = false;
         // true while a status tick runs
-        private bool E0WelR4b0y = false;
+        private bool _statusTickRunning = false;
         // set by the reconnect probe and by an identification frame; the next tick reconnects
-        private bool STneGxsmpR = false;
-        private bool ShceHCfOAd = false;
+        private bool _linkSettingsDetected = false;
+        private bool _identificationFrameReceived = false;
         // true while a move or homing runs; the status tick re-enables the motion buttons
-        private bool C8vemN1Vkh = false;
+        private bool _motionRunning = false;
         // re-entry guard of the auto-execute check box
-        private bool V7teT3lFrC = false;
+        private bool _autoExecuteClickBusy = false;
         // status query of the tick, its reply prefix and its reply (logged on error)
-        private string I0OeJIdEuO = string.Empty;
-        private string yYOeEssfYo = string.Empty;
-        private string Yfve4P6vm1 = string.Empty;
+        private string _statusCommand = string.Empty;
+        private string _statusReplyPrefix = string.Empty;
+        private string _statusReply = string.Empty;
         // input filter values 1..4
-        private int[] A1He5R672Z = new int[4];
+        private int[] _inputFilters = new int[4];
         // enum type bound to cmb_ControlMode
-        private Type qhXe7m4VFG = null;
+        private Type _boundWorkModeType = null;
         // set while controls are changed by code, so their handlers do nothing
         private bool modeUserChanged = false;
         private bool _DoingRefresh = false;

@@ -239,10 +239,10 @@ namespace ELLATRO.STConfigurator.AppMain
             configDataInfo.BrakeEngage_NR = Convert.ToInt32(AppSettings.BrakeEngage);
             configDataInfo.PulseMode_NR = (byte)0;
             configDataInfo.Dir1_YN = false;
-            configDataInfo.InputFilter1 = A1He5R672Z[0];
-            configDataInfo.InputFilter2 = A1He5R672Z[1];
-            configDataInfo.InputFilter3 = A1He5R672Z[2];
-            configDataInfo.InputFilter4 = A1He5R672Z[3];
+            configDataInfo.InputFilter1 = _inputFilters[0];
+            configDataInfo.InputFilter2 = _inputFilters[1];
+            configDataInfo.InputFilter3 = _inputFilters[2];
+            configDataInfo.InputFilter4 = _inputFilters[3];
 
             // Everything inside this try is best effort. If a control value fails to convert or
             // cast, the rest of the block is skipped, the fields keep whatever was set so far, and

@@ -120,7 +120,7 @@ namespace ELLATRO.STConfigurator.Tests
             Assert.Equal("107A030A", Terminal("VER"));
             // The link search sends no probe on Ethernet, so it finds nothing there.
             Call(m_Form, "DetectCommunicationSettings");
-            Assert.False(Field<bool>(m_Form, "STneGxsmpR"));
+            Assert.False(Field<bool>(m_Form, "_linkSettingsDetected"));
 
             // The revision the identification shows (the tick clears it again).
             Call(m_Form, "CheckConnection");
