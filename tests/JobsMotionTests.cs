@@ -14,7 +14,7 @@ using static ELLATRO.STConfigurator.Tests.TestHelper;
 namespace ELLATRO.STConfigurator.Tests
 {
     /// <summary>
-    /// Motion test, Q programmer and multiple outputs (J12, J17, J23) through the main window, against the drive stand-in.
+    /// Motion test, Q programmer and multiple outputs through the main window, against the drive stand-in.
     /// </summary>
     [Collection("Drive link")]
     public class JobsMotionTests : MainFormTestBase

@@ -20,7 +20,7 @@ namespace ELLATRO.STConfigurator.Tests
     }
 
     /// <summary>
-    /// The language switch (J19): the main window's menu, every open window, and the preference the
+    /// The language switch: the main window's menu, every open window, and the preference the
     /// next start reads.
     /// </summary>
     [Collection("Language")]

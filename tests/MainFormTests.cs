@@ -7,7 +7,7 @@ using Xunit;
 namespace ELLATRO.STConfigurator.Tests
 {
     /// <summary>
-    /// The start of the program (J1): the main window as Program.Main opens it, against the drive stand-in.
+    /// The start of the program: the main window as Program.Main opens it, against the drive stand-in.
     /// </summary>
     [Collection("Drive link")]
     public class MainFormTests : MainFormTestBase

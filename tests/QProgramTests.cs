@@ -8,7 +8,7 @@ using Xunit;
 namespace ELLATRO.STConfigurator.Tests
 {
     /// <summary>
-    /// The Q program editor (job J17): files, line check and segment buttons.
+    /// The Q program editor: files, line check and segment buttons.
     /// </summary>
     public class QProgramTests
     {
