@@ -2158,7 +2158,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.Name = "Introduction";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "新一代产品调试软件";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.absSettingForm_closing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
 			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.pnl_LogoContainer.ResumeLayout(false);
 			this.pnl_LogoContainer.PerformLayout();

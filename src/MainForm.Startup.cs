@@ -477,7 +477,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// are saved first, then polling stops and the link closes. A failure in either step is
         /// logged and does not block exit.
         /// </summary>
-        private void absSettingForm_closing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             string strError = string.Empty;
             if (_IsProjectDataDirty)
