@@ -17,7 +17,7 @@ namespace ELLATRO.STConfigurator.Tests
     /// Motion test, Q programmer and multiple outputs through the main window, against the drive stand-in.
     /// </summary>
     [Collection("Drive link")]
-    public class JobsMotionTests : MainFormTestBase
+    public class MotionTests : MainFormTestBase
     {
         /// <summary>
         /// Clicks a control (or its child of that name) as the user does. (The status tick, which cannot identify
@@ -135,7 +135,7 @@ namespace ELLATRO.STConfigurator.Tests
             string text = null;
             Assert.Equal(new[] { "SO1L", "WT0.2" }, editor.GetCommandList(2, ref text));
 
-            string file = Path.Combine(Path.GetTempPath(), "JobsMotionTests.qpg");
+            string file = Path.Combine(Path.GetTempPath(), "MotionTests.qpg");
             File.Delete(file);
             Answering(file, () => Click(pages.TabPages[1], "btn_Save"));
             pages.SelectedIndex = 4;

@@ -19,7 +19,7 @@ namespace ELLATRO.STConfigurator.Tests
     /// here through their Click event.
     /// </summary>
     [Collection("Drive link")]
-    public class JobsConnectionTests : MainFormTestBase
+    public class ConnectionTests : MainFormTestBase
     {
         private readonly List<string> m_Dialogs = new List<string>();
 
