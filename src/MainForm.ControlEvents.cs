@@ -247,7 +247,7 @@ namespace ELLATRO.STConfigurator.AppMain
             _IsProjectDataDirty = true;
         }
 
-        private void nud_Accel_SelectedIndexChanged2(object sender, EventArgs e)
+        private void willcard_Department2_ValueChanged(object sender, EventArgs e)
         {
 
             if (_DoingRefresh)
@@ -342,7 +342,7 @@ namespace ELLATRO.STConfigurator.AppMain
             ExecuteSCLCommand(string.Format("SO{0}L", index + 1));
         }
 
-        private void cmb_ComPort_Click(object sender, EventArgs e)
+        private void uc_CommunicationSettingsMSeries_RS485AddressChanged(object sender, EventArgs e)
         {
             if (_DoingRefresh == true)
                 return;
@@ -525,7 +525,7 @@ namespace ELLATRO.STConfigurator.AppMain
         }
 
 
-        private void uc_4x3y_InputOptionChanged(object sender, EventArgs e)
+        private void uc_InputOption1_ValueChangedEvent(object sender, EventArgs e)
         {
             // The project is marked changed before the refresh check, so refreshes driven by code
             // also set the dirty flag.

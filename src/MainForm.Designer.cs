@@ -283,7 +283,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_CommunicationSettingsMSeries.Size = new System.Drawing.Size(145, 50);
 			this.uc_CommunicationSettingsMSeries.TabIndex = 38;
 			this.uc_CommunicationSettingsMSeries.SerialPortChanged += new System.EventHandler(this.cmb_ComPort_SelectedIndexChanged);
-			this.uc_CommunicationSettingsMSeries.RS485AddressChanged += new System.EventHandler(this.cmb_ComPort_Click);
+			this.uc_CommunicationSettingsMSeries.RS485AddressChanged += new System.EventHandler(this.uc_CommunicationSettingsMSeries_RS485AddressChanged);
 			// 
 			// uc_DriveSelection
 			// 
@@ -696,7 +696,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.willcard_Department2.Size = new System.Drawing.Size(72, 22);
 			this.willcard_Department2.TabIndex = 133;
 			this.willcard_Department2.Value = 20000D;
-			this.willcard_Department2.ValueChanged += new System.EventHandler(this.nud_Accel_SelectedIndexChanged2);
+			this.willcard_Department2.ValueChanged += new System.EventHandler(this.willcard_Department2_ValueChanged);
 			// 
 			// lbl_Willcard_Department2
 			// 
@@ -921,8 +921,8 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.uc_IOSettings.TachOutOption1 = null;
 			this.uc_IOSettings.TachOutOption2 = null;
 			this.uc_IOSettings.TachOutOption3 = null;
-			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_4x3y_InputOptionChanged);
-			this.uc_IOSettings.InputOption2Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
+			this.uc_IOSettings.InputOption1Changed += new System.EventHandler(this.uc_InputOption1_ValueChangedEvent);
+			this.uc_IOSettings.InputOption2Changed += new System.EventHandler(this.uc_InputOption2_ValueChangedEvent);
 			this.uc_IOSettings.InputOption3Changed += new System.EventHandler(this.uc_InputOption3_ValueChangedEvent);
 			this.uc_IOSettings.InputOption4Changed += new System.EventHandler(this.uc_InputOption4_ValueChangedEvent);
 			this.uc_IOSettings.InputFilterClick += new ELLATRO.WinControl.IndexEventHandler.InputFilterClickEventHandler(this.txtInput_Click);
@@ -987,7 +987,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_QProgram_SetPassword.TabIndex = 120;
 			this.btn_QProgram_SetPassword.Text = "Set Password";
 			this.btn_QProgram_SetPassword.UseVisualStyleBackColor = false;
-			this.btn_QProgram_SetPassword.Click += new System.EventHandler(this.cmd_EditorSwitch_Click);
+			this.btn_QProgram_SetPassword.Click += new System.EventHandler(this.SetPassword_Click);
 			// 
 			// cb_AutoExecuteQProgram
 			// 
@@ -1431,7 +1431,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.btn_SetPassword.Name = "btn_SetPassword";
 			this.btn_SetPassword.Size = new System.Drawing.Size(191, 22);
 			this.btn_SetPassword.Text = "Set Password";
-			this.btn_SetPassword.Click += new System.EventHandler(this.cmd_EditorSwitch_Click);
+			this.btn_SetPassword.Click += new System.EventHandler(this.SetPassword_Click);
 			// 
 			// ToolStripSeparator8
 			// 
@@ -2129,9 +2129,9 @@ namespace ELLATRO.STConfigurator.AppMain
 			this.grd_DataRegister.StyleInfo = resources.GetString("grd_DataRegister.StyleInfo");
 			this.grd_DataRegister.TabIndex = 2;
 			this.grd_DataRegister.TreeColor = System.Drawing.Color.DarkGray;
-			this.grd_DataRegister.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.fgrInitializationValue_BeforeEdit);
-			this.grd_DataRegister.CellButtonClick += new C1.Win.C1FlexGrid.RowColEventHandler(this.fgrInitializationValue_SetupEditor);
-			this.grd_DataRegister.ValidateEdit += new C1.Win.C1FlexGrid.ValidateEditEventHandler(this.fgrInitializationValue_ValidateEdit);
+			this.grd_DataRegister.BeforeEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.grd_DataRegister_BeforeEdit);
+			this.grd_DataRegister.CellButtonClick += new C1.Win.C1FlexGrid.RowColEventHandler(this.grd_DataRegister_CellButtonClick);
+			this.grd_DataRegister.ValidateEdit += new C1.Win.C1FlexGrid.ValidateEditEventHandler(this.grd_DataRegister_ValidateEdit);
 			// 
 			// tabPage3
 			// 

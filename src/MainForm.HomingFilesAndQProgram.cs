@@ -655,7 +655,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// Z sends the entered password and E follows it. The 500 ms wait gives the drive time to
         /// act before the UI continues.
         /// </summary>
-        private void cmd_EditorSwitch_Click(object sender, EventArgs e)
+        private void SetPassword_Click(object sender, EventArgs e)
         {
             PasswordInputForm frmPIF = new PasswordInputForm();
             if (frmPIF.ShowDialog() == DialogResult.OK)

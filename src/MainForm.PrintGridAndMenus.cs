@@ -307,7 +307,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         }
 
-        private void fgrInitializationValue_SetupEditor(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
+        private void grd_DataRegister_CellButtonClick(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             if (e.Col == 1)
             {
@@ -346,7 +346,7 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// Columns 0 and 2 can't be edited in place. Column 0 is set through the register dialog.
         /// </summary>
-        private void fgrInitializationValue_BeforeEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
+        private void grd_DataRegister_BeforeEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             if (e.Col == 0 || e.Col == 2)
             {
@@ -354,12 +354,12 @@ namespace ELLATRO.STConfigurator.AppMain
             }
         }
 
-        private void fgrInitializationValue_ValidateEdit(object sender, C1.Win.C1FlexGrid.ValidateEditEventArgs e)
+        private void grd_DataRegister_ValidateEdit(object sender, C1.Win.C1FlexGrid.ValidateEditEventArgs e)
         {
             if (e.Col == 1)
             {
                 // Typing in column 1 is undone, so that column only changes through the dialog in
-                // SetupEditor.
+                // grd_DataRegister_CellButtonClick.
                 if (this.grd_DataRegister.EditText != this.grd_DataRegister.Text)
                 {
                     e.Cancel = true;

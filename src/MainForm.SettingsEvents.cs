@@ -20,7 +20,7 @@ namespace ELLATRO.STConfigurator.AppMain
     {
         #region Events
 
-        void uc_InputOption1_ValueChangedEvent(object o1, EventArgs o2)
+        void uc_InputOption2_ValueChangedEvent(object o1, EventArgs o2)
         {
             _IsProjectDataDirty = true;
 
