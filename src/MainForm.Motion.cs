@@ -32,9 +32,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 绝对定位按钮
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void AbsoluteButton_Click(object e, EventArgs o)
+        private void AbsoluteButton_Click(object sender, EventArgs e)
         {
             // Any exception from the sends or from formatting the panel values lands in the catch
             // below. The user then sees the invalid-input message, and the button states are left
@@ -106,9 +106,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 绝对停止按钮
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void AbsoluteStopButton_Click(object e, EventArgs o)
+        private void AbsoluteStopButton_Click(object sender, EventArgs e)
         {
             //清空缓存命令信息
             uc_SCLTerminal.AppendHistory("");
@@ -133,9 +133,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 顺时针点动
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void CwJogButton_MouseDown(object e, MouseEventArgs o)
+        private void CwJogButton_MouseDown(object sender, MouseEventArgs e)
         {
             // The buttons are locked before anything is sent, on mouse down. If a send fails and
             // returns early, they stay locked until the matching MouseUp re-enables them.
@@ -187,9 +187,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 顺时针点动按钮
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void CwJogButton_MouseUp(object e, MouseEventArgs o)
+        private void CwJogButton_MouseUp(object sender, MouseEventArgs e)
         {
             //清空缓存命令信息
             uc_SCLTerminal.AppendHistory("");
@@ -213,9 +213,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 逆时针点动
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void CcwJogButton_MouseDown(object e, MouseEventArgs o)
+        private void CcwJogButton_MouseDown(object sender, MouseEventArgs e)
         {
             motion_test.AbsoluteMoveButtonEnable = false;
             motion_test.AbsoluteStopButtonEnable = false;
@@ -265,9 +265,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 逆时针按钮
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void CcwJogButton_MouseUp(object e, MouseEventArgs o)
+        private void CcwJogButton_MouseUp(object sender, MouseEventArgs e)
         {
             //清空缓存命令信息
             uc_SCLTerminal.AppendHistory("");
@@ -291,9 +291,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 探测运动
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void MovetoSensorButton_Click(object e, EventArgs o)
+        private void MovetoSensorButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -361,9 +361,9 @@ namespace ELLATRO.STConfigurator.AppMain
         /// <summary>
         /// 相对运动按钮
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        private void RelativeCwMoveButton_Click(object e, EventArgs o)
+        private void RelativeCwMoveButton_Click(object sender, EventArgs e)
         {
             // These sends sit outside the try, so an exception here is not turned into the
             // invalid-input message. A false result still ends the handler before any state

@@ -47,7 +47,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			m_motorCurrent = motorCurrent;
 		}
 
-		private void WaveformSmoothingWizardForm_Load(object e, EventArgs o)
+		private void WaveformSmoothingWizardForm_Load(object sender, EventArgs e)
 		{
 			// Every later step talks to the drive, so the wizard closes at once when the link is
 			// down.
@@ -136,7 +136,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			btn_next.Enabled = true;
 		}
 
-		private void bt_next_Click(object e, EventArgs o)
+		private void bt_next_Click(object sender, EventArgs e)
 		{
 			// This keeps the value-changed handler from sending an H1 gain command while the
 			// controls are reset below. Setting NumericUpDown.Value raises ValueChanged even when
@@ -167,7 +167,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			internalUpdate = false;
 		}
 
-		private void btn_set_Click(object e, EventArgs o)
+		private void btn_set_Click(object sender, EventArgs e)
 		{
 			// Each Set click moves one step forward: state 1 is H1 gain, state 2 is H1 phase and
 			// state 3 is H2 gain, after which the wizard finishes.
@@ -224,11 +224,11 @@ namespace ELLATRO.STConfigurator.AppMain
 				harmonicPhaseValue = valueTrackBar.Value;
 				gb_adjust.Enabled = false;
 				MessageBox.Show(Message.Str_WaveformSmoothing_Finish);
-				btn_exit_Click(e, o);
+				btn_exit_Click(sender, e);
 			}
 		}
 
-		private void btn_exit_Click(object e, EventArgs o)
+		private void btn_exit_Click(object sender, EventArgs e)
 		{
 			// This is shared by Exit and Finish; it returns the drive to torque control and sets
 			// the result, which closes the dialog: OK on Finish, Cancel on Exit, whose values are
@@ -236,7 +236,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			CommandHelper.ExecuteSCLCommand(Message.SCL_INFORM_CONTROLMODE_TORQUE);
 			// The subdivision read at load is restored.
 			CommandHelper.ExecuteSCLCommand(string.Format("INPUT.PROFILE.SetSubdivision({0})", INPUT_SUBDIVISION));
-			DialogResult = e == btn_exit ? DialogResult.Cancel : DialogResult.OK;
+			DialogResult = sender == btn_exit ? DialogResult.Cancel : DialogResult.OK;
 		}
 
 		/// <summary>
@@ -273,7 +273,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			internalUpdate = false;
 		}
 
-		private void valueNumericUpDown_ValueChanged(object e, EventArgs o)
+		private void valueNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
 			if(internalUpdate)
 			{
