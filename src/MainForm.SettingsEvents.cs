@@ -24,7 +24,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -60,7 +60,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -108,7 +108,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -135,7 +135,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -161,7 +161,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -189,7 +189,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             _IsProjectDataDirty = true;
 
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -222,7 +222,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
         void ntb_PulseCommandFilter_TextChanged(object sender, EventArgs e)
         {
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
@@ -243,7 +243,7 @@ namespace ELLATRO.STConfigurator.AppMain
         void ntb_PulseEncoderFilter_TextChanged(object sender, EventArgs e)
         {
             // An emptied box reads 0, which has no filter index, so it is left as it is.
-            if (modeUserChanged || nud_PushinSetting.Value == 0)
+            if (_changingControlsByCode || nud_PushinSetting.Value == 0)
             {
                 return;
             }
@@ -254,9 +254,9 @@ namespace ELLATRO.STConfigurator.AppMain
             int filterIndex = Convert.ToInt32((40000d / nud_PushinSetting.Value - 2d) / 10d);
             // The write-back raises TextChanged again; the flag makes that nested call return at
             // its first check instead of recursing.
-            modeUserChanged = true;
+            _changingControlsByCode = true;
             nud_PushinSetting.Value = 40000d / (10 * filterIndex + 2);
-            modeUserChanged = false;
+            _changingControlsByCode = false;
         }
 
         void ntb_TransmitDelay_TextChanged(object sender, EventArgs e)
@@ -346,14 +346,14 @@ namespace ELLATRO.STConfigurator.AppMain
 
         private void rdAutoExecuteQProgram_Changed(object sender, EventArgs e)
         {
-            if (modeUserChanged)
+            if (_changingControlsByCode)
             {
                 return;
             }
 
             // Held for the whole method so the option changes below do not run the input-option
             // handlers, which return early while it is set.
-            modeUserChanged = true;
+            _changingControlsByCode = true;
 
             WorkModeForAll v = WorkMode;
 
@@ -396,7 +396,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 this.cb_AutoExecuteQProgram.Checked = ucSCLControlMode.AutoExecuteQProgram;
             }
 
-            modeUserChanged = false;
+            _changingControlsByCode = false;
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace ELLATRO.STConfigurator.AppMain
         // enum type bound to cmb_ControlMode
         private Type _boundWorkModeType = null;
         // set while controls are changed by code, so their handlers do nothing
-        private bool modeUserChanged = false;
+        private bool _changingControlsByCode = false;
         private bool _DoingRefresh = false;
         private bool _SuppressPortEvents = false;
         private bool _CommunicationChanged = false;
