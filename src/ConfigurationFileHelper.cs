@@ -679,7 +679,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			double motorTorqueInNM = 0;
 			double ratioMotorInertiaInKGM2 = 0;
 			double motorInertiaInKGM2 = 0;
-			double loadInertiaInKGM2 = 0;
+			double totalInertiaInKGM2 = 0;
 			double ratio = 0;
 
 			// The same motor choice as on upload decides which torque and inertia feed the inertia
@@ -734,19 +734,19 @@ namespace ELLATRO.STConfigurator.AppMain
 			{
 				// In ratio mode ratioMotorInertiaInKGM2 already holds the total, (ratio + 1) ·
 				// motor.
-				loadInertiaInKGM2 = ratioMotorInertiaInKGM2;
+				totalInertiaInKGM2 = ratioMotorInertiaInKGM2;
 			}
 			else
 			{
 				// In absolute mode the load is added to the motor inertia to get the total.
-				loadInertiaInKGM2 = ratioMotorInertiaInKGM2 + motorInertiaInKGM2;
+				totalInertiaInKGM2 = ratioMotorInertiaInKGM2 + motorInertiaInKGM2;
 			}
-			if (loadInertiaInKGM2 != 0)
+			if (totalInertiaInKGM2 != 0)
 			{
 				// This is the inverse of the upload formula, f = sqrt(50·T / J) / (2π). For
 				// example, T = 1 N·m and J = 1.27e-4 kg·m² give about 100. Convert.ToUInt32 rounds
 				// to the nearest whole number.
-				upDownloadDataInfo.ARFreqency_NR = Convert.ToUInt32(Math.Sqrt(50.0 * motorTorqueInNM / loadInertiaInKGM2) / (2.0 * Math.PI));
+				upDownloadDataInfo.ARFreqency_NR = Convert.ToUInt32(Math.Sqrt(50.0 * motorTorqueInNM / totalInertiaInKGM2) / (2.0 * Math.PI));
 			}
 			else
 			{

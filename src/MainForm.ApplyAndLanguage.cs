@@ -377,11 +377,11 @@ namespace ELLATRO.STConfigurator.AppMain
                 // Setting the protocol enum type can reset the selected protocol and the
                 // _IsProjectDataDirty flag, so both are saved first and put back after the language
                 // change.
-                bool translatable = _IsProjectDataDirty;
+                bool wasDirty = _IsProjectDataDirty;
                 int protocol = ucSCLControlMode.Protocol;
                 ucSCLControlMode.EnumProtocol = typeof(CommunicationProtocolCn);
                 ucSCLControlMode.Protocol = protocol;
-                _IsProjectDataDirty = translatable;
+                _IsProjectDataDirty = wasDirty;
             }
         }
 
@@ -403,11 +403,11 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 // Same save and restore as the Chinese switch, here with the English protocol
                 // enum.
-                bool translatable = _IsProjectDataDirty;
+                bool wasDirty = _IsProjectDataDirty;
                 int protocol = ucSCLControlMode.Protocol;
                 ucSCLControlMode.EnumProtocol = typeof(CommunicationProtocol);
                 ucSCLControlMode.Protocol = protocol;
-                _IsProjectDataDirty = translatable;
+                _IsProjectDataDirty = wasDirty;
             }
         }
 

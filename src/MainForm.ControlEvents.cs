@@ -516,11 +516,11 @@ namespace ELLATRO.STConfigurator.AppMain
 
                 // This call waits for the drive's reply on the UI thread. The command box is
                 // cleared only after the reply comes back.
-                string strCommand = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(cmd);
+                string response = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(cmd);
 
 
                 uc_SCLTerminal.Command = "";
-                uc_SCLTerminal.AppendHistory(strCommand + lcQokbDUwfDZlyPmYG.cMVLT8PTjjD6R9W1Pf.Qvotn9w7uD(9366));
+                uc_SCLTerminal.AppendHistory(response + lcQokbDUwfDZlyPmYG.cMVLT8PTjjD6R9W1Pf.Qvotn9w7uD(9366));
             }
         }
 

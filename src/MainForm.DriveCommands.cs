@@ -275,9 +275,9 @@ namespace ELLATRO.STConfigurator.AppMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RestoreFactoryDefault_Click(object sender, EventArgs e)
         {
-            string caption = Language.GetMessage(AppEnum.DefinedMessage.RestoreFactoryDefaultConfirm.ToString());
+            string message = Language.GetMessage(AppEnum.DefinedMessage.RestoreFactoryDefaultConfirm.ToString());
             string title = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
-            if (MessageBox.Show(caption, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            if (MessageBox.Show(message, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 prb_DriveFirmwareInstallProcess.Maximum = 100;
                 prb_DriveFirmwareInstallProcess.Value = 0;
@@ -434,7 +434,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 t_Send.Stop();
                 _skipStatusTick = true;
 
-                string revision = string.Empty;
+                string errorMessage = string.Empty;
                 Thread.Sleep(50);
                 prb_DriveFirmwareInstallProcess.Value = 0;
                 prb_DriveFirmwareInstallProcess.Minimum = 0;
@@ -472,8 +472,8 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     this.SetProgress(20, 200);
                     DriveModels driveModels = new DriveModels();
-                    revision = string.Empty;
-                    DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref revision);
+                    errorMessage = string.Empty;
+                    DriveModelsInfo info = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref errorMessage);
                     if (info == null)
                     {
                         _driveFindStatus = false;
@@ -486,7 +486,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         if (info.HasSubModelNo_YN)
                         {
-                            DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref revision);
+                            DriveModelsInfo info2 = driveModels.GetDriveModelsInfo(AppSettings.CompanyString, _modelNoIDForFind, _subModelNoIDForFind, ref errorMessage);
                             if (info2 == null)
                             {
                                 _driveFindStatus = false;
@@ -499,9 +499,9 @@ namespace ELLATRO.STConfigurator.AppMain
                             else
                             {
                                 AppSettings.CurrentSelectedDriveModelInfo = info2;
-                                revision = string.Empty;
+                                errorMessage = string.Empty;
                                 string filterExpression = string.Format(ConstStrings.FilterGlobal, AppSettings.CompanyString, _currentModelNoID);
-                                DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref revision);
+                                DataTable driveModelsList = driveModels.GetDriveModelsList(filterExpression, ref errorMessage);
                                 if (((driveModelsList != null) && (driveModelsList.Rows.Count > 0)) && ((_currentModelNoID != info2.ModelNo_ID) || (_currentSubModelNoID != info2.SubModelNo_ID)))
                                 {
                                     uc_DriveSelection.SetModelID(_modelNoIDForFind, _subModelNoIDForFind);
@@ -599,9 +599,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         QueryUploadResponse response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueUpload(i, ref temporarylines, 1500);
                         if (response == QueryUploadResponse.PasswordProtected)
                         {
-                            string caption = Language.GetMessage(AppEnum.DefinedMessage.PasswordProtected.ToString());
+                            string message = Language.GetMessage(AppEnum.DefinedMessage.PasswordProtected.ToString());
                             string title = Language.GetMessage(AppEnum.DefinedMessage.Error.ToString());
-                            MessageBox.Show(caption, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
                         }
                         else

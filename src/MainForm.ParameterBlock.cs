@@ -227,14 +227,14 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             // Checksum is the plain sum of all 168 bytes, not a CRC. It is written high byte
             // first. Example: a sum of 1000 gives 0x03, 0xE8.
-            int crc = 0;
+            int checksum = 0;
             //新设置一体机参数保存校验
             for (int i = 0; i < byteFFFFs.Count; i++)
             {
-                crc += byteFFFFs[i];
+                checksum += byteFFFFs[i];
             }
-            byteFFFFs.Add((byte)(crc / 256));
-            byteFFFFs.Add((byte)(crc % 256));
+            byteFFFFs.Add((byte)(checksum / 256));
+            byteFFFFs.Add((byte)(checksum % 256));
             return byteFFFFs;
         }
 

@@ -479,17 +479,17 @@ namespace ELLATRO.STConfigurator.AppMain
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            string strError = string.Empty;
+            string prompt = string.Empty;
             if (_IsProjectDataDirty)
             {
-                strError = Language.GetMessage(AppEnum.DefinedMessage.ExitConfirmWithConfigChanged.ToString());
+                prompt = Language.GetMessage(AppEnum.DefinedMessage.ExitConfirmWithConfigChanged.ToString());
             }
             else
             {
-                strError = Language.GetMessage(AppEnum.DefinedMessage.ExitConfirm.ToString());
+                prompt = Language.GetMessage(AppEnum.DefinedMessage.ExitConfirm.ToString());
             }
             string strTittle = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
-            DialogResult rs = MessageBox.Show(strError, strTittle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult rs = MessageBox.Show(prompt, strTittle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (rs == DialogResult.No)
             {
                 e.Cancel = true;
@@ -626,14 +626,14 @@ namespace ELLATRO.STConfigurator.AppMain
         private void configOpen_Click(object sender, EventArgs e)
         {
             // if config data updated, prompt save.
-            string strError;
+            string prompt;
             string strTittle;
 
             if (_IsProjectDataDirty)
             {
-                strError = Language.GetMessage(AppEnum.DefinedMessage.OpenFileConfirmWithConfigChanged.ToString());
+                prompt = Language.GetMessage(AppEnum.DefinedMessage.OpenFileConfirmWithConfigChanged.ToString());
                 strTittle = Language.GetMessage(AppEnum.DefinedMessage.Confirm.ToString());
-                if (MessageBox.Show(strError, strTittle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (MessageBox.Show(prompt, strTittle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }

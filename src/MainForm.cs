@@ -596,18 +596,18 @@ namespace ELLATRO.STConfigurator.AppMain
                         esbCode = (int)buffer[1];
 
                         byte[] byteToSend = { 0x79, 0x8E };
-                        List<byte> ListbyteToSend;
+                        List<byte> firmwareTypeReply;
 
                         // A reply of at least four bytes starting with "00" carries two hex
                         // digits. For example, "0041" gives byte 0x41, and that character, "A", is
                         // appended to the version.
-                        ListbyteToSend = CommandHelper.ExecuteACLCommand(byteToSend, 4);
+                        firmwareTypeReply = CommandHelper.ExecuteACLCommand(byteToSend, 4);
                         System.Threading.Thread.Sleep(10);
                         AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
-                        if (ListbyteToSend.Count >= 4 && ListbyteToSend[0] == 0x30 && ListbyteToSend[1] == 0x30)
+                        if (firmwareTypeReply.Count >= 4 && firmwareTypeReply[0] == 0x30 && firmwareTypeReply[1] == 0x30)
                         {
-                            string strTmp = ((char)ListbyteToSend[2]).ToString() + ((char)ListbyteToSend[3]).ToString();
+                            string strTmp = ((char)firmwareTypeReply[2]).ToString() + ((char)firmwareTypeReply[3]).ToString();
                             ACLFirmwareVersion = ((char)Convert.ToByte(strTmp, 16)).ToString();
                             version = version + ACLFirmwareVersion;
                         }
@@ -619,16 +619,16 @@ namespace ELLATRO.STConfigurator.AppMain
                         }
 
                         byte[] byteToSend1 = { 0x79, 0x90 };
-                        List<byte> ListbyteToSend1;
-                        ListbyteToSend1 = CommandHelper.ExecuteACLCommand(byteToSend1, 4);
+                        List<byte> faultReply;
+                        faultReply = CommandHelper.ExecuteACLCommand(byteToSend1, 4);
                         System.Threading.Thread.Sleep(10);
                         AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
 
                         // The fault code is read only when the reply is "000" followed by one hex
                         // digit. For example, "000B" gives 11; any other shape gives 0.
-                        if (ListbyteToSend1.Count >= 4 && ListbyteToSend1[0] == 0x30 && ListbyteToSend1[1] == 0x30 && ListbyteToSend1[2] == 0x30)
+                        if (faultReply.Count >= 4 && faultReply[0] == 0x30 && faultReply[1] == 0x30 && faultReply[2] == 0x30)
                         {
-                            faultCode = Convert.ToInt32(((char)ListbyteToSend1[3]).ToString(), 16);
+                            faultCode = Convert.ToInt32(((char)faultReply[3]).ToString(), 16);
                         }
                         else
                         {

@@ -1575,7 +1575,7 @@ namespace ELLATRO.STConfigurator.AppMain
 		/// <summary>
 		/// Get Integrated Motor Information
 		/// </summary>
-		private void GetIntegratedMotor()
+		private void LoadStandardMotorList()
 		{
 			// The motor list is filtered by company and by the selected drive's Phase3_YN. Only
 			// motors with MaximumTorque_NR above 0 are listed, sorted by series and frame size.
@@ -1614,8 +1614,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			//
 			this.InitializeComponent();
 			   
-			//Get Integarted Motor Information
-			this.GetIntegratedMotor();
+			this.LoadStandardMotorList();
 
 			// Clears the flag that handlers fired during InitializeComponent and the first
 			// motor's selection set.

@@ -496,9 +496,9 @@ namespace ELLATRO.STConfigurator.AppMain
                 }
                 else if (!AppSettings.SupperMode)
                 {
-                    bool IsShowErrorMessage = false, IsShowHelpMessage = false;
-                    CommandHelper.IsValidSCLCommand(command, ref IsShowErrorMessage, ref IsShowHelpMessage);
-                    if (IsShowErrorMessage || IsShowHelpMessage)
+                    bool forbidden = false, cannotWrite = false;
+                    CommandHelper.IsValidSCLCommand(command, ref forbidden, ref cannotWrite);
+                    if (forbidden || cannotWrite)
                     {
                         txt_Response.AppendText("<" + command + ">\r\n");
                         txt_Response.AppendText("Only ELLATRO Simple Command Language  allowed.\r\n");

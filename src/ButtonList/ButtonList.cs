@@ -55,8 +55,8 @@ namespace ELLATRO.STConfigurator.AppMain.ButtonList
                 {                    
                     return;
                 }
-                DataTable enumvalue = ControlHelper.EnumDescription.Enum2Datatable(m_EnumButtonList);
-                if (enumvalue == null)
+                DataTable enumTable = ControlHelper.EnumDescription.Enum2Datatable(m_EnumButtonList);
+                if (enumTable == null)
                 {
                     return;
                 }
@@ -68,11 +68,11 @@ namespace ELLATRO.STConfigurator.AppMain.ButtonList
                 // Buttons are spaced by the control's height divided by the row count, but each
                 // keeps ButtonHeight as its own height. For example, a height of 100 with 4 rows
                 // puts the tops at 0, 25, 50 and 75.
-                int buttonheight = this.Height / enumvalue.Rows.Count;
-                foreach (DataRow row in enumvalue.Rows)
+                int rowSpacing = this.Height / enumTable.Rows.Count;
+                foreach (DataRow row in enumTable.Rows)
                 {
                     Button b = new Button();
-                    b.Location = new Point(0, buttons.Count * buttonheight);
+                    b.Location = new Point(0, buttons.Count * rowSpacing);
                     // Spaces are removed from the Index value so the name has no spaces. The text
                     // shows the same value.
                     b.Name = "m_btnConfigId"+row["Index"].ToString().Replace(" ",string.Empty);
@@ -175,10 +175,10 @@ namespace ELLATRO.STConfigurator.AppMain.ButtonList
             }
             // Integer division truncates. For example, a height of 100 with 3 buttons gives tops
             // of 0, 33 and 66. Width follows the control, and height is left unchanged.
-            int height = this.Height / buttons.Count;
+            int rowSpacing = this.Height / buttons.Count;
             for (int i = 0; i < buttons.Count; i++)
             {
-                buttons[i].Top = i * height;
+                buttons[i].Top = i * rowSpacing;
                 buttons[i].Width = this.Width;
             }
         }
