@@ -281,22 +281,22 @@ namespace ELLATRO.STConfigurator.AppMain
                         if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled)
                         {
                             configDataInfo.PowerupMode_NR = (byte)5;   //servo disabled on powerup
-                            configDataInfo.EnableInput_NR = (byte)3;  //Not used
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.NotUsed;  //Not used
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable)
                         {
                             configDataInfo.PowerupMode_NR = (byte)2;   //servo enabled on powerup
-                            configDataInfo.EnableInput_NR = (byte)3;  //Not used
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.NotUsed;  //Not used
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen)
                         {
                             configDataInfo.PowerupMode_NR = (byte)2;   //servo ready on powerup
-                            configDataInfo.EnableInput_NR = (byte)1;  //enable motor when open
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.EnableMotorWhenOpen;  //enable motor when open
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed)
                         {
                             configDataInfo.PowerupMode_NR = (byte)2;   //servo ready on powerup
-                            configDataInfo.EnableInput_NR = (byte)2;  //enable motor when close
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.EnableMotorWhenClosed;  //enable motor when close
                         }
                     }
 
@@ -307,7 +307,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 {
                     if (ucSCLControlMode.AutoExecuteQProgram)
                     {
-                        configDataInfo.PowerupMode_NR = 9;
+                        configDataInfo.PowerupMode_NR = (byte)AppEnum.PowerupModeOption.ModBusClosed;
                         if (this.uc_IOSettings.EnumInputOption3 == typeof(AppEnum.InputOption4X3Y_3))
                         {
                             AppEnum.InputOption4X3Y_3 inputOption3 = (AppEnum.InputOption4X3Y_3)this.uc_IOSettings.InputOption3;
@@ -319,23 +319,23 @@ namespace ELLATRO.STConfigurator.AppMain
                         AppEnum.InputOption4X3Y_3_ForSCLMode inputOption3 = (AppEnum.InputOption4X3Y_3_ForSCLMode)this.uc_IOSettings.InputOption3;
                         if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled)
                         {
-                            configDataInfo.PowerupMode_NR = (byte)10;   //servo disabled on powerup
-                            configDataInfo.EnableInput_NR = (byte)3;  //Not used
+                            configDataInfo.PowerupMode_NR = (byte)AppEnum.PowerupModeOption.ModBusOpen;   //servo disabled on powerup
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.NotUsed;  //Not used
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable)
                         {
-                            configDataInfo.PowerupMode_NR = (byte)8;   //servo enabled on powerup
-                            configDataInfo.EnableInput_NR = (byte)3;  //Not used
+                            configDataInfo.PowerupMode_NR = (byte)AppEnum.PowerupModeOption.ModBusClosedQueued;   //servo enabled on powerup
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.NotUsed;  //Not used
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen)
                         {
-                            configDataInfo.PowerupMode_NR = (byte)8;   //servo ready on powerup
-                            configDataInfo.EnableInput_NR = (byte)1;  //enable motor when open
+                            configDataInfo.PowerupMode_NR = (byte)AppEnum.PowerupModeOption.ModBusClosedQueued;   //servo ready on powerup
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.EnableMotorWhenOpen;  //enable motor when open
                         }
                         else if (inputOption3 == AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed)
                         {
-                            configDataInfo.PowerupMode_NR = (byte)8;   //servo ready on powerup
-                            configDataInfo.EnableInput_NR = (byte)2;  //enable motor when close
+                            configDataInfo.PowerupMode_NR = (byte)AppEnum.PowerupModeOption.ModBusClosedQueued;   //servo ready on powerup
+                            configDataInfo.EnableInput_NR = (byte)AppEnum.InputOption4X3Y_3.EnableMotorWhenClosed;  //enable motor when close
                         }
                     }
                     configDataInfo.ControlMode_NR = (byte)21;

@@ -275,7 +275,7 @@ namespace ELLATRO.STConfigurator.AppMain
         {
             // Incoming bytes are parsed as frames only when CommunicationType is 0. Otherwise they
             // are ignored and nothing is added to the buffer.
-            if (AppSettings.CurrentCommunicationWrapper.CommunicationType != 0)
+            if (AppSettings.CurrentCommunicationWrapper.CommunicationType != CommunicationType.SerialPort)
             {
                 return;
             }
@@ -340,7 +340,7 @@ namespace ELLATRO.STConfigurator.AppMain
             // A nonzero validation result means a problem line. The user may still choose to
             // download.
             QProgramPlatform.Enums.ProgramLineValidation programLineValidation = uc_QProgramEditor.CheckProgram(uc_QProgramEditor.CurrentSelectSegment, ref problemLineNo);
-            if (programLineValidation != 0)
+            if (programLineValidation != QProgramPlatform.Enums.ProgramLineValidation.OK)
             {
                 commandList = $"Segment({uc_QProgramEditor.CurrentSelectSegment})\nLine({problemLineNo})\nThere is error in command({uc_QProgramEditor.GetCommandList(uc_QProgramEditor.CurrentSelectSegment, ref commandList)[problemLineNo - 1]}).";
                 if (MessageBox.Show(commandList + "\n\nDo you want to continue to download to drive?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.No)

@@ -115,22 +115,22 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 // BitRate_NR values 2..5 map to BaudRateMotorNetwork members 1..4; any other
                 // value, including 1 or 0, falls back to member 0.
-                strBitRate = ((BaudRateMotorNetwork)0).ToString(); ;
+                strBitRate = BaudRateMotorNetwork.Baud9600.ToString();
                 if (configDataInfo.BitRate_NR == 2)
                 {
-                    strBitRate = ((BaudRateMotorNetwork)1).ToString();
+                    strBitRate = BaudRateMotorNetwork.Baud19200.ToString();
                 }
                 else if (configDataInfo.BitRate_NR == 3)
                 {
-                    strBitRate = ((BaudRateMotorNetwork)2).ToString();
+                    strBitRate = BaudRateMotorNetwork.Baud38400.ToString();
                 }
                 else if (configDataInfo.BitRate_NR == 4)
                 {
-                    strBitRate = ((BaudRateMotorNetwork)3).ToString();
+                    strBitRate = BaudRateMotorNetwork.Baud57600.ToString();
                 }
                 else if (configDataInfo.BitRate_NR == 5)
                 {
-                    strBitRate = ((BaudRateMotorNetwork)4).ToString();
+                    strBitRate = BaudRateMotorNetwork.Baud115200.ToString();
                 }
 
                 strProtocol = AppEnum.WorkModeForAll.SCL.ToString();

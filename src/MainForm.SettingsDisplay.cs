@@ -180,9 +180,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         // An enable input of 1 or 2 maps to open or closed. Any other value falls
                         // back to a default that depends on the power-up mode: ModBusOpen gives
                         // servo disabled, and ModBusClosedQueued gives servo enabled.
-                        if (configData.EnableInput_NR == 1)
+                        if (configData.EnableInput_NR == (int)AppEnum.InputOption4X3Y_3.EnableMotorWhenOpen)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
-                        else if (configData.EnableInput_NR == 2)
+                        else if (configData.EnableInput_NR == (int)AppEnum.InputOption4X3Y_3.EnableMotorWhenClosed)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
                         else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.ModBusOpen)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoDisabled;
@@ -245,9 +245,9 @@ namespace ELLATRO.STConfigurator.AppMain
                         // Outside Modbus, an enable input other than 1 or 2 defaults by power-up
                         // mode: In0isPulsInDir gives servo enabled, and mode 5 gives servo
                         // disabled. Any other mode leaves the option unchanged.
-                        if (configData.EnableInput_NR == 1)
+                        if (configData.EnableInput_NR == (int)AppEnum.InputOption4X3Y_3.EnableMotorWhenOpen)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenOpen;
-                        else if (configData.EnableInput_NR == 2)
+                        else if (configData.EnableInput_NR == (int)AppEnum.InputOption4X3Y_3.EnableMotorWhenClosed)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.EnableMotorWhenClosed;
                         else if (configData.PowerupMode_NR == (int)AppEnum.PowerupModeOption.In0isPulsInDir)
                             uc_IOSettings.InputOption3 = AppEnum.InputOption4X3Y_3_ForSCLMode.NotUsedServoEnable;
@@ -271,7 +271,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     uc_IOSettings.OutputOption3 = AppEnum.OutputOption4X3Y_3.TachOut;
                     uc_IOSettings.TachOutOption3 = (AppEnum.TachOutOption)configData.MotionOutput_NR;
                 }
-                else if (configData.MotionOutput_NR == 11)
+                else if (configData.MotionOutput_NR == (int)AppEnum.OutputOption4X3Y_3.TimingOut)
                 {
                     uc_IOSettings.OutputOption3 = AppEnum.OutputOption4X3Y_3.TimingOut;
                 }

@@ -1,8 +1,7 @@
 namespace ELLATRO.Communication
 {
     /// <summary>
-    /// The kind of link a CommunicationWrapper drives. SerialPort is the first member (0), which
-    /// MainForm tests with "CommunicationType != 0".
+    /// The kind of link a CommunicationWrapper drives.
     /// </summary>
     public enum CommunicationType
     {
