@@ -231,8 +231,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 try
                 {
                     AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
-                    string result = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(str, prefix, timeOut);
-                    return result;
+                    return AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithData(str, prefix, timeOut);
                 }
                 catch (Exception ex)
                 {
@@ -280,8 +279,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 try
                 {
                     AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
-                    string result = AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(str, timeOut, ref commandWithCheckSum, ref responseWithCheckSum);
-                    return result;
+                    return AppSettings.CurrentCommunicationWrapper.ExecuteSCLCommandWithResponse(str, timeOut, ref commandWithCheckSum, ref responseWithCheckSum);
                 }
                 catch (Exception ex)
                 {
@@ -314,8 +312,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     AppSettings.CurrentCommunicationWrapper.DiscardInBuffer();
                     // Short yields before and after the save exchange, both inside the lock.
                     Thread.Sleep(1);
-                    QueryUploadResponse response = AppSettings.CurrentCommunicationWrapper.ExecuteQueueSave(segment, timeOut);
-                    return response;
+                    return AppSettings.CurrentCommunicationWrapper.ExecuteQueueSave(segment, timeOut);
                 }
                 catch
                 {

@@ -455,7 +455,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			// The drive value x becomes 1400 / (72090 / x − 2.2), which is the inverse of the
 			// download formula. For example, x = 100 gives 1400 / 718.7 ≈ 1.95.
 			configDataInfo.AnalogFilter_NR = 1400 / (72090 / upDownloadDataInfo.AnalogFilter_NR - 2.2);
-			configDataInfo.PositionCommandGain_NR = Convert.ToDouble(upDownloadDataInfo.PositionCommandGain_NR);
+			configDataInfo.PositionCommandGain_NR = upDownloadDataInfo.PositionCommandGain_NR;
 			configDataInfo.VelocityCommandGain_NR = upDownloadDataInfo.VelocityCommandGain_NR;
 			configDataInfo.CommandOffset_NR = upDownloadDataInfo.CommandOffset_NR;
 
@@ -560,13 +560,13 @@ namespace ELLATRO.STConfigurator.AppMain
 				upDownloadDataInfo.CustomHarmonicPhase_NR = configDataInfo.HarmonicPhase_NR;
 			}
 			//RunningCurrent_NR
-			upDownloadDataInfo.RunningCurrent_NR = Convert.ToDouble(configDataInfo.RunningCurrent_NR);
+			upDownloadDataInfo.RunningCurrent_NR = configDataInfo.RunningCurrent_NR;
 			//IdleCurrent_NR
-			upDownloadDataInfo.IdleCurrent_NR = Convert.ToDouble((configDataInfo.RunningCurrent_NR * configDataInfo.IdleCurrentPercent_NR)/100);
+			upDownloadDataInfo.IdleCurrent_NR = (configDataInfo.RunningCurrent_NR * configDataInfo.IdleCurrentPercent_NR)/100;
 			//SubModelID_NR
 			upDownloadDataInfo.SubModelID_NR = configDataInfo.SubModelID_NR;
 			//ChangeSpeed_NR
-			upDownloadDataInfo.ChangeSpeed_NR = Convert.ToDouble(configDataInfo.ChangeSpeed_NR);
+			upDownloadDataInfo.ChangeSpeed_NR = configDataInfo.ChangeSpeed_NR;
 			//NoiseFilter_NR
 			//NoiseFilter_NR=350 KHz  mapping to 10 hex
             //NoiseFilter_NR=40000/(10X+2); X=value in register 0x2413,
@@ -578,7 +578,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 upDownloadDataInfo.NoiseFilter_NR = Convert.ToUInt32(Convert.ToInt32((40000 / configDataInfo.NoiseFilterKHz_NR - 2) / 10));
             }
 			//MaxAccel_NR
-			upDownloadDataInfo.MaxAccel_NR = Convert.ToDouble(configDataInfo.MaxAccel_NR);
+			upDownloadDataInfo.MaxAccel_NR = configDataInfo.MaxAccel_NR;
 			//EncoderStuff_NR
 			upDownloadDataInfo.EncoderStuff_NR = 0;
 			int encoderStuffInt32_TMP = 0;
@@ -616,7 +616,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				upDownloadDataInfo.CustomLeadAngleDeg_NR = (uint)configDataInfo.LeadAngleDeg_NR;
 			}
 			//AccelCurrent_NR
-			upDownloadDataInfo.AccelCurrent_NR = Convert.ToDouble(configDataInfo.AccelCurrent_NR);
+			upDownloadDataInfo.AccelCurrent_NR = configDataInfo.AccelCurrent_NR;
 			//EncoderAttempts_NR    
 			upDownloadDataInfo.EncoderAttempts_NR = (uint)configDataInfo.EncoderAttempts_NR;
 

@@ -208,9 +208,8 @@ namespace ELLATRO.STConfigurator.AppMain
             command.Add(0x52); // Sub-Operation
             command.Add(0x00); // Link Count
             // Only the first ASCII byte of the serial-number command goes into the frame. If the
-            // data format is neither Decimal nor Hex, ASN stays empty and byteArray[0] throws.
-            byte[] byteArray = Encoding.ASCII.GetBytes(ASN);
-            command.Add(byteArray[0]);
+            // data format is neither Decimal nor Hex, ASN stays empty and the [0] index throws.
+            command.Add(Encoding.ASCII.GetBytes(ASN)[0]);
 
             CommandHelper.ExecuteACLCommand(command.ToArray(), 0);
 

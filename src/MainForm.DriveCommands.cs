@@ -645,8 +645,7 @@ namespace ELLATRO.STConfigurator.AppMain
             }
             else
             {
-                byte[] cmd = new byte[] { 0, 6 };
-                collection = AppSettings.CurrentCommunicationWrapper.ExecuteCommand(cmd, 170, 500);
+                collection = AppSettings.CurrentCommunicationWrapper.ExecuteCommand(new byte[] { 0, 6 }, 170, 500);
                 // Over a network link the reply may echo the two command bytes 0x00 0x06 first.
                 // They are stripped so the data starts at index 0, the same as on the serial path.
                 if (((collection.Count > 2) && (collection[0] == 0)) && (collection[1] == 6))

@@ -562,10 +562,9 @@ namespace ELLATRO.STConfigurator.AppMain
             if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 message = Language.GetMessage(AppEnum.DefinedMessage.ClearNVMemorySegmentConfirm.ToString());
-                string text;
                 // The drive is queried with _X{index}T only if both prompts are answered Yes. A
                 // response ending in "1" means the segment is running, so it is not cleared.
-                if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && (text = CommandHelper.ExecuteSCLCommandWithResponse($"_X{e.Index}T")).EndsWith("1"))
+                if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && CommandHelper.ExecuteSCLCommandWithResponse($"_X{e.Index}T").EndsWith("1"))
                 {
                     message = Language.GetMessage(AppEnum.DefinedMessage.CannotClearSegmentWhenRunning.ToString());
                     MessageBox.Show(message, caption2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -202,7 +202,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     
                     // Bit 0x80 of Protocol_NR selects little-endian 32-bit word order. For
                     // example, 0x81 gives little-endian and 0x01 gives big-endian.
-                    if ((configData.Protocol_NR & ((Int32)0x80)) == ((Int32)0x80))
+                    if ((configData.Protocol_NR & 0x80) == 0x80)
                         ucSCLControlMode.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.LittleEndian;
                     else
                         ucSCLControlMode.WordOrder32Bit = ControlModeSCL.EnumWordOrder32Bit.BigEndian;
@@ -287,7 +287,7 @@ namespace ELLATRO.STConfigurator.AppMain
             ucSCLControlMode.TransmitDelay = configData.TransmitDelay_NR;
             // Bit 0x100 of the stored protocol turns the transmit delay off. For example, 0x100
             // disables it and 0x080 leaves it enabled.
-            if ((ucSCLControlMode.Protocol & ((Int32)0x100)) == ((Int32)0x100))
+            if ((ucSCLControlMode.Protocol & 0x100) == 0x100)
                 ucSCLControlMode.TransmitDealyEnable = false;
             else
                 ucSCLControlMode.TransmitDealyEnable = true;

@@ -696,8 +696,7 @@ namespace ELLATRO.STConfigurator.AppMain
             try
             {
                 // assign the values
-                object enumAssignmentResult = Enum.Parse(typeof(CommunicationSettingsLite.EnumCommunicationTypeEx), config.Communication);
-                CommunicationSettingsLite.EnumCommunicationTypeEx temp = (CommunicationSettingsLite.EnumCommunicationTypeEx)enumAssignmentResult;
+                CommunicationSettingsLite.EnumCommunicationTypeEx temp = (CommunicationSettingsLite.EnumCommunicationTypeEx)Enum.Parse(typeof(CommunicationSettingsLite.EnumCommunicationTypeEx), config.Communication);
                 switch (temp)
                 {
                     case CommunicationSettingsLite.EnumCommunicationTypeEx.AllSupported:

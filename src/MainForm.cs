@@ -708,7 +708,7 @@ namespace ELLATRO.STConfigurator.AppMain
                     {
                         // An optional eighth character encodes the fault code as a letter, 'A' = 1
                         // and 'B' = 2. Without it, faultCode keeps whatever the caller passed in.
-                        faultCode = (char)strTemp.Substring(7, 1)[0] - 0x41 + 1;
+                        faultCode = strTemp.Substring(7, 1)[0] - 0x41 + 1;
                     }
                 }
                 else

@@ -1549,8 +1549,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
 					// The editor receives the value converted to N·m together with the stored unit
 					// id.
-					double torque = Torque.ConvertTorqueToNewtonMeter(_MotorInfo.Torque_NR, _MotorInfo.TorqueUnit_ID);
-					this.m_NumericUpDown_RatedCurrent.Value = torque;
+					this.m_NumericUpDown_RatedCurrent.Value = Torque.ConvertTorqueToNewtonMeter(_MotorInfo.Torque_NR, _MotorInfo.TorqueUnit_ID);
 					this.m_NumericUpDown_RatedCurrent.TorqueUnit = _MotorInfo.TorqueUnit_ID;
 
 
@@ -1573,7 +1572,7 @@ namespace ELLATRO.STConfigurator.AppMain
 		#region UI Events
 
 		/// <summary>
-		/// Get Integrated Motor Information
+		/// Fills the standard motor list from the motor catalogue
 		/// </summary>
 		private void LoadStandardMotorList()
 		{
@@ -1591,8 +1590,7 @@ namespace ELLATRO.STConfigurator.AppMain
 			sFilter += " AND (MaximumTorque_NR > 0) Order By Series_TX, FrameSize_TX";
 			ELLATRO.STConfigurator.BLL.Motor motor = new ELLATRO.STConfigurator.BLL.Motor();
 			string sException = string.Empty;
-			System.Data.DataTable dtTemp = motor.GetMotorList(sFilter, ref sException);
-            ComboBoxHelper.BindComboBox(this.m_ComboBox_StandardMotors, dtTemp, "Model_TX", "Model_TX");
+            ComboBoxHelper.BindComboBox(this.m_ComboBox_StandardMotors, motor.GetMotorList(sFilter, ref sException), "Model_TX", "Model_TX");
 			// Selecting the first item fires SelectedIndexChanged, which loads that motor.
 			if (this.m_ComboBox_StandardMotors.Items.Count > 0)
 				this.m_ComboBox_StandardMotors.SelectedIndex = 0;
@@ -1761,8 +1759,7 @@ namespace ELLATRO.STConfigurator.AppMain
 
 			// A custom motor starts from a fresh MotorInfo, so the fields show that object's
 			// values.
-			ELLATRO.STConfigurator.Model.MotorInfo motorInfo=new ELLATRO.STConfigurator.Model.MotorInfo();
-			this.MotorPass_MotorInfo(motorInfo);
+			this.MotorPass_MotorInfo(new ELLATRO.STConfigurator.Model.MotorInfo());
 		}
 
 		/// <summary>
@@ -1794,8 +1791,7 @@ namespace ELLATRO.STConfigurator.AppMain
             ELLATRO.ControlHelper.ComboBoxItem selObj = (ELLATRO.ControlHelper.ComboBoxItem)this.m_ComboBox_StandardMotors.SelectedItem;
 			if (selObj != null)
 			{
-                ELLATRO.STConfigurator.Model.MotorInfo motorInfo = motor.GetMotorInfo(AppSettings.CompanyString, selObj.Text, ref sException);
-				this.MotorPass_MotorInfo(motorInfo);
+				this.MotorPass_MotorInfo(motor.GetMotorInfo(AppSettings.CompanyString, selObj.Text, ref sException));
 
 				// The chained assignment gives both current boxes the same maximum: the smaller of
 				// the motor value and the drive's MaxCurrent_NR. For example, a motor value of 3.5

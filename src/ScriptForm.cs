@@ -67,9 +67,8 @@ namespace ELLATRO.STConfigurator.AppMain
             {
                 return;
             }
-            string strFile = dlg.FileName;
             // 读取文件
-            FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(dlg.FileName, FileMode.Open, FileAccess.Read);
             byte[] buffer = new byte[fs.Length];
             fs.Read(buffer, 0, buffer.Length);
             // Read as UTF-8, the encoding Save writes through StreamWriter's default.
@@ -206,8 +205,7 @@ namespace ELLATRO.STConfigurator.AppMain
                         // skipped with no delay.
                         if (line[0] == '%')
                         {
-                            char[] c = line.ToCharArray();
-                            string delayTime = new string(c, 1, line.Length - 1);
+                            string delayTime = new string(line.ToCharArray(), 1, line.Length - 1);
                             try
                             {
                                 Thread.Sleep(Convert.ToInt32(delayTime));
@@ -245,8 +243,7 @@ namespace ELLATRO.STConfigurator.AppMain
                             else
                             {
                                 // 获取错误代码
-                                bool IsMatch = Regex.IsMatch(strResult, "[\r][a-zA-Z]+[?=]");
-                                if (IsMatch)    // 出现错误
+                                if (Regex.IsMatch(strResult, "[\r][a-zA-Z]+[?=]"))    // 出现错误
                                 {
                                     int iIndex = strResult.LastIndexOf('\r');
                                     strResult = strResult.Substring(iIndex + 1);
@@ -414,9 +411,7 @@ namespace ELLATRO.STConfigurator.AppMain
                 txt_Response.AppendText(strRecv + "\r\n");
 
                 // 获取错误代码
-                bool IsMatch = Regex.IsMatch(strResult, "[\r][a-zA-Z]+[?=]");
-
-                if (IsMatch)    // 出现错误
+                if (Regex.IsMatch(strResult, "[\r][a-zA-Z]+[?=]"))    // 出现错误
                 {
                     int iIndex = strResult.LastIndexOf('\r');
                     strResult = strResult.Substring(iIndex + 1);

@@ -69,8 +69,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				Close();
 				return;
 			}
-			bool flag = int.TryParse(text, out INPUT_PULSE_COUNT);
-			if (!flag)
+			if (!int.TryParse(text, out INPUT_PULSE_COUNT))
 			{
 				MessageBox.Show(Message.STR_ERROR_ANSWER_INVALID, DynamicString.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Close();
@@ -83,8 +82,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				Close();
 				return;
 			}
-			flag = int.TryParse(text2, out HARMONICS_ACTIVE_PROFILE);
-			if (!flag)
+			if (!int.TryParse(text2, out HARMONICS_ACTIVE_PROFILE))
 			{
 				MessageBox.Show(Message.STR_ERROR_ANSWER_INVALID, DynamicString.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Close();
@@ -97,8 +95,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				Close();
 				return;
 			}
-			flag = int.TryParse(text3, out HARMONICS_ACTIVE_ADJUSTMENT);
-			if (!flag)
+			if (!int.TryParse(text3, out HARMONICS_ACTIVE_ADJUSTMENT))
 			{
 				MessageBox.Show(Message.STR_ERROR_ANSWER_INVALID, DynamicString.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Close();
@@ -113,8 +110,7 @@ namespace ELLATRO.STConfigurator.AppMain
 				return;
 			}
 			int num = 0;
-			flag = int.TryParse(text4, out num);
-			if (!flag)
+			if (!int.TryParse(text4, out num))
 			{
 				MessageBox.Show(Message.STR_ERROR_ANSWER_INVALID, DynamicString.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Close();

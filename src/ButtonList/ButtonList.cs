@@ -99,11 +99,9 @@ namespace ELLATRO.STConfigurator.AppMain.ButtonList
             // With no subscribers, a click is ignored.
             if (ButtonClick != null)
             {
-                Button button = (Button)sender;
                 // The index is the button's position in the list, which follows the row order of
                 // the enum table.
-                int index = buttons.IndexOf(button);
-                ButtonClick.Invoke(index,sender, e);
+                ButtonClick.Invoke(buttons.IndexOf((Button)sender),sender, e);
             }
         }
         #region Method

@@ -397,8 +397,7 @@ namespace ELLATRO.Communication
                 {
                     return string.Empty;
                 }
-                string reply = ReadSCLReply(DateTime.Now.AddMilliseconds(timeOut), ref responseWithCheckSum);
-                return reply ?? string.Empty;
+                return ReadSCLReply(DateTime.Now.AddMilliseconds(timeOut), ref responseWithCheckSum) ?? string.Empty;
             }
             finally
             {

@@ -190,8 +190,7 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
                     return;
                 }
                 _enumProtocol = value;
-                DataTable dtProtocol = EnumDescription.Enum2Datatable(_enumProtocol);
-                this.chcbl_CPLProtocol.DataSource = dtProtocol.DefaultView;
+                this.chcbl_CPLProtocol.DataSource = EnumDescription.Enum2Datatable(_enumProtocol).DefaultView;
                 this.chcbl_CPLProtocol.DisplayMember = "EnumDescription";
                 this.chcbl_CPLProtocol.ValueMember = "EnumValue";
                 // One enable flag is kept per protocol item, in the same order as the list. A new
@@ -213,8 +212,7 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
                         // is treated as a bit mask. An item is checked only when all of its bits
                         // are present in _protocol.
                         int secValue = Convert.ToInt32(((DataRowView)(this.chcbl_CPLProtocol.Items[i])).Row.ItemArray[1]);
-                        bool chk = (this._protocol & secValue) == secValue;
-                        this.chcbl_CPLProtocol.SetItemChecked(i, chk);
+                        this.chcbl_CPLProtocol.SetItemChecked(i, (this._protocol & secValue) == secValue);
                     }
                     this.isSync = false;
                 }
@@ -242,8 +240,7 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
                     for (int i = 0; i < this.chcbl_CPLProtocol.Items.Count; i++)
                     {
                         int secValue = Convert.ToInt32(((DataRowView)(this.chcbl_CPLProtocol.Items[i])).Row.ItemArray[1]);
-                        bool chk = (this._protocol & secValue) == secValue;
-                        this.chcbl_CPLProtocol.SetItemChecked(i, chk);
+                        this.chcbl_CPLProtocol.SetItemChecked(i, (this._protocol & secValue) == secValue);
                     }
                     this.isSync = false;
                 }
@@ -284,8 +281,7 @@ namespace ELLATRO.STConfigurator.AppMain.UserControls
             {
                 if (this.chcbl_CPLProtocol.GetItemChecked(i))
                 {
-                    int secValue = Convert.ToInt32(((DataRowView)(this.chcbl_CPLProtocol.Items[i])).Row.ItemArray[1]);
-                    this._protocol += secValue;
+                    this._protocol += Convert.ToInt32(((DataRowView)(this.chcbl_CPLProtocol.Items[i])).Row.ItemArray[1]);
                 }
             }
         }

@@ -155,7 +155,7 @@ namespace ELLATRO.WinControl
         }
 
         /// <summary>
-        /// TCP port of the Ethernet link, 0 while none is entered.
+        /// UDP port of the Ethernet link, 0 while none is entered.
         /// </summary>
         public int PortNumber
         {

@@ -23,8 +23,7 @@ namespace ELLATRO.WinControl
             get { return IsEmpty ? m_DefaultValue : (double)base.Value; }
             set
             {
-                double v = Math.Max(Minimum, Math.Min(Maximum, value));
-                base.Value = (decimal)v;
+                base.Value = (decimal)Math.Max(Minimum, Math.Min(Maximum, value));
                 // A value written by code fills an emptied box again.
                 if (IsEmpty)
                 {

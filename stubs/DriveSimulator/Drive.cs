@@ -179,7 +179,7 @@ namespace ELLATRO.DriveSimulator
                 // 78 52 00 'D'|'H': data format of the displays.
                 if (request.Length >= 4 && request[0] == 0x78 && request[1] == 0x52)
                 {
-                    m_HexFormat = request[3] == (byte)'H';
+                    m_HexFormat = request[3] == 'H';
                 }
                 return null;
             }
